@@ -1,0 +1,345 @@
+using System;
+using Microsoft.Win32;
+using System.Windows.Forms;
+using RF_CommonLib;
+using LanmeTix;
+using System.Threading;
+
+
+namespace TR3CFManager
+{
+    partial class FrmMain
+    {
+        /// <summary>
+        /// Sends WriteBytes to the tag and returns true only when the reader reports eTR3_OK; every
+        /// other result, including an exception thrown here, returns false.
+        /// </summary>
+        private bool WriteBytes(byte BlockNo, byte[] WriteData, ISO15693Option option, byte[] uid)
+        {
+            // Starts as eTR3_CMDE so the result reads as "not sent" until the reader call assigns
+            // it.
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {
+                // WriteBytes
+                EnqueueLog(LogType.cmmt, "/* WriteBytes */");
+                enRet = m_TR3Ctrl.WriteBytes(BlockNo, WriteData, option, uid);
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
+                            break;
+                        // Checksum and parameter failures are grouped here and add no log line of
+                        // their own.
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    
+                    // Any result other than eTR3_OK returns false, including results the switch
+                    // does not list, which add no log line.
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // 簡易読出し
+        private bool SimpleRead()
+        {
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {                
+                // Simple Read
+                EnqueueLog(LogType.cmmt, "/* SimpleRead */");
+                enRet = m_TR3Ctrl.SimpleRead();
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "コマンドは送信されませんでした。");
+                            break;
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "リーダライタは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+            }
+            return false;
+        }
+
+        // 簡易書込み
+        private bool SimpleWrite(byte[] WriteData)
+        {
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {
+                // Simple Write
+                EnqueueLog(LogType.cmmt, "/* SimpleWrite */");
+                enRet = m_TR3Ctrl.SimpleWrite(WriteData);
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
+                            break;
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // RDLoopCmd
+        private bool RDLoopCmd(RDLoopCmdInfo param)
+        {
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {
+                // RDLOOPCmd
+                EnqueueLog(LogType.cmmt, "/* RDLOOPCmd */");
+                enRet = m_TR3Ctrl.RDLoopCmd(param);
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {                    
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
+                            break;
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    return false;
+                }
+                // Gives the UI thread a chance to process pending messages, with a short sleep on
+                // each side, before the stored action mode is changed.
+                Thread.Sleep(1);
+                Application.DoEvents();
+                Thread.Sleep(1);
+                                           
+                // The instance created here is replaced on the next line by the stored action
+                // mode, so only that stored value is edited.
+                RWActionModeInfo tempActionMode = new RWActionModeInfo();
+                tempActionMode = m_xmlTR3CFManager.RWActionMode;                
+                // Forward movement selects the Standard scan mode; any other movement mode selects
+                // SP.
+                if (param.MoveMode == TR3_MoveMode.Forward)
+                {
+                    tempActionMode.ScanMode = TR3_ScanMode.Standard;
+                }
+                else
+                {
+                    tempActionMode.ScanMode = TR3_ScanMode.SP;
+                }
+                // The value is assigned back to the stored settings so that the changed ScanMode
+                // is kept and then shown by UpdateCurrentActionMode.
+                m_xmlTR3CFManager.RWActionMode = tempActionMode;
+                UpdateCurrentActionMode();
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // EEPROMByte取得
+        private bool EEPROMGetByte(byte addr)
+        {
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {
+                // Clears the waiter's exit flag before the command is sent, so that the Wait below
+                // waits for this command's reply.
+                this.m_chkWaiter.ExitTimer = false;
+                enRet = m_TR3Ctrl.EEPROMGetByteConfidential(addr);
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
+                            break;
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    return false;
+                }
+                // 受信イベント完了まで待機する。
+                if (!m_chkWaiter.Wait((ushort)(m_TR3Ctrl.CmdTimeout + 100)))
+                {
+                    EnqueueLog(LogType.recv, "規定時間内にすべての応答を受信できませんでした。");
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // EEPROMByte設定
+        private bool EEPROMSetByte(byte addr, byte param)  
+        {
+            // Unlike EEPROMGetByte, this does not wait for a receive event; it returns as soon as
+            // the reader accepts the command.
+            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            try
+            {
+                enRet = m_TR3Ctrl.EEPROMSetByteConfidential(addr, param);
+                if (enRet != TR3_CommandResult.eTR3_OK)
+                {
+                    switch (enRet)
+                    {
+                        case TR3_CommandResult.eTR3_CMDE:
+                            EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
+                            break;
+                        case TR3_CommandResult.eTR3_CHKSUM:
+                        case TR3_CommandResult.eTR3_PARAM:
+                            break;
+                        case TR3_CommandResult.eTR3_NORDY:
+                            EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
+                            break;
+                        case TR3_CommandResult.eTR3_EXCEPTION:
+                            EnqueueLog(LogType.recv, "例外が発生しました。");
+                            break;
+                    }
+                    return false;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // EEPROMSimpleConfデータ取得
+        private bool GetEEPROMSimpleConfData(out EEPROMSimpleConfInfo param)
+        {
+            // The out parameter is always assigned, so on failure the caller gets a new
+            // EEPROMSimpleConfInfo with whatever fields had been filled in so far.
+            param = new EEPROMSimpleConfInfo();
+            byte byteData = 0;
+            try
+            {
+                // 簡易構成読出し開始ブロック
+                if (!EEPROMGetByte(46))
+                {
+                    return false;
+                }
+                // Processes pending messages before m_localEEPROMByte is read, because the value
+                // comes from the receive handling rather than being returned by EEPROMGetByte.
+                Application.DoEvents();
+                byteData = m_localEEPROMByte;
+
+                param.RDLoopStartBlock = byteData;
+
+                // 簡易構成読出し読出しバイト数
+                if (!EEPROMGetByte(47))
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                byteData = m_localEEPROMByte;
+
+                param.RDLoopByteCount = byteData;
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+            }
+            return false;
+        }
+
+        // EEPROMSimpleConfデータ設定
+        private bool SetEEPROMSimpleConfData(EEPROMSimpleConfInfo param, out bool NoUpdate)
+        {
+            // NoUpdate ends up false on every path, including when a write fails.
+            NoUpdate = true;
+            try
+            {
+                if (NoUpdate != false)
+                {
+                    NoUpdate = false;
+                }
+
+                // 簡易構成読出し開始ブロック
+                if (!EEPROMSetByte(46, param.RDLoopStartBlock))
+                {
+                    return false;
+                }
+                Application.DoEvents();
+
+                // 簡易構成読出し読出しバイト数
+                if (!EEPROMSetByte(47, param.RDLoopByteCount))
+                {
+                    return false;
+                }
+                Application.DoEvents();
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+            }
+            return false;
+        }
+    }
+}

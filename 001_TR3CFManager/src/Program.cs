@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+
+namespace TR3CFManager
+{
+    static class Program
+    {
+        /// <summary>
+        /// このアプリケーションのメインのエントリ ポイントです。
+        /// </summary>
+        [MTAThread]
+        static void Main()
+        {
+            // Run returns, and the program ends, when FrmMain closes.
+            Application.Run(new FrmMain());
+        }
+    }
+}
