@@ -95,11 +95,11 @@ namespace LanmeTix
 				// Any value other than TAG_IT or OTHERS leaves both buttons unchecked, and the
 				// getter then reports OTHERS.
 				this.rb_TagTypeTagit.Checked = ( (value==RFID_WriteTagType.TAG_IT) ? (true) : (false) );
-				this.rb_TagTypeOther.Checked = ( (value==RFID_WriteTagType.OTHERS) ? (true) : (false) );
+				this.rb_TagTypeOther.Checked = ( (value==RFID_WriteTagType.Other) ? (true) : (false) );
 			}
 			get
 			{
-				return ( (this.rb_TagTypeTagit.Checked) ? (RFID_WriteTagType.TAG_IT) : (RFID_WriteTagType.OTHERS) );
+				return ( (this.rb_TagTypeTagit.Checked) ? (RFID_WriteTagType.TAG_IT) : (RFID_WriteTagType.Other) );
 			}
 		}
 

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
+using RF_CommonLib;
 using LanmeTix._internal;
 
 namespace LanmeTix
@@ -639,9 +640,8 @@ namespace LanmeTix
 
                 byte[] inventory2 = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
 
-                // The raw command frame goes to the delegate "a" before it is sent; what that
-                // delegate does is set outside this method.
-                a(this, inventory2);
+                // Subscribers get the raw command frame before it is sent.
+                TR3SendCmd?.Invoke(this, inventory2);
 
                 m_Waiter.SendCmd = TR3_SendCommand.Inventory2;
                 m_Waiter.ExitTimer = false;
@@ -1091,7 +1091,7 @@ namespace LanmeTix
             {
                 // A simple read carries no data, so null is passed as the body.
                 byte[] simpleRead = constructCmd(rwid, TR3CmdKind.SimpleReadForSend, null);
-                a(this, simpleRead);
+                TR3SendCmd?.Invoke(this, simpleRead);
 
                 m_Waiter.SendCmd = TR3_SendCommand.SimpleReadForSend;
                 m_Waiter.ExitTimer = false;

@@ -67,7 +67,7 @@ namespace LanmeTix
                 list.Add((byte)0x9D);
                 cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                a(this, cmdstr);
+                TR3SendCmd?.Invoke(this, cmdstr);
                 if (!mobj_commTR3Serial.SendCommand(cmdstr))
                     return TR3_CommandResult.Fail;
 
@@ -1210,7 +1210,7 @@ namespace LanmeTix
                 // This overload has no timeout.
                 cmdstr = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
 
-                a(this, cmdstr);
+                TR3SendCmd?.Invoke(this, cmdstr);
                 if (!mobj_commTR3Serial.SendCommand(cmdstr))
                     return TR3_CommandResult.Fail;
 

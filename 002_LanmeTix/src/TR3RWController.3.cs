@@ -213,7 +213,7 @@ namespace LanmeTix
                 cmd.Add(ReadByteLength);
 
                 // AFI
-                cmd.Add((Byte)((AFIOption == RFID_AFIOption.AFINon) ? 0 : AFI));
+                cmd.Add((Byte)((AFIOption == RFID_AFIOption.Disable) ? 0 : AFI));
 
                 // Payload order is 0xF2, mode, option, StartBlock, ReadByteLength, AFI. The reader
                 // reads by position, so reordering these Add calls changes the meaning of the

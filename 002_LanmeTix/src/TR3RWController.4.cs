@@ -554,7 +554,7 @@ namespace LanmeTix
 		private void raise_event(byte[] respcmd)
 		{
 			// With no subscriber, replies are dropped before the frame is even indexed.
-			if (this.b == null)
+			if (this.TR3Event == null)
 			{
 				return;
 			}
@@ -1053,7 +1053,7 @@ namespace LanmeTix
 		{
 			if (this.m_ActiveEvent)
 			{
-				this.b(sender, args);
+				this.TR3Event(sender, args);
 			}
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Collections.Generic;
 using System.Threading;
+using RF_CommonLib;
 using LanmeTix._internal;
 
 

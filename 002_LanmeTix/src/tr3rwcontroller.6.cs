@@ -4,6 +4,7 @@ using System.IO.Ports;
 
 using System.Windows.Forms; //debug用
 
+using RF_CommonLib;
 using LanmeTix._internal;
 
 namespace LanmeTix
@@ -13,10 +14,6 @@ namespace LanmeTix
     /// </summary>
     public partial class TR3RWController
     {
-        public delegate void TR3EventHandler(object sender, TR3EventArgs e);
-
-        public delegate void TR3SendCmdHandler(object sender, byte[] e);
-
         /// <summary>
         /// EVT_ReadMultiBlock
         /// </summary>

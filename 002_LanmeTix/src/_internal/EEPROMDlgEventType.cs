@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Media;
 
-using Language = LanmeTix.Properties.Resources;
 
 namespace LanmeTix._internal
 {

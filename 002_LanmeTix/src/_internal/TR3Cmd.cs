@@ -1,4 +1,3 @@
-using Language = LanmeTix.Properties.Resources;
 
 namespace LanmeTix._internal
 {
