@@ -33,9 +33,9 @@ namespace TR3CFManager
 		private byte[] m_localUID = null;
 		private ApplicationInfo p_ctrlDATA = new ApplicationInfo();
 		private byte m_localDSFID = 0;
-		private RFTagChipType m_localTagChipType = RFTagChipType.RFTag;
+		private RFTagChipType m_localTagChipType = RFTagChipType.None;
 		int m_RWVersion = 0;
-		TR3_RWSerise m_RWSerise = TR3_RWSerise.TR3_RW;
+		TR3_RWSerise m_RWSerise = TR3_RWSerise.S6700;
 
 		#region Public Properties
 		/// <summary>
@@ -89,11 +89,11 @@ namespace TR3CFManager
 		{
 			// Only the 4-byte button is tested, so a state with neither button checked reads as
 			// 8-byte.
-			get { return ((rb_BlockSize4.Checked) ? TR3_BlockSize.TR3_4byte : TR3_BlockSize.TR3_8byte); }
+			get { return ((rb_BlockSize4.Checked) ? TR3_BlockSize.byte4 : TR3_BlockSize.byte8); }
 			set
 			{
-				rb_BlockSize4.Checked = ((value == TR3_BlockSize.TR3_4byte) ? true : false);
-				rb_BlockSize8.Checked = ((value == TR3_BlockSize.TR3_8byte) ? true : false);
+				rb_BlockSize4.Checked = ((value == TR3_BlockSize.byte4) ? true : false);
+				rb_BlockSize8.Checked = ((value == TR3_BlockSize.byte8) ? true : false);
 			}
 		}
 
@@ -342,7 +342,7 @@ namespace TR3CFManager
 			string	ch3Data = "";
 			switch (e.SendCommand)
 			{
-				case TR3_SendCommand.GetFirmWareVersion:
+				case TR3_SendCommand.GetROMVersion:
 					// Firmware version is built from three single-character digits at offsets 5, 6
 					// and 7; characters "1", "3", "5" give 100 + 30 + 5 = 135. A non-digit there
 					// makes Convert.ToInt32 throw inside the event handler.
@@ -355,14 +355,14 @@ namespace TR3CFManager
 					ch3Data = functionGroup.ByteArrayToSJISString(e.InputData, 9, 3);
 					if (ch3Data == "TRF")
 					{
-						m_RWSerise = TR3_RWSerise.TR3_RW_IC;
+						m_RWSerise = TR3_RWSerise.TRF;
 					}
 					else
 					{
-						m_RWSerise = TR3_RWSerise.TR3_RW;
+						m_RWSerise = TR3_RWSerise.S6700;
 					}
 					break;
-				case TR3_SendCommand.Inventory1:
+				case TR3_SendCommand.Inventory:
 					m_localUID = e.UIDBainary;
 					// Byte 5 of the Inventory1 reply is kept as the DSFID; the reply must hold at
 					// least six bytes.
@@ -383,13 +383,13 @@ namespace TR3CFManager
 			// Defaults set here are overwritten when a caller assigns ctrlDATA afterwards.
 			ActiveLog = APL_ActiveLog.Disable;
 			LogFolder = "";
-			BlockSize = TR3_BlockSize.TR3_4byte;
+			BlockSize = TR3_BlockSize.byte4;
 			Inventory2RespSeq = APL_Inventory2RespSeq.Count_UID;
 
 			// The Inventory2 reply-order choice is shown only for the IC series or firmware
 			// version 135 and up; otherwise its title and panel are hidden, though
 			// Inventory2RespSeq still reports whichever button is checked.
-			if ((m_RWSerise == TR3_RWSerise.TR3_RW_IC)
+			if ((m_RWSerise == TR3_RWSerise.TRF)
 				|| (m_RWVersion >= 135))
 			{
 			}

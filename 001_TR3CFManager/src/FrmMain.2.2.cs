@@ -45,7 +45,7 @@ namespace TR3CFManager
                     option.SelectTag = m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
                     // When LockInfo is set, Lock is requested so the block's lock status is read
                     // as well; otherwise Default is used.
-                    option.ReadOption = (m_xmlTR3CFManager.ReadInput.LockInfo ? RFID_ReadOption.Lock : RFID_ReadOption.Default);
+                    option.ReadOption = (m_xmlTR3CFManager.ReadInput.LockInfo ? RFID_ReadOption.WithBlockSecurity : RFID_ReadOption.DataOnly);
                     option.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
                     option.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
                     this.ReadSingleBlock(m_xmlTR3CFManager.ReadInput.StartBlock, option,
@@ -122,7 +122,7 @@ namespace TR3CFManager
                     ISO15693ReadOption option = new ISO15693ReadOption();
                     option.UIDOption = m_xmlTR3CFManager.Application.OptionFlag.UIDOption;
                     option.SelectTag = m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
-                    option.ReadOption = (m_xmlTR3CFManager.ReadInput.LockInfo ? RFID_ReadOption.Lock : RFID_ReadOption.Default);
+                    option.ReadOption = (m_xmlTR3CFManager.ReadInput.LockInfo ? RFID_ReadOption.WithBlockSecurity : RFID_ReadOption.DataOnly);
                     option.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
                     option.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
                     // BlockLength is taken from the shared ReadInput settings, which the

@@ -34,9 +34,9 @@ namespace TR3CFManager
         private byte m_localEEPROMByte = 0;
         private chkWaiter m_chkWaiter = new chkWaiter();
         private chkWaitTimer m_chkWaitTimer = new chkWaitTimer();
-        private TR3_AntiColMode m_localAntiColMode = TR3_AntiColMode.AntiColModeNormal;
-        private TR3_RFCarrierSettingType m_localRFCarrierSettingType = TR3_RFCarrierSettingType.RFCarrierStartON;
-        private TR3_RFCommunication m_localRFCommunication = TR3_RFCommunication.Usual;
+        private TR3_AntiColMode m_localAntiColMode = TR3_AntiColMode.Normal;
+        private TR3_RFCarrierSettingType m_localRFCarrierSettingType = TR3_RFCarrierSettingType.type01;
+        private TR3_RFCommunication m_localRFCommunication = TR3_RFCommunication.Normal;
         /// <summary>
         /// コンストラクタ
         /// </summary>
@@ -87,12 +87,12 @@ namespace TR3CFManager
                 // shows replies that no branch handles.
                 this.EnqueueLog(LogType.recv, functionGroup.ByteArrayToHexString(e.InputData, true));
 
-                if (e.SendCommand == TR3_SendCommand.CommandErrorInfo)
+                if (e.SendCommand == TR3_SendCommand.NACK)
                 {
                     //  エラー情報
                     this.EnqueueLog(LogType.cmmt, "ｴﾗｰ情報    : " + BitConverter.ToString(e.InputData, 5, 1).PadLeft(2, Convert.ToChar("0")));
                 }
-                else if (e.SendCommand == TR3_SendCommand.CommandACK)
+                else if (e.SendCommand == TR3_SendCommand.SetTransmitSignal)
                 {
                     // Every reply that answers a waited command sets ExitTimer so the thread
                     // blocked on m_chkWaiter can continue; the check keeps an already released
@@ -102,7 +102,7 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.ReadROMVersion)
+                else if (e.SendCommand == TR3_SendCommand.GetROMVersion)
                 {
                     //  ROMﾊﾞｰｼﾞｮﾝ
                     this.EnqueueLog(LogType.cmmt, "ROMﾊﾞｰｼﾞｮﾝ    : " + e.DataString);
@@ -124,7 +124,7 @@ namespace TR3CFManager
                     }
                     else
                     {
-                        m_RWSerise = TR3_RWSerise.TR3;
+                        m_RWSerise = TR3_RWSerise.S6700;
                     }
 
                     if (m_chkWaiter.ExitTimer == false)
@@ -132,7 +132,7 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.ReadRWModelName)
+                else if (e.SendCommand == TR3_SendCommand.GetRWModelName)
                 {
                     //  ﾘｰﾀﾞﾗｲﾀﾓﾃﾞﾙ名
                     this.EnqueueLog(LogType.cmmt, "ﾘｰﾀﾞﾗｲﾀﾓﾃﾞﾙ名        : " + e.DataString);
@@ -143,7 +143,7 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.ReadRWActionModeStateInfo)
+                else if (e.SendCommand == TR3_SendCommand.GetActionMode)
                 {
                     //  動作ﾓｰﾄﾞ情報
                     AMInfo = functionGroup.ToRWActionModeInfo(e.InputData[5], e.InputData[7]);
@@ -157,25 +157,25 @@ namespace TR3CFManager
 
                     switch (m_xmlTR3CFManager.RWActionMode.ScanMode)
                     {
-                        case TR3_ScanMode.CommandMode:
+                        case TR3_ScanMode.CommandScanMode:
                             sTemp += "ｺﾏﾝﾄﾞﾓｰﾄﾞ";
                             break;
                         case TR3_ScanMode.AutoScanMode:
                             sTemp += "ｵｰﾄｽｷｬﾝﾓｰﾄﾞ";
                             break;
-                        case TR3_ScanMode.TriggerMode:
+                        case TR3_ScanMode.TriggerScanMode:
                             sTemp += "ﾄﾘｶﾞｰﾓｰﾄﾞ";
                             break;
-                        case TR3_ScanMode.PollingMode:
+                        case TR3_ScanMode.PollingScanMode:
                             sTemp += "ﾎﾟｰﾘﾝｸﾞﾓｰﾄﾞ";
                             break;
-                        case TR3_ScanMode.EASModeStandard:
+                        case TR3_ScanMode.EASMode:
                             sTemp += "EASﾓｰﾄﾞ";
                             break;
-                        case TR3_ScanMode.InventoryMode:
+                        case TR3_ScanMode.InventoryContinue:
                             sTemp += "連続ｲﾝﾍﾞﾝﾄﾘﾓｰﾄﾞ";
                             break;
-                        case TR3_ScanMode.RaedLoopMode:
+                        case TR3_ScanMode.RDLOOPMode:
                             sTemp += "RDLOOPﾓｰﾄﾞ";
                             break;
                     }
@@ -188,17 +188,17 @@ namespace TR3CFManager
                     this.EnqueueLog(LogType.cmmt, sTemp);
 
                     sTemp = "読取り動作         : ";
-                    sTemp += m_xmlTR3CFManager.RWActionMode.ReadAction == TR3_ReadAction.Continuous ? "連続" : "ｼﾝｸﾞﾙ";
+                    sTemp += m_xmlTR3CFManager.RWActionMode.ReadAction == TR3_ReadAction.Continue ? "連続" : "ｼﾝｸﾞﾙ";
 
                     this.EnqueueLog(LogType.cmmt, sTemp);
 
                     sTemp = "ﾌﾞｻﾞｰ                : ";
-                    sTemp += m_xmlTR3CFManager.RWActionMode.UseBuzzer == TR3_UseBuzzer.ON ? "ON" : "OFF";
+                    sTemp += m_xmlTR3CFManager.RWActionMode.UseBuzzer == TR3_UseBuzzer.Enable ? "ON" : "OFF";
 
                     this.EnqueueLog(LogType.cmmt, sTemp);
 
                     sTemp = "送信ﾃﾞｰﾀ           : ";
-                    sTemp += m_xmlTR3CFManager.RWActionMode.SendData == TR3_SendData.UserAndUID ? "ﾕｰｻﾞﾃﾞｰﾀ + UID" : "ﾕｰｻﾞﾃﾞｰﾀのみ";
+                    sTemp += m_xmlTR3CFManager.RWActionMode.SendData == TR3_SendData.DataWithUID ? "ﾕｰｻﾞﾃﾞｰﾀ + UID" : "ﾕｰｻﾞﾃﾞｰﾀのみ";
 
                     this.EnqueueLog(LogType.cmmt, sTemp);
 
@@ -206,13 +206,13 @@ namespace TR3CFManager
 
                     switch (m_xmlTR3CFManager.RWActionMode.SerialSpd)
                     {
-                        case TR3_SerialSpd.BPS9600:
+                        case TR3_SerialSpd.Spd9600:
                             sTemp += "9600bps";
                             break;
-                        case TR3_SerialSpd.BPS19200:
+                        case TR3_SerialSpd.Spd19200:
                             sTemp += "19200bps";
                             break;
-                        case TR3_SerialSpd.BPS38400:
+                        case TR3_SerialSpd.Spd38400:
                             sTemp += "38400bps";
                             break;
                     }
@@ -224,7 +224,7 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.ReadRFTagModeStateInfo)
+                else if (e.SendCommand == TR3_SendCommand.GetRFTagMode)
                 {
                     TMInfo = functionGroup.ToRFTagModeInfo(e.InputData[5]);
                     // WriteEEPROM is kept from the local settings for the same reason as in the
@@ -232,10 +232,10 @@ namespace TR3CFManager
                     TMInfo.WriteEEPROM = m_xmlTR3CFManager.RFTagMode.WriteEEPROM;   //  EEPROMへの書込み設定
                     m_xmlTR3CFManager.RFTagMode = TMInfo;
                     sTemp = "符号化方式   : ";
-                    sTemp += m_xmlTR3CFManager.RFTagMode.Protocol == RFID_Protocol.TypeVIso15693_1_4 ? "ISO15693 1/4" : "ISO15693 1/256";
+                    sTemp += m_xmlTR3CFManager.RFTagMode.Protocol == RFID_Protocol.ISO15693_1_4 ? "ISO15693 1/4" : "ISO15693 1/256";
                     this.EnqueueLog(LogType.cmmt, sTemp);
                     sTemp = "変調度       : ";
-                    sTemp += m_xmlTR3CFManager.RFTagMode.Modulation == RFID_Modulation.ON10Percent ? "10%" : "100%";
+                    sTemp += m_xmlTR3CFManager.RFTagMode.Modulation == RFID_Modulation.Percent10 ? "10%" : "100%";
                     this.EnqueueLog(LogType.cmmt, sTemp);
                     sTemp = "ｻﾌﾞｷｬﾘｱ   : ";
                     sTemp += m_xmlTR3CFManager.RFTagMode.Subcarrier == RFID_Subcarrier.Single ? "ｼﾝｸﾞﾙ(ASK)" : "ﾃﾞｭｱﾙ(FSK)";
@@ -246,41 +246,41 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.WriteRWActionModeStateInfo)
+                else if (e.SendCommand == TR3_SendCommand.SetActionMode)
                 {
                     //  書込み
                 }
-                else if (e.SendCommand == TR3_SendCommand.WriteRFTagModeStateInfo)
+                else if (e.SendCommand == TR3_SendCommand.SetRFTagMode)
                 {
                     //  書込み
                 }
 
                 //  AntiColMode
-                else if (e.SendCommand == TR3_SendCommand.ReadAntiCollisionMode)
+                else if (e.SendCommand == TR3_SendCommand.GetAntiColMode)
                 {
                     sTemp = "ｱﾝﾁｺﾘｼﾞｮﾝﾓｰﾄﾞ : ";
                     // Reset before the branches; when the value is 255 or unknown, the field stays
                     // at Normal while the log reads custom setting.
-                    m_localAntiColMode = TR3_AntiColMode.AntiColModeNormal;
+                    m_localAntiColMode = TR3_AntiColMode.Normal;
 
                     if (e.DataBainary[0] == 0)
                     {
-                        m_localAntiColMode = TR3_AntiColMode.AntiColModeNormal;
+                        m_localAntiColMode = TR3_AntiColMode.Normal;
                         sTemp += "通常処理ﾓｰﾄﾞ";
                     }
                     else if (e.DataBainary[0] == 1)
                     {
-                        m_localAntiColMode = TR3_AntiColMode.AntiColModeHighSpeedMode1;
+                        m_localAntiColMode = TR3_AntiColMode.High01;
                         sTemp += "高速処理ﾓｰﾄﾞ1";
                     }
                     else if (e.DataBainary[0] == 2)
                     {
-                        m_localAntiColMode = TR3_AntiColMode.AntiColModeHighSpeedMode2;
+                        m_localAntiColMode = TR3_AntiColMode.High02;
                         sTemp += "高速処理ﾓｰﾄﾞ2";
                     }
                     else if (e.DataBainary[0] == 3)
                     {
-                        m_localAntiColMode = TR3_AntiColMode.AntiColModeHighSpeedMode3;
+                        m_localAntiColMode = TR3_AntiColMode.High03;
                         sTemp += "高速処理ﾓｰﾄﾞ3（読取りごとにﾚｽﾎﾟﾝｽを送信します）";
                     }
                     else if (e.DataBainary[0] == 255)
@@ -299,31 +299,31 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.WriteAntiCollisionMode)
+                else if (e.SendCommand == TR3_SendCommand.SetAntiColMode)
                 {
                     //  書込み
                 }
 
                 //  RFCarrierSetting
-                else if (e.SendCommand == TR3_SendCommand.ReadRFCarrierSetting)
+                else if (e.SendCommand == TR3_SendCommand.GetRFCarrierSetting)
                 {
                     sTemp = "RF送信信号設定 : ";
                     // Reset to start-ON first, so a custom or unknown value is stored as start-ON.
-                    m_localRFCarrierSettingType = TR3_RFCarrierSettingType.RFCarrierStartON;
+                    m_localRFCarrierSettingType = TR3_RFCarrierSettingType.type01;
 
                     if (e.DataBainary[0] == 0)
                     {
-                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.RFCarrierStartON;
+                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.type01;
                         sTemp += "起動時ON";
                     }
                     else if (e.DataBainary[0] == 1)
                     {
-                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.RFCarrierIndependence;
+                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.type02;
                         sTemp += "起動時OFF（ｺﾏﾝﾄﾞ受付以降ON）";
                     }
                     else if (e.DataBainary[0] == 2)
                     {
-                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.RFCarrierIndependenceStartOFF;
+                        m_localRFCarrierSettingType = TR3_RFCarrierSettingType.type03;
                         sTemp += "起動時含め、ｺﾏﾝﾄﾞ実行時以外は常時OFF";
                     }
                     else if (e.DataBainary[0] == 255)
@@ -342,27 +342,27 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.WriteRFCarrierSetting)
+                else if (e.SendCommand == TR3_SendCommand.SetRFCarrierSetting)
                 {
                     //  書込み
                 }
 
                 //  RFCommunication
-                else if (e.SendCommand == TR3_SendCommand.ReadRFCommunication)
+                else if (e.SendCommand == TR3_SendCommand.GetRFCommunication)
                 {
                     sTemp = "RFﾀｸﾞ通信設定 : ";
                     // Reset to Usual first, so a custom or unknown value is stored as Usual.
-                    m_localRFCommunication = TR3_RFCommunication.Usual;
+                    m_localRFCommunication = TR3_RFCommunication.Normal;
 
                     if (e.DataBainary[0] == 0)
                     {
                         sTemp += "通常設定";
-                        m_localRFCommunication = TR3_RFCommunication.Usual;
+                        m_localRFCommunication = TR3_RFCommunication.Normal;
                     }
                     else if (e.DataBainary[0] == 1)
                     {
                         sTemp += "MB89R116/MB89R118";
-                        m_localRFCommunication = TR3_RFCommunication.MB89R116;
+                        m_localRFCommunication = TR3_RFCommunication.MB89R;
                     }
                     else if (e.DataBainary[0] == 255)
                     {
@@ -380,13 +380,13 @@ namespace TR3CFManager
                         m_chkWaiter.ExitTimer = true;
                     }
                 }
-                else if (e.SendCommand == TR3_SendCommand.WriteRFCommunication)
+                else if (e.SendCommand == TR3_SendCommand.SetRFCommunication)
                 {
                     //  書込み
                 }
 
                 //  InitVicinity
-                else if (e.SendCommand == TR3_SendCommand.InitVicinity)
+                else if (e.SendCommand == TR3_SendCommand.Inventory)
                 {
                     // In this reply the DSFID is at byte 5; in the continuous inventory reply it
                     // is at byte 4.
@@ -405,7 +405,7 @@ namespace TR3CFManager
                 }
 
                 //  ReadBlockVicinity
-                else if (e.SendCommand == TR3_SendCommand.ReadBlockVicinity)
+                else if (e.SendCommand == TR3_SendCommand.ReadSingleBlock)
                 {
                     this.EnqueueLog(LogType.cmmt, "DATA : " + functionGroup.ByteArrayToHexString(e.DataBainary, true));
                     m_localUserData = e.DataBainary;
@@ -417,12 +417,12 @@ namespace TR3CFManager
                 }
 
                 //  WriteBlockVicinity
-                else if (e.SendCommand == TR3_SendCommand.WriteBlockVicinity)
+                else if (e.SendCommand == TR3_SendCommand.WriteSingleBlock)
                 {
                 }
 
                 //  ReadMultipleBlocksVicinity
-                else if (e.SendCommand == TR3_SendCommand.ReadMultipleBlocksVicinity)
+                else if (e.SendCommand == TR3_SendCommand.ReadMultiBlock)
                 {
                     this.EnqueueLog(LogType.cmmt, "DATA : " + functionGroup.ByteArrayToHexString(e.DataBainary, true));
                     m_localUserData = e.DataBainary;
@@ -434,12 +434,12 @@ namespace TR3CFManager
                 }
 
                 //  WriteMultiBlocksVicinity
-                else if (e.SendCommand == TR3_SendCommand.WriteMultiBlocksVicinity)
+                else if (e.SendCommand == TR3_SendCommand.WriteMultiBlock)
                 {
                 }
 
                 //  GetSystemInfoVicinity
-                else if (e.SendCommand == TR3_SendCommand.GetSystemInfoVicinity)
+                else if (e.SendCommand == TR3_SendCommand.GetSystemInfo)
                 {
                     //  RFタグデータを取得
                     getSystemInfo = functionGroup.ToCmdGetSystemInfo(e.DataBainary);
@@ -467,7 +467,7 @@ namespace TR3CFManager
                 }
 
                 //  CheckTagNum
-                else if (e.SendCommand == TR3_SendCommand.CheckTagNum)
+                else if (e.SendCommand == TR3_SendCommand.Inventory2)
                 {
                     // Only the count is stored here; the UIDs themselves arrive later, one per
                     // Inventory2ContinuityVicinity event, into m_localInv2UID.
@@ -480,7 +480,7 @@ namespace TR3CFManager
                     }
                 }
                 //  Inventory2ContinuityVicinity
-                else if (e.SendCommand == TR3_SendCommand.Inventory2ContinuityVicinity)
+                else if (e.SendCommand == TR3_SendCommand.SendUID)
                 {
                     // Only 8-byte UIDs are kept. Other frames are dropped without a log entry, and
                     // this branch never releases the waiter.
@@ -505,7 +505,7 @@ namespace TR3CFManager
                 }
 
                 //  ReadMulti2BlocksContinuityVicinity
-                else if (e.SendCommand == TR3_SendCommand.ReadMulti2BlocksContinuityVicinity)
+                else if (e.SendCommand == TR3_SendCommand.ReadBytes)
                 {
                     this.EnqueueLog(LogType.cmmt, "DATA : " + functionGroup.ByteArrayToHexString(e.DataBainary, true));
                     m_localUserData = e.DataBainary;
@@ -517,12 +517,12 @@ namespace TR3CFManager
                 }
 
                 //  WriteMulti2BlocksContinuityVicinity
-                else if (e.SendCommand == TR3_SendCommand.WriteMulti2BlocksContinuityVicinity)
+                else if (e.SendCommand == TR3_SendCommand.WriteBytes)
                 {
                 }
 
                 //  ReadMultipleBlocksContinuityVicinitySingleSendMode
-                else if (e.SendCommand == TR3_SendCommand.ReadMultipleBlocksContinuityVicinitySingleSendMode)
+                else if (e.SendCommand == TR3_SendCommand.SimpleRead)
                 {
                     // Byte 1 of the frame is passed on as the address; the row is counted on the
                     // grid rather than logged.
@@ -530,34 +530,34 @@ namespace TR3CFManager
                 }
 
                 //  Inventory2ContinuityVicinitySingle
-                else if (e.SendCommand == TR3_SendCommand.Inventory2ContinuityVicinitySingle)
+                else if (e.SendCommand == TR3_SendCommand.SimpleReadWithUID)
                 {
                     EnqueueGrid(Convert.ToInt32(e.InputData[1]), e.UIDString, e.DataBainary);
                 }
 
                 //  Inventory2ContinuityVicinity2TimesMode
-                else if (e.SendCommand == TR3_SendCommand.Inventory2ContinuityVicinity2TimesMode)
+                else if (e.SendCommand == TR3_SendCommand.SimpleReadForSend)
                 {
                 }
 
                 //  ReadBlockVicinityContinuityMode
-                else if (e.SendCommand == TR3_SendCommand.ReadBlockVicinityContinuityMode)
+                else if (e.SendCommand == TR3_SendCommand.RDLoopCmd)
                 {
                 }
 
                 //  Inventory2VicinityReadMultiBlocksContinuityMode
-                else if (e.SendCommand == TR3_SendCommand.Inventory2VicinityReadMultiBlocksContinuityMode)
+                else if (e.SendCommand == TR3_SendCommand.RDLOOP)
                 {
                     // A reply from this command shows the reader is in read loop mode, so the
                     // local scan mode is set to match.
                     RWActionModeInfo AMInfo_Send = m_xmlTR3CFManager.RWActionMode;
-                    AMInfo_Send.ScanMode = TR3_ScanMode.RaedLoopMode;
+                    AMInfo_Send.ScanMode = TR3_ScanMode.RDLOOPMode;
                     m_xmlTR3CFManager.RWActionMode = AMInfo_Send;
                     EnqueueGrid(Convert.ToInt32(e.InputData[1]), e.UIDString, e.DataBainary);
                 }
 
                 //  ReadEEPROMSetting
-                else if (e.SendCommand == TR3_SendCommand.ReadEEPROMSetting)
+                else if (e.SendCommand == TR3_SendCommand.EEPROMGetByte)
                 {
                     // The EEPROM setting byte is kept whole and each of its eight bits is also
                     // logged from bit 0 to bit 7; 0x05 logs bits 0 and 2 as 1.
@@ -578,10 +578,10 @@ namespace TR3CFManager
                     }
                 }
                 //  WriteSectorSNRFTagMemoryEEPROMCommand
-                else if (e.SendCommand == TR3_SendCommand.WriteSectorSNRFTagMemoryEEPROMCommand
-                      || e.SendCommand == TR3_SendCommand.WriteSectorSNRFTagMemory1EEPROMCommand
-                      || e.SendCommand == TR3_SendCommand.WriteSectorSNRFTagMemory2EEPROMCommand
-                      || e.SendCommand == TR3_SendCommand.WriteSectorSNRFTagMemory3EEPROMCommand)
+                else if (e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential70Low
+                      || e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential70High
+                      || e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential72Low
+                      || e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential72High)
                 {
                     // After a sector write the first data byte is kept as the current EEPROM byte.
                     m_localEEPROMByte = e.DataBainary[0];

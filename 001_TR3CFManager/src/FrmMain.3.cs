@@ -6,6 +6,7 @@ namespace TR3CFManager
     using System.IO.Ports;
     using System.Runtime.CompilerServices;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
     using LanmeTix;
@@ -148,7 +149,7 @@ namespace TR3CFManager
                 }
                 // In continuous-inventory mode the UID is also appended to the user-data column,
                 // as "data[uid]".
-                if (this.m_xmlTR3CFManager.RWActionMode.ScanMode == TR3_ScanMode.TR3_SCAN_MODE_INV_CONTINUE)
+                if (this.m_xmlTR3CFManager.RWActionMode.ScanMode == TR3_ScanMode.InventoryContinue)
                 {
                     data2.UserData = data2.UserData + "[" + uid + "]";
                 }
@@ -179,31 +180,31 @@ namespace TR3CFManager
             string text = "";
             switch (this.m_xmlTR3CFManager.RWActionMode.ScanMode)
             {
-                case TR3_ScanMode.TR3_SCAN_MODE_COMMAND:
+                case TR3_ScanMode.CommandScanMode:
                     text = "ｺﾏﾝﾄﾞﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_AUTO:
+                case TR3_ScanMode.AutoScanMode:
                     text = "ｵｰﾄｽｷｬﾝﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_TRIGGER:
+                case TR3_ScanMode.TriggerScanMode:
                     text = "ﾄﾘｶﾞｰﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_POLLING:
+                case TR3_ScanMode.PollingScanMode:
                     text = "ﾎﾟｰﾘﾝｸﾞﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_EAS:
+                case TR3_ScanMode.EASMode:
                     text = "EASﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_INV_CONTINUE:
+                case TR3_ScanMode.InventoryContinue:
                     text = "連続ｲﾝﾍﾞﾝﾄﾘﾓｰﾄﾞ";
                     break;
 
-                case TR3_ScanMode.TR3_SCAN_MODE_RD_LOOP:
+                case TR3_ScanMode.RDLOOPMode:
                     text = "RDLOOPﾓｰﾄﾞ";
                     break;
             }
@@ -241,7 +242,7 @@ namespace TR3CFManager
                 {
                     this.bt_SetActionMode_Auto.Enabled = true;
                 }
-                if (this.m_xmlTR3CFManager.RWActionMode.ScanMode == TR3_ScanMode.TR3_SCAN_MODE_COMMAND)
+                if (this.m_xmlTR3CFManager.RWActionMode.ScanMode == TR3_ScanMode.CommandScanMode)
                 {
                     if (!this.menuRFTagCmd.Enabled)
                     {
@@ -605,7 +606,7 @@ namespace TR3CFManager
         {
             // The saved page picks the starting tab: 1 for At_Grid, 0 for anything else.
             // TabPageIndex is set to the same value.
-            this.tabcnt_Display.SelectedIndex = (this.m_xmlTR3CFManager.Application.ActivePage == APL_ActivePage.At_Grid) ? (this.TabPageIndex = 1) : (this.TabPageIndex = 0);
+            this.tabcnt_Display.SelectedIndex = (this.m_xmlTR3CFManager.Application.ActivePage == APL_ActivePage.Log) ? (this.TabPageIndex = 1) : (this.TabPageIndex = 0);
             this.InitializeGrid();
             this.UpdateMenu();
         }
@@ -637,15 +638,15 @@ namespace TR3CFManager
                     switch (this.m_xmlTR3CFManager.RWInterface.SerialSpd)
                     {
                         // A speed other than these three is logged with only the label.
-                        case TR3_SerialSpd.TR3_SERIAL_SPD_9600:
+                        case TR3_SerialSpd.Spd9600:
                             text = text + "9600bps";
                             break;
 
-                        case TR3_SerialSpd.TR3_SERIAL_SPD_19200:
+                        case TR3_SerialSpd.Spd19200:
                             text = text + "19200bps";
                             break;
 
-                        case TR3_SerialSpd.TR3_SERIAL_SPD_38400:
+                        case TR3_SerialSpd.Spd38400:
                             text = text + "38400bps";
                             break;
                     }
@@ -657,15 +658,15 @@ namespace TR3CFManager
                 text = "通信速度 : ";
                 switch (this.m_xmlTR3CFManager.RWInterface.SerialSpd)
                 {
-                    case TR3_SerialSpd.TR3_SERIAL_SPD_9600:
+                    case TR3_SerialSpd.Spd9600:
                         text = text + "9600bps";
                         break;
 
-                    case TR3_SerialSpd.TR3_SERIAL_SPD_19200:
+                    case TR3_SerialSpd.Spd19200:
                         text = text + "19200bps";
                         break;
 
-                    case TR3_SerialSpd.TR3_SERIAL_SPD_38400:
+                    case TR3_SerialSpd.Spd38400:
                         text = text + "38400bps";
                         break;
                 }
@@ -692,7 +693,7 @@ namespace TR3CFManager
                 flag = false;
                 // A RWAutoSearch of OFF in the settings overrides the caller's request, so only
                 // the stored port and speed are tried.
-                if (this.m_xmlTR3CFManager.RWInterface.RWAutoSearch == TR3_RWAutoSearch.AUTO_SEARCH_OFF)
+                if (this.m_xmlTR3CFManager.RWInterface.RWAutoSearch == TR3_RWAutoSearch.Disable)
                 {
                     AutoSearch = false;
                 }
@@ -735,11 +736,9 @@ namespace TR3CFManager
                         Array.Sort<string>(portNames);
                         for (num = 0; num < portNames.Length; num++)
                         {
-                            // Port names are taken to start with a three-character prefix and end
-                            // in a decimal number; "COM12" gives port 12. A name with any other
-                            // suffix makes int.Parse throw, and the outer catch then returns
-                            // false, ending the whole search rather than skipping that port.
-                            interfaceDATA.SerialPort = int.Parse(portNames[num].Substring(3, portNames[num].Length - 3));
+                            // The port is the number the name ends with: "COM12" gives port 12,
+                            // "/dev/ttyS0" port 0.
+                            interfaceDATA.SerialPort = int.Parse(Regex.Match(portNames[num], @"\d+$").Value);
                             for (num2 = 0; num2 < 3; num2++)
                             {
                                 if (num == 0)
@@ -770,15 +769,15 @@ namespace TR3CFManager
                                 switch (num2)
                                 {
                                     case 0:
-                                        interfaceDATA.SerialSpd = TR3_SerialSpd.TR3_SERIAL_SPD_9600;
+                                        interfaceDATA.SerialSpd = TR3_SerialSpd.Spd9600;
                                         break;
 
                                     case 1:
-                                        interfaceDATA.SerialSpd = TR3_SerialSpd.TR3_SERIAL_SPD_19200;
+                                        interfaceDATA.SerialSpd = TR3_SerialSpd.Spd19200;
                                         break;
 
                                     case 2:
-                                        interfaceDATA.SerialSpd = TR3_SerialSpd.TR3_SERIAL_SPD_38400;
+                                        interfaceDATA.SerialSpd = TR3_SerialSpd.Spd38400;
                                         break;
                                 }
                                 // The candidate port and speed are written into the settings
@@ -893,37 +892,36 @@ namespace TR3CFManager
         }
 
         /// <summary>
-        /// CR_NORMAL counts as success, because the reader sends no reply to a restart.
+        /// ACK counts as success, because the reader sends no reply to a restart.
         /// </summary>
         private bool Restart()
         {
-            TR3_CommandResult cr = TR3_CommandResult.CR_UNKNOWN;
+            TR3_CommandResult cr = TR3_CommandResult.Fail;
             try
             {
-                cr = TR3_CommandResult.CR_UNKNOWN;
+                cr = TR3_CommandResult.Fail;
                 this.EnqueueLog(LogType.cmmt, "/* ﾘｽﾀｰﾄ */");
                 cr = this.m_TR3Ctrl.Restart();
-                if (cr == TR3_CommandResult.CR_NORMAL)
+                if (cr == TR3_CommandResult.ACK)
                 {
                     this.EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀはﾚｽﾎﾟﾝｽを返しません。");
                     return true;
                 }
                 switch (cr)
                 {
-                    case TR3_CommandResult.CR_NOT_SEND:
+                    case TR3_CommandResult.Fail:
                         this.EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                         break;
 
                     // These results are returned as failures without a log line of their own.
-                    case TR3_CommandResult.CR_RECOMM_INVALID:
-                    case TR3_CommandResult.CR_NOT_RECEIVED:
+                    case TR3_CommandResult.NACK:
                         break;
 
-                    case TR3_CommandResult.CR_NOT_RESPONDED:
+                    case TR3_CommandResult.Timeout:
                         this.EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                         break;
 
-                    case TR3_CommandResult.CR_EXCEPTION:
+                    case TR3_CommandResult.Exception:
                         this.EnqueueLog(LogType.recv, "例外が発生しました。");
                         break;
                 }
@@ -942,21 +940,21 @@ namespace TR3CFManager
 
         private bool SetTransmitSignal(TR3_RFSignalType type)
         {
-            TR3_CommandResult cr = TR3_CommandResult.CR_UNKNOWN;
+            TR3_CommandResult cr = TR3_CommandResult.Fail;
             try
             {
-                cr = TR3_CommandResult.CR_UNKNOWN;
+                cr = TR3_CommandResult.Fail;
                 switch (type)
                 {
-                    case TR3_RFSignalType.RF_SIGNAL_OFF:
+                    case TR3_RFSignalType.OFF:
                         this.EnqueueLog(LogType.cmmt, "/* RF送信信号の制御 [OFF] */");
                         break;
 
-                    case TR3_RFSignalType.RF_SIGNAL_ON:
+                    case TR3_RFSignalType.ON:
                         this.EnqueueLog(LogType.cmmt, "/* RF送信信号の制御 [ON] */");
                         break;
 
-                    case TR3_RFSignalType.RF_SIGNAL_OFF_ON:
+                    case TR3_RFSignalType.OFF_ON:
                         this.EnqueueLog(LogType.cmmt, "/* RF送信信号の制御 [OFF→ON] */");
                         break;
                 }
@@ -965,23 +963,22 @@ namespace TR3CFManager
                 // timeout plus 100 ms.
                 this.m_chkWaiter.ExitTimer = false;
                 cr = this.m_TR3Ctrl.SetTransmitSignal(type);
-                if (cr != TR3_CommandResult.CR_NORMAL)
+                if (cr != TR3_CommandResult.ACK)
                 {
                     switch (cr)
                     {
-                        case TR3_CommandResult.CR_NOT_SEND:
+                        case TR3_CommandResult.Fail:
                             this.EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
 
-                        case TR3_CommandResult.CR_RECOMM_INVALID:
-                        case TR3_CommandResult.CR_NOT_RECEIVED:
+                        case TR3_CommandResult.NACK:
                             break;
 
-                        case TR3_CommandResult.CR_NOT_RESPONDED:
+                        case TR3_CommandResult.Timeout:
                             this.EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
 
-                        case TR3_CommandResult.CR_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             this.EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
@@ -1009,32 +1006,31 @@ namespace TR3CFManager
 
         private bool GetROMVersion()
         {
-            TR3_CommandResult cr = TR3_CommandResult.CR_UNKNOWN;
+            TR3_CommandResult cr = TR3_CommandResult.Fail;
             try
             {
-                cr = TR3_CommandResult.CR_UNKNOWN;
+                cr = TR3_CommandResult.Fail;
                 this.EnqueueLog(LogType.cmmt, "/* ROMﾊﾞｰｼﾞｮﾝの読取り */");
                 // The waiter is reset here as in SetTransmitSignal, although this method only
                 // checks the send result and never waits on it.
                 this.m_chkWaiter.ExitTimer = false;
                 cr = this.m_TR3Ctrl.GetROMVersion();
-                if (cr != TR3_CommandResult.CR_NORMAL)
+                if (cr != TR3_CommandResult.ACK)
                 {
                     switch (cr)
                     {
-                        case TR3_CommandResult.CR_NOT_SEND:
+                        case TR3_CommandResult.Fail:
                             this.EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
 
-                        case TR3_CommandResult.CR_RECOMM_INVALID:
-                        case TR3_CommandResult.CR_NOT_RECEIVED:
+                        case TR3_CommandResult.NACK:
                             break;
 
-                        case TR3_CommandResult.CR_NOT_RESPONDED:
+                        case TR3_CommandResult.Timeout:
                             this.EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
 
-                        case TR3_CommandResult.CR_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             this.EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }

@@ -14,9 +14,9 @@ namespace TR3CFManager
         // 01.GetRWModelName
         private bool GetRWModelName()
         {
-            // The result starts as Sequence, so any path that does not assign a result is treated
+            // The result starts as Fail, so any path that does not assign a result is treated
             // as not sent.
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -27,21 +27,19 @@ namespace TR3CFManager
                 // ExitTimer is cleared just before sending. GetRWModelName still returns right
                 // after the command is accepted, without waiting on m_chkWaiter.
                 wResult = m_TR3Ctrl.GetRWModelName();
-                // Any result other than OK ends the method with false. Only Sequence, NoResponse
-                // and Exception write a log line; Parameter and State return false with nothing
+                // Any result other than ACK ends the method with false. Only Fail, Timeout
+                // and Exception write a log line; NACK returns false with nothing
                 // logged.
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -67,7 +65,7 @@ namespace TR3CFManager
         // 02.GetActionMode 
         private bool GetActionMode()
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -76,18 +74,16 @@ namespace TR3CFManager
                 // RWコマンド送信
                 m_chkWaiter.ExitTimer = false;
                 wResult = m_TR3Ctrl.GetActionMode();
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -119,7 +115,7 @@ namespace TR3CFManager
         // 03.GetRFTagMode
         private bool GetRFTagMode()
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -129,18 +125,16 @@ namespace TR3CFManager
                 m_chkWaiter.ExitTimer = false;
                 // GetRFTagMode returns as soon as the command is accepted, without a reply wait.
                 wResult = m_TR3Ctrl.GetRFTagMode();
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -162,7 +156,7 @@ namespace TR3CFManager
         // 04.GetAntiColMode
         private bool GetAntiColMode()
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -173,18 +167,16 @@ namespace TR3CFManager
                 // Unlike the other mode reads, GetAntiColMode blocks on m_chkWaiter until its
                 // reply arrives or the limit expires.
                 wResult = m_TR3Ctrl.GetAntiColMode();
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -212,7 +204,7 @@ namespace TR3CFManager
         // 05.GetRFCarrierSetting                   
         private bool GetRFCarrierSetting()
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -223,18 +215,16 @@ namespace TR3CFManager
                 // GetRFCarrierSetting returns right after the command is accepted, without a reply
                 // wait.
                 wResult = m_TR3Ctrl.GetRFCarrierSetting();
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -256,7 +246,7 @@ namespace TR3CFManager
         // 06.GetRFCommunication
         private bool GetRFCommunication()
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -267,18 +257,16 @@ namespace TR3CFManager
                 // GetRFCommunication returns right after the command is accepted, without a reply
                 // wait.
                 wResult = m_TR3Ctrl.GetRFCommunication();
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -300,7 +288,7 @@ namespace TR3CFManager
         // 07.SetActionMode
         private bool SetActionMode(RWActionModeInfo param)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -308,18 +296,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.SetActionMode(param);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -350,7 +336,7 @@ namespace TR3CFManager
         // 08.SetRFTagMode
         private bool SetRFTagMode(RFTagModeInfo param)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -358,18 +344,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.SetRFTagMode(param);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -391,7 +375,7 @@ namespace TR3CFManager
         // 09.SetAntiColMode
         private bool SetAntiColMode(TR3_AntiColMode mode)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -399,18 +383,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.SetAntiColMode(mode);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -433,7 +415,7 @@ namespace TR3CFManager
         // 10.SetRFCarrierSetting  
         private bool SetRFCarrierSetting(TR3_RFCarrierSettingType type)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -441,18 +423,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.SetRFCarrierSetting(type);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -475,7 +455,7 @@ namespace TR3CFManager
         // 11.SetRFCommunication   
         private bool SetRFCommunication(TR3_RFCommunication type)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -483,18 +463,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.SetRFCommunication(type);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -517,7 +495,7 @@ namespace TR3CFManager
         // 12.Inventory            
         private bool Inventory(ISO15693Option param)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             // Inventory clears ExitTimer before sending, so the wait that follows starts fresh.
             try
             {
@@ -529,18 +507,16 @@ namespace TR3CFManager
                 // The option is forwarded as given; validation, if any, shows up only as a
                 // Parameter result.
                 wResult = m_TR3Ctrl.Inventory(param);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -568,7 +544,7 @@ namespace TR3CFManager
         // 13.StayQuiet  
         private bool StayQuiet(ISO15693Option param, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -576,18 +552,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.StayQuiet(param, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -610,7 +584,7 @@ namespace TR3CFManager
         // 14.ReadSingleBlock      
         private bool ReadSingleBlock(byte BlockNo, ISO15693ReadOption option, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -619,18 +593,16 @@ namespace TR3CFManager
                 // RWコマンド送信
                 m_chkWaiter.ExitTimer = false;
                 wResult = m_TR3Ctrl.ReadSingleBlock(BlockNo, option, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -658,7 +630,7 @@ namespace TR3CFManager
         // 15.WriteSingleBlock     
         private bool WriteSingleBlock(byte BlockNo, byte[] WriteData, ISO15693WriteOption option, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -666,18 +638,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.WriteSingleBlock(BlockNo, WriteData, option, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -700,7 +670,7 @@ namespace TR3CFManager
         // 16.ReadMultiBlock   
         private bool ReadMultiBlock(byte BlockNo, byte BlockLength, ISO15693ReadOption option, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -709,18 +679,16 @@ namespace TR3CFManager
                 // RWコマンド送信
                 m_chkWaiter.ExitTimer = false;
                 wResult = m_TR3Ctrl.ReadMultiBlock(BlockNo, BlockLength, option, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -748,7 +716,7 @@ namespace TR3CFManager
         // 17.ResetToReady  
         private bool ResetToReady(ISO15693Option param, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -756,18 +724,16 @@ namespace TR3CFManager
 
                 // RWコマンド送信
                 wResult = m_TR3Ctrl.ResetToReady(param, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -789,7 +755,7 @@ namespace TR3CFManager
         // 18.GetSystemInfo        
         private bool GetSystemInfo(ISO15693Option option, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -798,18 +764,16 @@ namespace TR3CFManager
                 // RWコマンド送信
                 m_chkWaiter.ExitTimer = false;
                 wResult = m_TR3Ctrl.GetSystemInfo(option, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -846,7 +810,7 @@ namespace TR3CFManager
             // This is set only when the abort timer expires inside the Block wait loop; a normal
             // exit from the loop leaves it false.
             bool wWaitError = false;
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -860,24 +824,22 @@ namespace TR3CFManager
                 {
                     // The option and type are passed through unchanged; only the response order
                     // depends on the setting.
-                    wResult = m_TR3Ctrl.Inventory2(option, type, TR3_Inventory2RespSeq.CountUID);
+                    wResult = m_TR3Ctrl.Inventory2(option, type, TR3_Inventory2RespSeq.Count_UID);
                 }
                 else
                 {
-                    wResult = m_TR3Ctrl.Inventory2(option, type, TR3_Inventory2RespSeq.UIDCount);
+                    wResult = m_TR3Ctrl.Inventory2(option, type, TR3_Inventory2RespSeq.UID_Count);
                 }
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:
@@ -890,13 +852,13 @@ namespace TR3CFManager
                 // Only the Block type waits here for every UID to arrive; any other Inventory2
                 // type returns true as soon as the command is accepted, and its replies are
                 // handled elsewhere as they come in.
-                if (type == TR3_Inventory2Type.Block)
+                if (type == TR3_Inventory2Type.CountWithUID)
                 {
                     // Block
                     // 応答をすべて受信するまで待ち合わせ
 
                     // 全体待ち
-                    m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.INV2MAXWAIT, (ushort)1000);
+                    m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Start, (ushort)1000);
 
                     // Inv2Countと一致 or 個別にNG
                     while (true)
@@ -909,7 +871,7 @@ namespace TR3CFManager
                         // The abort check runs before the count check on every pass, so an abort
                         // is still noticed even when responses keep arriving. A true result means
                         // the allowed time has run out.
-                        if (m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.INV2ABORTWAIT, (ushort)1000))
+                        if (m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Wait, (ushort)1000))
                         {
                             wWaitError = true;
                             break;
@@ -954,7 +916,7 @@ namespace TR3CFManager
         // 21.ReadBytes 
         private bool ReadBytes(byte BlockNo, byte ReadLength, ISO15693Option option, byte[] uid)
         {
-            TR3_CommandResult wResult = TR3_CommandResult.Sequence;
+            TR3_CommandResult wResult = TR3_CommandResult.Fail;
             try
             {
                 // RWコマンド送信の準備
@@ -963,18 +925,16 @@ namespace TR3CFManager
                 // RWコマンド送信
                 m_chkWaiter.ExitTimer = false;
                 wResult = m_TR3Ctrl.ReadBytes(BlockNo, ReadLength, option, uid);
-                if (wResult != TR3_CommandResult.OK)
+                if (wResult != TR3_CommandResult.ACK)
                 {
                     switch (wResult)
                     {
-                        case TR3_CommandResult.Sequence:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.Parameter:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.State:
-                            break;
-                        case TR3_CommandResult.NoResponse:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
                         case TR3_CommandResult.Exception:

@@ -11,40 +11,39 @@ namespace TR3CFManager
     partial class FrmMain
     {
         /// <summary>
-        /// Sends WriteBytes to the tag and returns true only when the reader reports eTR3_OK; every
+        /// Sends WriteBytes to the tag and returns true only when the reader reports ACK; every
         /// other result, including an exception thrown here, returns false.
         /// </summary>
         private bool WriteBytes(byte BlockNo, byte[] WriteData, ISO15693Option option, byte[] uid)
         {
-            // Starts as eTR3_CMDE so the result reads as "not sent" until the reader call assigns
+            // Starts as Fail so the result reads as "not sent" until the reader call assigns
             // it.
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {
                 // WriteBytes
                 EnqueueLog(LogType.cmmt, "/* WriteBytes */");
                 enRet = m_TR3Ctrl.WriteBytes(BlockNo, WriteData, option, uid);
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
                         // Checksum and parameter failures are grouped here and add no log line of
                         // their own.
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
                     
-                    // Any result other than eTR3_OK returns false, including results the switch
+                    // Any result other than ACK returns false, including results the switch
                     // does not list, which add no log line.
                     return false;
                 }
@@ -59,26 +58,25 @@ namespace TR3CFManager
         // 簡易読出し
         private bool SimpleRead()
         {
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {                
                 // Simple Read
                 EnqueueLog(LogType.cmmt, "/* SimpleRead */");
                 enRet = m_TR3Ctrl.SimpleRead();
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "コマンドは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "リーダライタは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
@@ -96,26 +94,25 @@ namespace TR3CFManager
         // 簡易書込み
         private bool SimpleWrite(byte[] WriteData)
         {
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {
                 // Simple Write
                 EnqueueLog(LogType.cmmt, "/* SimpleWrite */");
                 enRet = m_TR3Ctrl.SimpleWrite(WriteData);
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
@@ -132,26 +129,25 @@ namespace TR3CFManager
         // RDLoopCmd
         private bool RDLoopCmd(RDLoopCmdInfo param)
         {
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {
                 // RDLOOPCmd
                 EnqueueLog(LogType.cmmt, "/* RDLOOPCmd */");
                 enRet = m_TR3Ctrl.RDLoopCmd(param);
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {                    
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
@@ -169,13 +165,13 @@ namespace TR3CFManager
                 tempActionMode = m_xmlTR3CFManager.RWActionMode;                
                 // Forward movement selects the Standard scan mode; any other movement mode selects
                 // SP.
-                if (param.MoveMode == TR3_MoveMode.Forward)
+                if (param.MoveMode == TR3_MoveMode.RDLOOP)
                 {
-                    tempActionMode.ScanMode = TR3_ScanMode.Standard;
+                    tempActionMode.ScanMode = TR3_ScanMode.RDLOOPMode;
                 }
                 else
                 {
-                    tempActionMode.ScanMode = TR3_ScanMode.SP;
+                    tempActionMode.ScanMode = TR3_ScanMode.CommandScanMode;
                 }
                 // The value is assigned back to the stored settings so that the changed ScanMode
                 // is kept and then shown by UpdateCurrentActionMode.
@@ -192,27 +188,26 @@ namespace TR3CFManager
         // EEPROMByte取得
         private bool EEPROMGetByte(byte addr)
         {
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {
                 // Clears the waiter's exit flag before the command is sent, so that the Wait below
                 // waits for this command's reply.
                 this.m_chkWaiter.ExitTimer = false;
                 enRet = m_TR3Ctrl.EEPROMGetByteConfidential(addr);
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }
@@ -237,24 +232,23 @@ namespace TR3CFManager
         {
             // Unlike EEPROMGetByte, this does not wait for a receive event; it returns as soon as
             // the reader accepts the command.
-            TR3_CommandResult enRet = TR3_CommandResult.eTR3_CMDE;
+            TR3_CommandResult enRet = TR3_CommandResult.Fail;
             try
             {
                 enRet = m_TR3Ctrl.EEPROMSetByteConfidential(addr, param);
-                if (enRet != TR3_CommandResult.eTR3_OK)
+                if (enRet != TR3_CommandResult.ACK)
                 {
                     switch (enRet)
                     {
-                        case TR3_CommandResult.eTR3_CMDE:
+                        case TR3_CommandResult.Fail:
                             EnqueueLog(LogType.recv, "ｺﾏﾝﾄﾞは送信されませんでした。");
                             break;
-                        case TR3_CommandResult.eTR3_CHKSUM:
-                        case TR3_CommandResult.eTR3_PARAM:
+                        case TR3_CommandResult.NACK:
                             break;
-                        case TR3_CommandResult.eTR3_NORDY:
+                        case TR3_CommandResult.Timeout:
                             EnqueueLog(LogType.recv, "ﾘｰﾀﾞﾗｲﾀは無応答です。");
                             break;
-                        case TR3_CommandResult.eTR3_EXCEPTION:
+                        case TR3_CommandResult.Exception:
                             EnqueueLog(LogType.recv, "例外が発生しました。");
                             break;
                     }

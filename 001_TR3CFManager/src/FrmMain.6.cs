@@ -63,15 +63,13 @@ namespace TR3CFManager
 				switch ( m_xmlTR3CFManager.RepeatCmd.RepeatCmd )
 				{
 					// *** 取得(連続) ***
-					case TR3_RepeatCmd.GetIDContinue:
+					case TR3_RepeatCmd.Inventory:
 						// The ID-fetch commands need no further input, so they go straight to the
 						// repeat step.
 						en_RF_Cmd = true;
 						break;
 					// *** 読出し(ISO15693:1 ﾌﾞﾛｯｸ) ***
-					case TR3_RepeatCmd.ReadSingleBlockContinue_ISO15693:
-					case TR3_RepeatCmd.ReadSingleBlockContinue_ISO15693_Lock:
-					case TR3_RepeatCmd.ReadSingleBlockContinue_ISO15693_NotLock:
+					case TR3_RepeatCmd.ReadSingleBlock:
 						// Read-single-block commands fill ReadOption from the application option
 						// flags; the lock setting comes from the read dialog's LockInfo, not from
 						// the command variant chosen.
@@ -84,7 +82,7 @@ namespace TR3CFManager
 
 								ReadOption.UIDOption = m_xmlTR3CFManager.Application.OptionFlag.UIDOption;
 								ReadOption.SelectTag = m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
-								ReadOption.ReadOption = ( m_xmlTR3CFManager.ReadInput.LockInfo == true ) ? RFID_ReadOption.Lock : RFID_ReadOption.NotLock;
+								ReadOption.ReadOption = ( m_xmlTR3CFManager.ReadInput.LockInfo == true ) ? RFID_ReadOption.WithBlockSecurity : RFID_ReadOption.DataOnly;
 								ReadOption.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
 								ReadOption.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
 								en_RF_Cmd = true;
@@ -92,9 +90,7 @@ namespace TR3CFManager
 						}
 						break;
 					// *** 書込み(ISO15693:1 ﾌﾞﾛｯｸ) ***
-					case TR3_RepeatCmd.WriteSingleBlockContinue_ISO15693:
-					case TR3_RepeatCmd.WriteSingleBlockContinue_ISO15693_LockAfter:
-					case TR3_RepeatCmd.WriteSingleBlockContinue_ISO15693_NotLockAfter:
+					case TR3_RepeatCmd.WriteSingleBlock:
 				
 						// The write mode decides whether the text dialog or the binary dialog
 						// edits the data; each keeps its own stored input (WriteInput or
@@ -139,9 +135,7 @@ namespace TR3CFManager
 						}
 						break;
 					// *** 読出し(ISO15693:複数ﾌﾞﾛｯｸ) ***
-					case TR3_RepeatCmd.ReadMultiBlockContinue_ISO15693:
-					case TR3_RepeatCmd.ReadMultiBlockContinue_ISO15693_Lock:
-					case TR3_RepeatCmd.ReadMultiBlockContinue_ISO15693_NotLock:
+					case TR3_RepeatCmd.ReadMultiBlock:
 						// Same option setup as the single-block read, using the multi-block
 						// dialog.
 						using ( TR3DlgReadMultiBlock DlgForm = new TR3DlgReadMultiBlock() )
@@ -153,7 +147,7 @@ namespace TR3CFManager
 
 								ReadOption.UIDOption = m_xmlTR3CFManager.Application.OptionFlag.UIDOption;
 								ReadOption.SelectTag = m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
-								ReadOption.ReadOption = ( m_xmlTR3CFManager.ReadInput.LockInfo == true ) ? RFID_ReadOption.Lock : RFID_ReadOption.NotLock;
+								ReadOption.ReadOption = ( m_xmlTR3CFManager.ReadInput.LockInfo == true ) ? RFID_ReadOption.WithBlockSecurity : RFID_ReadOption.DataOnly;
 								ReadOption.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
 								ReadOption.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
 								en_RF_Cmd = true;
@@ -161,17 +155,15 @@ namespace TR3CFManager
 						}
 						break;
 					// *** 取得(高速) ***
-					case TR3_RepeatCmd.GetIDContinue_Fast:
+					case TR3_RepeatCmd.GetSystemInfo:
 						en_RF_Cmd = true;
 						break;
 					// *** 取得(Innoｽﾙｰ) ***
-					case TR3_RepeatCmd.GetIDContinue_InnoSlew:
+					case TR3_RepeatCmd.Inventory2:
 						en_RF_Cmd = true;
 						break;
 					// *** 読出し(ISO14443A:ﾌﾞﾛｯｸ切替え有り) ***
-					case TR3_RepeatCmd.ReadBytesContinue_ISO14443A:
-					case TR3_RepeatCmd.ReadBytesContinue_ISO14443AL3:
-					case TR3_RepeatCmd.ReadBytesContinue_ISO14443ATopaz:
+					case TR3_RepeatCmd.ReadBytes:
 						// The ISO14443A byte reads only save the dialog input; ReadOption is left
 						// at its defaults.
 						using ( TR3DlgReadBytes DlgForm = new TR3DlgReadBytes() )
@@ -185,9 +177,7 @@ namespace TR3CFManager
 						}
 						break;
 					// *** 書込み(ISO14443A:ﾌﾞﾛｯｸ切替え有り) ***
-					case TR3_RepeatCmd.WriteBytesContinue_ISO14443A:
-					case TR3_RepeatCmd.WriteBytesContinue_ISO14443AL3:
-					case TR3_RepeatCmd.WriteBytesContinue_ISO14443ATopaz:
+					case TR3_RepeatCmd.WriteBytes:
 				
 						// As with the ISO15693 writes, the write mode picks the dialog;
 						// WriteOption is left at its defaults.
@@ -219,7 +209,7 @@ namespace TR3CFManager
 						}
 						break;
 					// *** Simpleﾗｲﾄ(ISO14443A) ***
-					case TR3_RepeatCmd.WriteSimpleContinue_ISO14443A:
+					case TR3_RepeatCmd.SimpleWrite:
 					
 						// Simple write sends the data once here, right after OK and before the
 						// repeat is queued; text is converted as Shift-JIS, binary as hex.
@@ -259,7 +249,7 @@ namespace TR3CFManager
 						}
 						break;
 					// *** 直接入力(ISO14443A) ***
-					case TR3_RepeatCmd.DirectInputContinue_ISO14443A:
+					case TR3_RepeatCmd.DirectInput:
 						// Direct input also sends the trimmed hex data once before the repeat
 						// starts.
 						using ( TR3DlgDirectInput DlgForm = new TR3DlgDirectInput() )
@@ -432,16 +422,6 @@ namespace TR3CFManager
 		#endregion
 		
 		#region ' ﾒﾆｭｰ[拡張ｺﾏﾝﾄﾞ実行]-[EEPROM設定]-[簡易設定]ｸﾘｯｸ '
-		/// <summary>
-		/// Result of the simple EEPROM setting, used only to choose the log message and whether to
-		/// restart.
-		/// </summary>
-		private enum SimpleConfState {
-			Cancel,
-			OKNoUpdate,
-			OKUpdateFail,
-			OKUpdate
-		}
 		/// <summary>
 		/// Stops the log while the EEPROM settings are read and edited, and starts it again on
 		/// every path that returns.
@@ -748,7 +728,7 @@ namespace TR3CFManager
 			RWActionModeInfo info = new RWActionModeInfo();
 
 			info = m_xmlTR3CFManager.RWActionMode;
-			info.ScanMode = TR3_ScanMode.Cmd;
+			info.ScanMode = TR3_ScanMode.CommandScanMode;
 			// WriteEEPROM false keeps these quick buttons from changing the reader's stored
 			// configuration.
 			info.WriteEEPROM = false;
@@ -763,7 +743,7 @@ namespace TR3CFManager
 			RWActionModeInfo info = new RWActionModeInfo();
 
 			info = m_xmlTR3CFManager.RWActionMode;
-			info.ScanMode = TR3_ScanMode.ISO15693_InventoryContinue;
+			info.ScanMode = TR3_ScanMode.InventoryContinue;
 			info.WriteEEPROM = false;
 			SetActionMode( info );
 		}
@@ -776,7 +756,7 @@ namespace TR3CFManager
 			RWActionModeInfo info = new RWActionModeInfo();
 
 			info = m_xmlTR3CFManager.RWActionMode;
-			info.ScanMode = TR3_ScanMode.ISO15693_InventoryRD;
+			info.ScanMode = TR3_ScanMode.RDLOOPMode;
 			info.WriteEEPROM = false;
 			SetActionMode( info );
 		}
@@ -789,7 +769,7 @@ namespace TR3CFManager
 			RWActionModeInfo info = new RWActionModeInfo();
 
 			info = m_xmlTR3CFManager.RWActionMode;
-			info.ScanMode = TR3_ScanMode.Any;
+			info.ScanMode = TR3_ScanMode.AutoScanMode;
 			info.WriteEEPROM = false;
 			SetActionMode( info );
 		}
@@ -892,19 +872,19 @@ namespace TR3CFManager
 		#region ' ｺﾝﾎﾞ[RW通信設定-通信速度]ｲﾍﾞﾝﾄ '
 
 		/// <summary>
-		/// Index 0, 1 and 2 map to 19200, 115200 and 921600 bps; any other index, such as -1 with
-		/// no selection, changes nothing.
+		/// Index 0, 1 and 2 map to 9600, 19200 and 38400 bps, as the combo lists them; any other
+		/// index, such as -1 with no selection, changes nothing.
 		/// </summary>
 		private void cmb_SerialSpd_SelectedValueChanged(object sender, System.EventArgs e)
 		{
 			int index = this.cmb_SerialSpd.SelectedIndex;
 
 			if ( index == 0 ) {
-				UpdateConnSpd( TR3_SerialSpd.R19200bps );
+				UpdateConnSpd( TR3_SerialSpd.Spd9600 );
 			} else if ( index == 1 ) {
-				UpdateConnSpd( TR3_SerialSpd.R115200bps );
+				UpdateConnSpd( TR3_SerialSpd.Spd19200 );
 			} else if ( index == 2 ) {
-				UpdateConnSpd( TR3_SerialSpd.R921600bps );
+				UpdateConnSpd( TR3_SerialSpd.Spd38400 );
 			}
 		}
 		#endregion

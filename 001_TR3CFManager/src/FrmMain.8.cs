@@ -88,7 +88,7 @@ namespace TR3CFManager
             option.ElseOption = m_xmlTR3CFManager.Application.OptionFlag.ElseOption;
             option.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
             option.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
-            option.UIDOption = RFID_UIDOption.OFF;
+            option.UIDOption = RFID_UIDOption.UnSpecifiedUID;
 
             //ReadSingleBlock,ReadMultiBlock
             ISO15693ReadOption roption = new ISO15693ReadOption();
@@ -97,18 +97,18 @@ namespace TR3CFManager
             roption.AFIOption = info.optionRead.AFIOption;
             roption.NBSlot = info.optionRead.NBSlot;
             roption.ReadOption = info.optionRead.ReadOption;
-            roption.UIDOption = RFID_UIDOption.OFF;
+            roption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
 
             //WriteSingleBlock
             ISO15693WriteOption woption = new ISO15693WriteOption();
-            woption.UIDOption = RFID_UIDOption.OFF;
+            woption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
             woption.SelectTag = info.optionWrite.SelectTag;
             woption.ElseOption = info.optionWrite.ElseOption;
             woption.AFIOption = info.optionWrite.AFIOption;
             woption.NBSlot = info.optionWrite.NBSlot;
             woption.TagType = info.optionWrite.TagType;
 
-            woption.UIDOption = RFID_UIDOption.OFF;
+            woption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
 
             int i = 0;
             int cnt = 0;
@@ -186,7 +186,7 @@ namespace TR3CFManager
 
                     switch (info.RepeatCmd)
                     {
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY:
+                        case TR3_RepeatCmd.Inventory:
                             // This break leaves only the switch, not the loop. A failed command
                             // still counts as a run, and its interval is logged like any other.
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
@@ -197,7 +197,7 @@ namespace TR3CFManager
                             // calls must stay in this order.
                             this.EnqueueGrid(0, functionGroup.ConstructUID(m_localUID, true), "[" + functionGroup.ConstructUID(m_localUID, true) + "]");
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_READ_SINGLEBLOCK:
+                        case TR3_RepeatCmd.ReadSingleBlock:
                             // Cases without an inventory address the tag by the Quick UID string
                             // from the settings, converted again on every run.
                             if (ReadSingleBlock(m_xmlTR3CFManager.ReadInput.StartBlock, info.optionRead, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true)) == false)
@@ -206,7 +206,7 @@ namespace TR3CFManager
                             }
                             this.EnqueueGrid(0, "", m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY_READ_SIGLEBLOCK:
+                        case TR3_RepeatCmd.InventoryReadSingleBlock:
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
                             {
                                 break;
@@ -218,7 +218,7 @@ namespace TR3CFManager
 
                             this.EnqueueGrid(0, functionGroup.ConstructUID(m_localUID, true), m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_WRITE_SINGLEBLOCK:
+                        case TR3_RepeatCmd.WriteSingleBlock:
                             if (m_xmlTR3CFManager.Application.WriteMode == APL_WriteMode.Text)
                             {
                                 if (WriteSingleBlock(m_xmlTR3CFManager.WriteInput.StartBlock, functionGroup.SJISStringToByteArray(m_xmlTR3CFManager.WriteInput.Data), info.optionWrite, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true)) == false)
@@ -237,7 +237,7 @@ namespace TR3CFManager
 
                             }
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY_WRITE_SINGLEBLOCK:
+                        case TR3_RepeatCmd.InventoryWriteSingleBlock:
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
                             {
                                 break;
@@ -263,14 +263,14 @@ namespace TR3CFManager
                             }
 
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_READ_MULTIBLOCK:
+                        case TR3_RepeatCmd.ReadMultiBlock:
                             if (ReadMultiBlock(m_xmlTR3CFManager.ReadInput.StartBlock, m_xmlTR3CFManager.ReadInput.BlockLength, info.optionRead, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true)) == false)
                             {
                                 break;
                             }
                             this.EnqueueGrid(0, "", m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY_READ_MULTIBLOCK:
+                        case TR3_RepeatCmd.InventoryReadMultiBlock:
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
                             {
                                 break;
@@ -282,17 +282,17 @@ namespace TR3CFManager
 
                             this.EnqueueGrid(0, functionGroup.ConstructUID(m_localUID, true), m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_GET_SYSTEM_INFO:
+                        case TR3_RepeatCmd.GetSystemInfo:
                             // The result is not checked, and nothing is added to the grid for this
                             // command.
                             GetSystemInfo(m_xmlTR3CFManager.Application.OptionFlag, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true));
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID:
+                        case TR3_RepeatCmd.Inventory2:
                             // The lock is held for the whole per-tag loop, including every tag
                             // command, so m_localInv2UID cannot change partway through a pass. The
                             // carrier signal after this block is sent on every run of this case,
                             // even when Inventory2 fails.
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -313,16 +313,16 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_READ_BYTES:
+                        case TR3_RepeatCmd.ReadBytes:
                             if (ReadBytes(m_xmlTR3CFManager.ReadInput.StartBlock, m_xmlTR3CFManager.ReadInput.BlockLength, m_xmlTR3CFManager.Application.OptionFlag, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true)) == false)
                             {
                                 break;
                             }
                             this.EnqueueGrid(0, "", m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY_READ_BYTES:
+                        case TR3_RepeatCmd.InventoryReadBytes:
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
                             {
                                 break;
@@ -334,7 +334,7 @@ namespace TR3CFManager
 
                             this.EnqueueGrid(0, functionGroup.ConstructUID(m_localUID, true), m_localUserData);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_WRITE_BYTES:
+                        case TR3_RepeatCmd.WriteBytes:
                             if (m_xmlTR3CFManager.Application.WriteMode == APL_WriteMode.Text)
                             {
                                 if (WriteBytes(m_xmlTR3CFManager.WriteInput.StartBlock, functionGroup.SJISStringToByteArray(m_xmlTR3CFManager.WriteInput.Data), m_xmlTR3CFManager.Application.OptionFlag, functionGroup.UIDStringToByteArray(m_xmlTR3CFManager.Application.UID, true)) == false)
@@ -354,7 +354,7 @@ namespace TR3CFManager
                             }
 
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY_WRITE_BYTES:
+                        case TR3_RepeatCmd.InventoryWriteBytes:
                             if (Inventory(m_xmlTR3CFManager.Application.OptionFlag) == false)
                             {
                                 break;
@@ -379,7 +379,7 @@ namespace TR3CFManager
                                 this.EnqueueGrid(0, functionGroup.ConstructUID(m_localUID, true), "WriteBytes [ OK ]");
                             }
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_SIMPLE_WRITE:
+                        case TR3_RepeatCmd.SimpleWrite:
                             if (m_xmlTR3CFManager.Application.WriteMode == APL_WriteMode.Text)
                             {
                                 SimpleWrite(functionGroup.SJISStringToByteArray(m_xmlTR3CFManager.SimpleWrite.Data));
@@ -389,8 +389,8 @@ namespace TR3CFManager
                                 SimpleWrite(functionGroup.HexStringToByteArray(m_xmlTR3CFManager.SimpleWriteBinary.Data.Trim()));
                             }
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID_AND_READ_SIGLEBLOCK:
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                        case TR3_RepeatCmd.Inventory2ReadSingleBlock:
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -419,10 +419,10 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID_AND_WRITE_SINGLEBLOCK:
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                        case TR3_RepeatCmd.Inventory2WriteSingleBlock:
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -462,10 +462,10 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID_AND_READ_MULTIBLOCK:
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                        case TR3_RepeatCmd.Inventory2ReadMultiBlock:
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -492,10 +492,10 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID_AND_READ_BYTES:
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                        case TR3_RepeatCmd.Inventory2ReadBytes:
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -522,10 +522,10 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
-                        case TR3_RepeatCmd.TR3_TIMER_INVENTORY2_WITHOUT_UID_AND_WRITE_BYTES:
-                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.withoutUID) == true)
+                        case TR3_RepeatCmd.Inventory2WriteBytes:
+                            if (Inventory2(m_xmlTR3CFManager.Application.OptionFlag, TR3_Inventory2Type.CountWithUID) == true)
                             {
                                 lock (m_localInv2UID)
                                 {
@@ -563,7 +563,7 @@ namespace TR3CFManager
 
                             //--------------------------------------------------
                             //トランスミットキャリア(13)飛ばします
-                            SetTransmitSignal(TR3_RFSignalType.ON_05Sec);
+                            SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
                         default:
                             break;

@@ -13,14 +13,11 @@ namespace TR3CFManager
 {
 public partial class FrmMain : System.Windows.Forms.Form
     {
-    private delegate void RepeatCmdDelegate();
 
 
     private StreamWriter sw;
     private TextWriter tw;
 
-    private delegate void AddLogDelegate( string s );
-    private delegate void AddGridDelegate( string s );
 
     private AddLogDelegate AddLogDel;
     private AddGridDelegate AddGridDel;

@@ -8,7 +8,7 @@ namespace TR3CFManager
         /// <summary>
         /// このアプリケーションのメインのエントリ ポイントです。
         /// </summary>
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             // Run returns, and the program ends, when FrmMain closes.

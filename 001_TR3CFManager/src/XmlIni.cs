@@ -101,7 +101,7 @@ namespace TR3CFManager
             this.DispRespData = APL_DispRespData.SJIS;
             this.Inventory2RespSeq = APL_Inventory2RespSeq.Count_UID;
             // ISO 15693 always uses this four-byte block size.
-            this.BlockSize = TR3_BlockSize.fourByte;
+            this.BlockSize = TR3_BlockSize.byte4;
 
             this.OptionFlag = new ISO15693Option(); //Quickでの指定フラグです。保存されません。
             this.UID = "";

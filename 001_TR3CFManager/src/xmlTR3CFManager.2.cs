@@ -82,7 +82,7 @@ namespace TR3CFManager
                 {
                     // Only the exact text "8" selects 8-byte blocks. "4", an empty element or any
                     // other value selects 4-byte blocks.
-                    this.m_Application.BlockSize = xr.ReadString() == "8" ? LanmeTix.TR3_BlockSize.TR3_BLOCK_SIZE_8BYTE : LanmeTix.TR3_BlockSize.TR3_BLOCK_SIZE_4BYTE;
+                    this.m_Application.BlockSize = xr.ReadString() == "8" ? LanmeTix.TR3_BlockSize.byte8 : LanmeTix.TR3_BlockSize.byte4;
                 }
                 else if (xr.Name == "Inventory2RespSeq")
                 {
@@ -92,21 +92,21 @@ namespace TR3CFManager
                 {
                     // UID_OUTPUT is both the default and the code "00". Any other two-character
                     // text, such as "11", or an empty element keeps UID_OUTPUT.
-                    this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UID_OUTPUT;
+                    this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UnSpecifiedUID;
                     switch (xr.ReadString())
                     {
                         // The codes are two-character strings compared as text, so "0" or "1"
                         // without a leading digit does not match and falls back to UID_OUTPUT.
-                        case "00": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UID_OUTPUT; break;
-                        case "01": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UID_UB_TIMES; break;
-                        case "10": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UID_USE_EACH_U8; break;
+                        case "00": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.UnSpecifiedUID; break;
+                        case "01": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.SpecifiedUID; break;
+                        case "10": this.m_Application.OptionFlag.UIDOption = LanmeTix.RFID_UIDOption.CurrentUID; break;
                     }
                 }
                 else if (xr.Name == "select_flag")
                 {
                     // "0" selects NORMAL_TAG_UP. Every other value, not only "1", selects
                     // SELECTED_TAG_UP.
-                    this.m_Application.OptionFlag.SelectTag = xr.ReadString() == "0" ? LanmeTix.RFID_SelectTag.NORMAL_TAG_UP : LanmeTix.RFID_SelectTag.SELECTED_TAG_UP;
+                    this.m_Application.OptionFlag.SelectTag = xr.ReadString() == "0" ? LanmeTix.RFID_SelectTag.Disable : LanmeTix.RFID_SelectTag.Enable;
                 }
                 else if (xr.Name == "address_flag")
                 {
@@ -115,17 +115,17 @@ namespace TR3CFManager
                 else if (xr.Name == "option_flag")
                 {
                     // Only "0" selects ALL. Any other text selects MATCH_FIRST_CP_ONLY.
-                    this.m_Application.OptionFlag.ElseOption = xr.ReadString() == "0" ? LanmeTix.RFID_ElseOption.ALL : LanmeTix.RFID_ElseOption.MATCH_FIRST_CP_ONLY;
+                    this.m_Application.OptionFlag.ElseOption = xr.ReadString() == "0" ? LanmeTix.RFID_ElseOption.d0 : LanmeTix.RFID_ElseOption.d1;
                 }
                 else if (xr.Name == "afi_flag")
                 {
                     // Only "0" turns AFI off. Any other text turns it on.
-                    this.m_Application.OptionFlag.AFIOption = xr.ReadString() == "0" ? LanmeTix.RFID_AFIOption.AFI_DONT_USE : LanmeTix.RFID_AFIOption.AFI_USE;
+                    this.m_Application.OptionFlag.AFIOption = xr.ReadString() == "0" ? LanmeTix.RFID_AFIOption.Disable : LanmeTix.RFID_AFIOption.Enable;
                 }
                 else if (xr.Name == "nbslots_flag")
                 {
                     // Only "0" selects one slot. Every other value selects sixteen.
-                    this.m_Application.OptionFlag.NBSlot = xr.ReadString() == "0" ? LanmeTix.RFID_NBSlot.ONE : LanmeTix.RFID_NBSlot.SIXTEEN;
+                    this.m_Application.OptionFlag.NBSlot = xr.ReadString() == "0" ? LanmeTix.RFID_NBSlot.Slot1 : LanmeTix.RFID_NBSlot.Slot16;
                 }
                 else if (xr.Name == "UID")
                 {
@@ -175,7 +175,7 @@ namespace TR3CFManager
                     if (xr.HasAttributes)
                     {
                         // 接続先 (Serial.COM(0),Network.Lan(1))
-                        this.m_RWInterface.RWInterface = xr.GetAttribute(0) == "0" ? LanmeTix.TR3_RWInterface.TR3_SERIAL_COM : LanmeTix.TR3_RWInterface.TR3_LAN_TCP;
+                        this.m_RWInterface.RWInterface = xr.GetAttribute(0) == "0" ? LanmeTix.TR3_RWInterface.Serial : LanmeTix.TR3_RWInterface.LAN;
                     }
                     #endregion
                 }
@@ -199,13 +199,13 @@ namespace TR3CFManager
                     tmp = Convert.ToInt32(xr.ReadString());
                     // 19200 is the fallback for any rate other than 9600 or 38400. For example,
                     // 115200 loads as 19200.
-                    this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_19200;
+                    this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.Spd19200;
                     switch (tmp)
                     {
-                        case 9600: this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_9600; break;
+                        case 9600: this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.Spd9600; break;
                         // This case only stops at the default already assigned above.
                         case 19200: break;
-                        case 38400: this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_38400; break;
+                        case 38400: this.m_RWInterface.SerialSpd = LanmeTix.TR3_SerialSpd.Spd38400; break;
                     }
                 }
                 #endregion
@@ -213,16 +213,16 @@ namespace TR3CFManager
                 // <RWAutoSearch>
                 else if (xr.Name == "RWAutoSearch")
                 {
-                    // Only "0" disables auto search. Any other text enables it.
-                    this.m_RWInterface.RWAutoSearch = xr.ReadString() == "0" ? LanmeTix.TR3_RWAutoSearch.NO_USE : LanmeTix.TR3_RWAutoSearch.USE;
+                    // "0" is written for an enabled auto search, so only "0" enables it.
+                    this.m_RWInterface.RWAutoSearch = xr.ReadString() == "0" ? LanmeTix.TR3_RWAutoSearch.Enable : LanmeTix.TR3_RWAutoSearch.Disable;
                 }
                 #endregion
                 #region LANRWConnection
                 // <LANRWConnection>
                 else if (xr.Name == "LANRWConnection")
                 {
-                    // "0" selects INITIATIVE. Every other value selects PASSIVE.
-                    this.m_RWInterface.LANRWConnection = xr.ReadString() == "0" ? LanmeTix.TR3_LANRWConnection.INITIATIVE : LanmeTix.TR3_LANRWConnection.PASSIVE;
+                    // "0" selects Server. Every other value selects AutoClient.
+                    this.m_RWInterface.LANRWConnection = xr.ReadString() == "0" ? LanmeTix.TR3_LANRWConnection.Server : LanmeTix.TR3_LANRWConnection.AutoClient;
                 }
                 #endregion
                 #region ServerIPAddr
@@ -286,7 +286,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_WriteOneByte.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_WriteOneByte.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
                 else
@@ -360,7 +360,7 @@ namespace TR3CFManager
                 if (xr.Name == "LEDColor")
                 {
                     // Only "0" selects GREEN. Any other value selects RED.
-                    this.m_CtrlLED.LEDColor = xr.ReadString() == "0" ? LanmeTix.TR3_LEDColor.GREEN : LanmeTix.TR3_LEDColor.RED;
+                    this.m_CtrlLED.LEDColor = xr.ReadString() == "0" ? LanmeTix.TR3_LEDColor.Green : LanmeTix.TR3_LEDColor.Red;
                 }
                 #endregion
                 #region LEDMode
@@ -372,13 +372,13 @@ namespace TR3CFManager
                     tmp = Convert.ToInt32(xr.ReadString());
                     // CYCLIC is the fallback for code 0 and for any number not listed, such as 3
                     // or -1.
-                    this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.CYCLIC;
+                    this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.SpecifiedTime;
                     switch (tmp)
                     {
                         // Code 0 only keeps the CYCLIC default.
                         case 0: break;
-                        case 1: this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.ONE_TIME_ON; break;
-                        case 2: this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.CONTINUALLY_ON; break;
+                        case 1: this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.Blinking; break;
+                        case 2: this.m_CtrlLED.LEDMode = LanmeTix.TR3_LEDMode.Always; break;
                     }
                 }
                 #endregion
@@ -427,7 +427,7 @@ namespace TR3CFManager
                 if (xr.Name == "RequestResponse")
                 {
                     // Only "0" selects NO. Any other text selects YES.
-                    this.m_CtrlBuzzer.RequestResponse = xr.ReadString() == "0" ? LanmeTix.TR3_RequestResponse.NO : LanmeTix.TR3_RequestResponse.YES;
+                    this.m_CtrlBuzzer.RequestResponse = xr.ReadString() == "0" ? LanmeTix.TR3_RequestResponse.Disable : LanmeTix.TR3_RequestResponse.Enable;
                 }
                 #endregion
                 #region BuzzerSound
@@ -437,23 +437,23 @@ namespace TR3CFManager
                     // The default is assigned before parsing. If the text fails to parse,
                     // BuzzerSound has already been reset to SHORT_AND_LOW when the exception
                     // leaves.
-                    this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_AND_LOW;
+                    this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound00;
 
                     // Non-numeric or empty text throws here, after the reset above.
                     tmp = Convert.ToInt32(xr.ReadString());
-                    // Any number outside 0 to 8 keeps SHORT_AND_LOW. For example, 255 loads as
-                    // SHORT_AND_LOW in this section.
+                    // Codes 0 to 8 and 255 are recognized. Any other number keeps Sound00.
                     switch (tmp)
                     {
                         case 0: break;
-                        case 1: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_AND_LOW; break;
-                        case 2: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.DOUBLE; break;
-                        case 3: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_AND_HIGH; break;
-                        case 4: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_AND_HIGH; break;
-                        case 5: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_FROM_LOW_TO_HIGH; break;
-                        case 6: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_FROM_LOW_TO_HIGH; break;
-                        case 7: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_FROM_HIGH_TO_LOW; break;
-                        case 8: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_FROM_HIGH_TO_LOW; break;
+                        case 1: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound01; break;
+                        case 2: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound02; break;
+                        case 3: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound03; break;
+                        case 4: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound04; break;
+                        case 5: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound05; break;
+                        case 6: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound06; break;
+                        case 7: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound07; break;
+                        case 8: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound08; break;
+                        case 255: this.m_CtrlBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SoundFF; break;
                     }
                 }
                 #endregion
@@ -494,16 +494,16 @@ namespace TR3CFManager
                 // <CtrlPort>
                 if (xr.Name == "CtrlPort")
                 {
-                    // Reset first, so a parse failure below leaves CtrlPort at GREEN_LED_2.
-                    this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.GREEN_LED_2;
+                    // Reset first, so a parse failure below leaves CtrlPort at PortNone.
+                    this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.PortNone;
 
-                    // Code 0 and any unlisted number such as 3 give GREEN_LED_2.
+                    // Code 0 and any unlisted number such as 3 give PortNone.
                     tmp = Convert.ToInt32(xr.ReadString());
                     switch (tmp)
                     {
                         case 0: break;
-                        case 1: this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.LED; break;
-                        case 2: this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.RED_LED; break;
+                        case 1: this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.Port01; break;
+                        case 4: this.m_CtrlLEDBuzzer.CtrlPort = LanmeTix.TR3_CtrlPort.Port03; break;
                     }
                 }
                 #endregion
@@ -513,7 +513,7 @@ namespace TR3CFManager
                 {
                     // Reset before parsing, unlike the stand-alone LED handler. A bad value
                     // therefore leaves CYCLIC, not the previous mode.
-                    this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.CYCLIC;
+                    this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.SpecifiedTime;
 
                     // Must be a whole number, otherwise the exception leaves with LEDMode already
                     // reset.
@@ -521,8 +521,8 @@ namespace TR3CFManager
                     switch (tmp)
                     {
                         case 0: break;
-                        case 1: this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.ONE_TIME_ON; break;
-                        case 2: this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.CONTINUALLY_ON; break;
+                        case 1: this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.Blinking; break;
+                        case 2: this.m_CtrlLEDBuzzer.LEDMode = LanmeTix.TR3_LEDMode.Always; break;
                     }
                 }
                 #endregion
@@ -539,23 +539,23 @@ namespace TR3CFManager
                 else if (xr.Name == "BuzzerSound")
                 {
                     // Reset before parsing, so a parse failure leaves SHORT_AND_LOW.
-                    this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_AND_LOW;
+                    this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound00;
 
                     // Codes 0 to 8 and 255 are recognized. Any other number keeps SHORT_AND_LOW.
                     tmp = Convert.ToInt32(xr.ReadString());
                     switch (tmp)
                     {
                         case 0: break;
-                        case 1: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_AND_LOW; break;
-                        case 2: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.DOUBLE; break;
-                        case 3: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_AND_HIGH; break;
-                        case 4: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_AND_HIGH; break;
-                        case 5: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_FROM_LOW_TO_HIGH; break;
-                        case 6: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_FROM_LOW_TO_HIGH; break;
-                        case 7: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SHORT_FROM_HIGH_TO_LOW; break;
-                        case 8: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.LONG_FROM_HIGH_TO_LOW; break;
+                        case 1: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound01; break;
+                        case 2: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound02; break;
+                        case 3: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound03; break;
+                        case 4: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound04; break;
+                        case 5: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound05; break;
+                        case 6: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound06; break;
+                        case 7: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound07; break;
+                        case 8: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound08; break;
                         // 255 is accepted only in this section and maps to YES.
-                        case 255: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.YES; break;
+                        case 255: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SoundFF; break;
                     }
                 }
                 #endregion
@@ -608,19 +608,19 @@ namespace TR3CFManager
                     // ScanMode.
                     tmp = Convert.ToInt32(xr.ReadString());
                     // STANDARD covers code 0 and every code not listed below.
-                    this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.STANDARD;
+                    this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.CommandScanMode;
 
                     // The accepted codes are not contiguous: 0 to 3, then 24, 50 and 58. Any
                     // number between them, such as 4 or 25, falls back to STANDARD.
                     switch (tmp)
                     {
                         case 0: break;
-                        case 1: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.ONLY_UID; break;
-                        case 2: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.UID_REGISTERED_TAG; break;
-                        case 3: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.UID_ADDRESS; break;
-                        case 24: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.UID_DATA; break;
-                        case 50: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.UID_ONT; break;
-                        case 58: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.UID_ONT_DATA; break;
+                        case 1: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.AutoScanMode; break;
+                        case 2: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.TriggerScanMode; break;
+                        case 3: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.PollingScanMode; break;
+                        case 24: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.EASMode; break;
+                        case 50: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.InventoryContinue; break;
+                        case 58: this.m_RWActionMode.ScanMode = LanmeTix.TR3_ScanMode.RDLOOPMode; break;
                     }
                 }
                 #endregion
@@ -629,7 +629,7 @@ namespace TR3CFManager
                 else if (xr.Name == "AntiColision")
                 {
                     // Only "0" selects NO. Any other text selects YES.
-                    this.m_RWActionMode.AntiColision = xr.ReadString() == "0" ? LanmeTix.TR3_AntiColision.NO : LanmeTix.TR3_AntiColision.YES;
+                    this.m_RWActionMode.AntiColision = xr.ReadString() == "0" ? LanmeTix.TR3_AntiColision.Disable : LanmeTix.TR3_AntiColision.Enable;
                 }
                 #endregion
                 #region ReadAction
@@ -637,7 +637,7 @@ namespace TR3CFManager
                 else if (xr.Name == "ReadAction")
                 {
                     // Only "0" selects MANUAL. Any other text selects AUTOMATIC.
-                    this.m_RWActionMode.ReadAction = xr.ReadString() == "0" ? LanmeTix.TR3_ReadAction.MANUAL : LanmeTix.TR3_ReadAction.AUTOMATIC;
+                    this.m_RWActionMode.ReadAction = xr.ReadString() == "0" ? LanmeTix.TR3_ReadAction.Single : LanmeTix.TR3_ReadAction.Continue;
                 }
                 #endregion
                 #region UseBuzzer
@@ -645,7 +645,7 @@ namespace TR3CFManager
                 else if (xr.Name == "UseBuzzer")
                 {
                     // Only "0" selects NO. Any other text selects YES.
-                    this.m_RWActionMode.UseBuzzer = xr.ReadString() == "0" ? LanmeTix.TR3_UseBuzzer.NO : LanmeTix.TR3_UseBuzzer.YES;
+                    this.m_RWActionMode.UseBuzzer = xr.ReadString() == "0" ? LanmeTix.TR3_UseBuzzer.Disable : LanmeTix.TR3_UseBuzzer.Enable;
                 }
                 #endregion
                 #region SendData
@@ -653,7 +653,7 @@ namespace TR3CFManager
                 else if (xr.Name == "SendData")
                 {
                     // Only "0" selects NO. Any other text selects YES.
-                    this.m_RWActionMode.SendData = xr.ReadString() == "0" ? LanmeTix.TR3_SendData.NO : LanmeTix.TR3_SendData.YES;
+                    this.m_RWActionMode.SendData = xr.ReadString() == "0" ? LanmeTix.TR3_SendData.DataOnly : LanmeTix.TR3_SendData.DataWithUID;
                 }
                 #endregion
                 #region SerialSpd
@@ -664,12 +664,12 @@ namespace TR3CFManager
                     // rate.
                     tmp = Convert.ToInt32(xr.ReadString());
                     // 19200 is the fallback for any rate other than 9600 or 38400.
-                    this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_19200;
+                    this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.Spd19200;
                     switch (tmp)
                     {
-                        case 9600: this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_9600; break;
+                        case 9600: this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.Spd9600; break;
                         case 19200: break;
-                        case 38400: this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.SPD_38400; break;
+                        case 38400: this.m_RWActionMode.SerialSpd = LanmeTix.TR3_SerialSpd.Spd38400; break;
                     }
                 }
                 #endregion
@@ -723,7 +723,7 @@ namespace TR3CFManager
                 {
                     // Only "2" selects TYPE_2. Every other value, including an empty element,
                     // selects TYPE_6.
-                    this.m_RFTagMode.Protocol = xr.ReadString() == "2" ? LanmeTix.RFID_Protocol.TYPE_2 : LanmeTix.RFID_Protocol.TYPE_6;
+                    this.m_RFTagMode.Protocol = xr.ReadString() == "2" ? LanmeTix.RFID_Protocol.ISO15693_1_4 : LanmeTix.RFID_Protocol.ISO15693_1_256;
                 }
                 #endregion
                 #region Modulation
@@ -731,7 +731,7 @@ namespace TR3CFManager
                 else if (xr.Name == "Modulation")
                 {
                     // Only "0" selects ASK. Any other text selects AM.
-                    this.m_RFTagMode.Modulation = xr.ReadString() == "0" ? LanmeTix.RFID_Modulation.ASK : LanmeTix.RFID_Modulation.AM;
+                    this.m_RFTagMode.Modulation = xr.ReadString() == "0" ? LanmeTix.RFID_Modulation.Percent10 : LanmeTix.RFID_Modulation.Percent100;
                 }
                 #endregion
                 #region Subcarrier
@@ -739,7 +739,7 @@ namespace TR3CFManager
                 else if (xr.Name == "Subcarrier")
                 {
                     // Only "0" selects DUAL. Any other text selects FSK.
-                    this.m_RFTagMode.Subcarrier = xr.ReadString() == "0" ? LanmeTix.RFID_Subcarrier.DUAL : LanmeTix.RFID_Subcarrier.FSK;
+                    this.m_RFTagMode.Subcarrier = xr.ReadString() == "0" ? LanmeTix.RFID_Subcarrier.Dual : LanmeTix.RFID_Subcarrier.Single;
                 }
                 #endregion
                 #region WriteEEPROM
@@ -853,7 +853,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_WriteInput.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_WriteInput.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
 
@@ -906,7 +906,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_WriteInputBinary.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_WriteInputBinary.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
 
@@ -958,7 +958,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_LockInput.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_LockInput.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
 
@@ -1019,7 +1019,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_WriteMultiBlock.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_WriteMultiBlock.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
 
@@ -1079,7 +1079,7 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteTagType")
                 {
                     // Only "0" selects NORMAL. Any other text selects LOCK_TYPE.
-                    this.m_WriteMultiBlockBinary.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.NORMAL : LanmeTix.RFID_WriteTagType.LOCK_TYPE;
+                    this.m_WriteMultiBlockBinary.WriteTagType = xr.ReadString() == "0" ? LanmeTix.RFID_WriteTagType.Other : LanmeTix.RFID_WriteTagType.TAG_IT;
                 }
                 #endregion
 
@@ -1187,7 +1187,7 @@ namespace TR3CFManager
                 if (xr.Name == "MoveMode")
                 {
                     // Only "0" selects MM_READ_INFO. Any other text selects MM_ID_CODE.
-                    this.m_RDLoopCmd.MoveMode = xr.ReadString() == "0" ? LanmeTix.TR3_MoveMode.MM_READ_INFO : LanmeTix.TR3_MoveMode.MM_ID_CODE;
+                    this.m_RDLoopCmd.MoveMode = xr.ReadString() == "0" ? LanmeTix.TR3_MoveMode.RDLOOP : LanmeTix.TR3_MoveMode.CMD;
                 }
                 #endregion
                 #region StartBlock
@@ -1221,7 +1221,7 @@ namespace TR3CFManager
                 else if (xr.Name == "AFIOption")
                 {
                     // Only "0" turns AFI off. Any other text turns it on.
-                    this.m_RDLoopCmd.AFIOption = xr.ReadString() == "0" ? LanmeTix.RFID_AFIOption.AFI_DONT_USE : LanmeTix.RFID_AFIOption.AFI_USE;
+                    this.m_RDLoopCmd.AFIOption = xr.ReadString() == "0" ? LanmeTix.RFID_AFIOption.Disable : LanmeTix.RFID_AFIOption.Enable;
                 }
                 #endregion
 
@@ -1262,27 +1262,28 @@ namespace TR3CFManager
                     // Parsed before the default is assigned, so invalid text leaves the previous
                     // RepeatCmd in place.
                     tmp = Convert.ToInt32(xr.ReadString());
-                    // INVENTORY_1 is the fallback for any number outside 0 to 12, such as 13 or
-                    // -1.
-                    this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.INVENTORY_1;
+                    // Inventory is the fallback for any number that is no TR3_RepeatCmd value,
+                    // such as -1.
+                    this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.Inventory;
 
                     // Codes 0 to 12 map one-to-one onto the commands below. Code 0 repeats the
                     // default explicitly.
                     switch (tmp)
                     {
-                        case 0: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.INVENTORY_1; break;
-                        case 1: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.READ; break;
-                        case 2: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.READ_NEXT; break;
-                        case 3: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.READ_BEFORE; break;
-                        case 4: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.READ_TIMES_N; break;
-                        case 5: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE; break;
-                        case 6: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE_ADD; break;
-                        case 7: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE_NEXT; break;
-                        case 8: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE_BEFORE; break;
-                        case 9: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE_TIMES_N; break;
-                        case 10: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WRITE_CODE; break;
-                        case 11: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.VERIFY_TAGINFO; break;
-                        case 12: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.VERIFY_DATA; break;
+                        case 0: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.Inventory; break;
+                        case 1: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.ReadSingleBlock; break;
+                        case 2: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WriteSingleBlock; break;
+                        case 3: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WriteAFI; break;
+                        case 4: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.ReadMultiBlock; break;
+                        case 5: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WriteMultiBlock; break;
+                        case 6: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.GetSystemInfo; break;
+                        case 7: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.GetMBlockSecSt; break;
+                        case 8: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.Inventory2; break;
+                        case 9: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.ReadBytes; break;
+                        case 10: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.WriteBytes; break;
+                        case 11: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.SimpleRead; break;
+                        case 12: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.SimpleWrite; break;
+                        default: if (Enum.IsDefined(typeof(LanmeTix.TR3_RepeatCmd), tmp)) this.m_RepeatCmd.RepeatCmd = (LanmeTix.TR3_RepeatCmd)tmp; break;
                     }
                 }
                 #endregion

@@ -26,7 +26,7 @@ namespace TR3CFManager
             {
                 //入力パターン
                 if (xr.Name == "InputPattern")
-                { m_EEPROMOneByte.InputPattern = (xr.ReadString() == "0" ? LanmeTix.TR3_InputPattern.InputNormal : LanmeTix.TR3_InputPattern.InputMask); }
+                { m_EEPROMOneByte.InputPattern = (xr.ReadString() == "0" ? LanmeTix.TR3_InputPattern.Byte : LanmeTix.TR3_InputPattern.Bit); }
                 //アドレス番号
                 else if (xr.Name == "AddressNo")
                 { m_EEPROMOneByte.AddressNo = System.Convert.ToByte(xr.ReadString()); }
@@ -35,28 +35,28 @@ namespace TR3CFManager
                 { m_EEPROMOneByte.ByteVal = System.Convert.ToByte(xr.ReadString()); }
                 //ビット値00
                 else if (xr.Name == "BitVal00")
-                { m_EEPROMOneByte.BitVal00 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal00 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値01
                 else if (xr.Name == "BitVal01")
-                { m_EEPROMOneByte.BitVal01 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal01 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値02
                 else if (xr.Name == "BitVal02")
-                { m_EEPROMOneByte.BitVal02 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal02 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値03
                 else if (xr.Name == "BitVal03")
-                { m_EEPROMOneByte.BitVal03 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal03 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値04
                 else if (xr.Name == "BitVal04")
-                { m_EEPROMOneByte.BitVal04 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal04 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値05
                 else if (xr.Name == "BitVal05")
-                { m_EEPROMOneByte.BitVal05 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal05 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値06
                 else if (xr.Name == "BitVal06")
-                { m_EEPROMOneByte.BitVal06 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal06 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
                 //ビット値07
                 else if (xr.Name == "BitVal07")
-                { m_EEPROMOneByte.BitVal07 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.BitValue0 : LanmeTix.TR3_BitVal.BitValue1); }
+                { m_EEPROMOneByte.BitVal07 = (xr.ReadString() == "0" ? LanmeTix.TR3_BitVal.val0 : LanmeTix.TR3_BitVal.val1); }
             }
             catch (Exception ex)
             {
@@ -161,33 +161,33 @@ namespace TR3CFManager
                 if (xr.Name == "SelectSoundType")
                 {
                     // SelectTalk is the value for 0 and for any number other than 1 or 2.
-                    m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.SelectTalk;
+                    m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.None;
                     // An empty or non-numeric element throws FormatException, and the catch below
                     // rethrows it.
                     nValue = Convert.ToInt32(xr.ReadString());
                     switch (nValue)
                     {
-                        case 1: m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.SelectTailBack; break;
-                        case 2: m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.SelectLED; break;
+                        case 1: m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.Buzzer; break;
+                        case 2: m_SoundLamp.SelectSoundType = LanmeTix.TR3_SelectSoundType.Voice; break;
                     }
                 }
                 //音声の音量調整
                 else if (xr.Name == "CtrlVolume")
-                { m_SoundLamp.CtrlVolume = (xr.ReadString() == "0" ? LanmeTix.TR3_DisableEnable.DisEnable : LanmeTix.TR3_DisableEnable.Enable); }
+                { m_SoundLamp.CtrlVolume = (xr.ReadString() == "0" ? LanmeTix.TR3_DisableEnable.Disable : LanmeTix.TR3_DisableEnable.Enable); }
                 //アラーム時間
                 else if (xr.Name == "CtrlAlarmTime")
-                { m_SoundLamp.CtrlAlarmTime = (xr.ReadString() == "0" ? LanmeTix.TR3_DisableEnable.DisEnable : LanmeTix.TR3_DisableEnable.Enable); }
+                { m_SoundLamp.CtrlAlarmTime = (xr.ReadString() == "0" ? LanmeTix.TR3_DisableEnable.Disable : LanmeTix.TR3_DisableEnable.Enable); }
                 //ゲートブザーの種類
                 else if (xr.Name == "BuzzerType")
                 {
                     nValue = Convert.ToInt32(xr.ReadString());
                     // SoundOff is the value for 0 and for any number outside 1 to 3.
-                    m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.SoundOff;
+                    m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.type0;
                     switch (nValue)
                     {
-                        case 1: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.GeigerCounter; break;
-                        case 2: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.NormalBuzzer; break;
-                        case 3: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.ShortBeep; break;
+                        case 1: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.type1; break;
+                        case 2: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.type2; break;
+                        case 3: m_SoundLamp.BuzzerType = LanmeTix.TR3_GateBuzzerType.type3; break;
                     }
                 }
                 //ゲート音声の種類
@@ -195,24 +195,24 @@ namespace TR3CFManager
                 {
                     nValue = Convert.ToInt32(xr.ReadString());
                     // Thanks is the value for 0 and for any number outside 1 to 15.
-                    m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Thanks;
+                    m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type0;
                     switch (nValue)
                     {
-                        case 1: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.RegularMember; break;
-                        case 2: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.CasterMember; break;
-                        case 3: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.AutomobileMember; break;
-                        case 4: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.BicycleMember; break;
-                        case 5: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Strangenees; break;
-                        case 6: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Keepout; break;
-                        case 7: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Missing; break;
-                        case 8: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.MissingCaster; break;
-                        case 9: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.MissingAutomobile; break;
-                        case 10: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.MissingBicycle; break;
-                        case 11: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Cancel; break;
-                        case 12: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Invalidity; break;
-                        case 13: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Shortage; break;
-                        case 14: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.LessAttend; break;
-                        case 15: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.Overstaying; break;
+                        case 1: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type1; break;
+                        case 2: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type2; break;
+                        case 3: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type3; break;
+                        case 4: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type4; break;
+                        case 5: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type5; break;
+                        case 6: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type6; break;
+                        case 7: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type7; break;
+                        case 8: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type8; break;
+                        case 9: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.type9; break;
+                        case 10: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeA; break;
+                        case 11: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeB; break;
+                        case 12: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeC; break;
+                        case 13: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeD; break;
+                        case 14: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeE; break;
+                        case 15: m_SoundLamp.VoiceType = LanmeTix.TR3_GateVoiceType.typeF; break;
                     }
                 }
                 //音声の音量
@@ -223,12 +223,12 @@ namespace TR3CFManager
                 {
                     nValue = Convert.ToInt32(xr.ReadString());
                     // Blink is the value for 0 and for any number outside 1 to 3.
-                    m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.Blink;
+                    m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.type0;
                     switch (nValue)
                     {
-                        case 1: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.Lighting; break;
-                        case 2: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.Flash; break;
-                        case 3: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.LightingWithOperation; break;
+                        case 1: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.type1; break;
+                        case 2: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.type2; break;
+                        case 3: m_SoundLamp.LampType = LanmeTix.TR3_GateLampType.type3; break;
                     }
                 }
                 //音声ランプ出力時間
@@ -386,7 +386,7 @@ namespace TR3CFManager
             {
                 xmlNode = xmlNodeList.Item(0);
                 // Communication is stored as 0 and every other page as 1.
-                xmlNode.InnerText = (m_Application.ActivePage == APL_ActivePage.Communication ? "0" : "1");
+                xmlNode.InnerText = (m_Application.ActivePage == APL_ActivePage.Grid ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/RWType");
@@ -414,7 +414,7 @@ namespace TR3CFManager
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.WriteMode == APL_WriteMode.ASCII ? "0" : "1");
+                xmlNode.InnerText = (m_Application.WriteMode == APL_WriteMode.Text ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/ActiveLog");
@@ -435,7 +435,7 @@ namespace TR3CFManager
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.SendRWID == APL_SendRWID.Broadcast ? "0" : "1");
+                xmlNode.InnerText = (m_Application.SendRWID == APL_SendRWID.Disable ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/RWID");
@@ -451,7 +451,7 @@ namespace TR3CFManager
                 xmlNode = xmlNodeList.Item(0);
                 // Enable is stored as "0" here, so this flag's codes are the opposite of the
                 // ActiveLog codes above.
-                xmlNode.InnerText = (m_Application.DispRespData == APL_DispRespData.Enable ? "0" : "1");
+                xmlNode.InnerText = (m_Application.DispRespData == APL_DispRespData.SJIS ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/BlockSize");
@@ -459,14 +459,14 @@ namespace TR3CFManager
             {
                 xmlNode = xmlNodeList.Item(0);
                 // Stores the block size as 4 for Ver1_8 and as 8 for every other value.
-                xmlNode.InnerText = (m_Application.BlockSize == LanmeTix.TR3_BlockSize.Ver1_8 ? "4" : "8");
+                xmlNode.InnerText = (m_Application.BlockSize == LanmeTix.TR3_BlockSize.byte4 ? "4" : "8");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/Inventory2RespSeq");
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.Inventory2RespSeq == APL_Inventory2RespSeq.intData_ID ? "0" : "1");
+                xmlNode.InnerText = (m_Application.Inventory2RespSeq == APL_Inventory2RespSeq.Count_UID ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/OptionFlag/uid_flag");
@@ -478,9 +478,9 @@ namespace TR3CFManager
                 xmlNode.InnerText = "00";
                 switch (m_Application.OptionFlag.UIDOption)
                 {
-                    case LanmeTix.RFID_UIDOption.NoAccess: xmlNode.InnerText = "00"; break;
-                    case LanmeTix.RFID_UIDOption.Alone: xmlNode.InnerText = "01"; break;
-                    case LanmeTix.RFID_UIDOption.Hour_Station: xmlNode.InnerText = "10"; break;
+                    case LanmeTix.RFID_UIDOption.UnSpecifiedUID: xmlNode.InnerText = "00"; break;
+                    case LanmeTix.RFID_UIDOption.SpecifiedUID: xmlNode.InnerText = "01"; break;
+                    case LanmeTix.RFID_UIDOption.CurrentUID: xmlNode.InnerText = "10"; break;
                 }
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
@@ -488,7 +488,7 @@ namespace TR3CFManager
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.OptionFlag.SelectTag == LanmeTix.RFID_SelectTag.Off ? "0" : "1");
+                xmlNode.InnerText = (m_Application.OptionFlag.SelectTag == LanmeTix.RFID_SelectTag.Disable ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/OptionFlag/address_flag");
@@ -503,21 +503,21 @@ namespace TR3CFManager
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.OptionFlag.ElseOption == LanmeTix.RFID_ElseOption.Off ? "0" : "1");
+                xmlNode.InnerText = (m_Application.OptionFlag.ElseOption == LanmeTix.RFID_ElseOption.d0 ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/OptionFlag/afi_flag");
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.OptionFlag.AFIOption == LanmeTix.RFID_AFIOption.Off ? "0" : "1");
+                xmlNode.InnerText = (m_Application.OptionFlag.AFIOption == LanmeTix.RFID_AFIOption.Disable ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
             xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/OptionFlag/nbslots_flag");
             if (xmlNodeList.Count > 0)
             {
                 xmlNode = xmlNodeList.Item(0);
-                xmlNode.InnerText = (m_Application.OptionFlag.NBSlot == LanmeTix.RFID_NBSlot.Slot_1 ? "0" : "1");
+                xmlNode.InnerText = (m_Application.OptionFlag.NBSlot == LanmeTix.RFID_NBSlot.Slot1 ? "0" : "1");
                 xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
             }
 			xmlNodeList = xmlDoc.SelectNodes("configuration/ApplicationInfo/UID");
@@ -549,7 +549,7 @@ namespace TR3CFManager
 			{
 				xmlNode = xmlNodeList.Item(0);
 				xmlAttr = xmlDoc.CreateAttribute("RWInterface");
-				xmlAttr.Value = (m_RWInterface.RWInterface == LanmeTix.TR3_RWInterface.RW_SERIAL ? "0" : "1");
+				xmlAttr.Value = (m_RWInterface.RWInterface == LanmeTix.TR3_RWInterface.Serial ? "0" : "1");
 				// Append on an XmlAttributeCollection replaces an existing attribute with the same
 				// name, so saving again does not add a second RWInterface attribute.
 				xmlNode.Attributes.Append(xmlAttr);
@@ -573,9 +573,9 @@ namespace TR3CFManager
 				xmlNode.InnerText = "19200";
 				switch (m_RWInterface.SerialSpd)
 				{
-					case LanmeTix.TR3_SerialSpd.SER_9600bps: xmlNode.InnerText = "9600"; break;
-					case LanmeTix.TR3_SerialSpd.SER_19200bps: xmlNode.InnerText = "19200"; break;
-					case LanmeTix.TR3_SerialSpd.SER_38400bps: xmlNode.InnerText = "38400"; break;
+					case LanmeTix.TR3_SerialSpd.Spd9600: xmlNode.InnerText = "9600"; break;
+					case LanmeTix.TR3_SerialSpd.Spd19200: xmlNode.InnerText = "19200"; break;
+					case LanmeTix.TR3_SerialSpd.Spd38400: xmlNode.InnerText = "38400"; break;
 				}
 				xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
 			}
@@ -648,7 +648,7 @@ namespace TR3CFManager
 			{
 				xmlNode = xmlNodeList.Item(0);
 				// Off is stored as "0" and any other check type as "1".
-				xmlNode.InnerText = (m_WriteOneByte.WriteTagType == LanmeTix.RFID_WriteTagType.Off ? "0" : "1");
+				xmlNode.InnerText = (m_WriteOneByte.WriteTagType == LanmeTix.RFID_WriteTagType.Other ? "0" : "1");
 				xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
 			}
 		}
@@ -689,7 +689,7 @@ namespace TR3CFManager
 			{
 				xmlNode = xmlNodeList.Item(0);
 				// RED is stored as 0 and every other color as 1.
-				xmlNode.InnerText = (m_CtrlLED.LEDColor == LanmeTix.TR3_LEDColor.RED ? "0" : "1");
+				xmlNode.InnerText = (m_CtrlLED.LEDColor == LanmeTix.TR3_LEDColor.Green ? "0" : "1");
 				xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
 			}
 			//LED点灯モードを設定する。
@@ -701,9 +701,9 @@ namespace TR3CFManager
 				xmlNode.InnerText = "0";
 				switch (m_CtrlLED.LEDMode)
 				{
-					case LanmeTix.TR3_LEDMode.LEDOff: xmlNode.InnerText = "0"; break;
-					case LanmeTix.TR3_LEDMode.On: xmlNode.InnerText = "1"; break;
-					case LanmeTix.TR3_LEDMode.Blink: xmlNode.InnerText = "2"; break;
+					case LanmeTix.TR3_LEDMode.SpecifiedTime: xmlNode.InnerText = "0"; break;
+					case LanmeTix.TR3_LEDMode.Blinking: xmlNode.InnerText = "1"; break;
+					case LanmeTix.TR3_LEDMode.Always: xmlNode.InnerText = "2"; break;
 				}
 				xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
 			}

@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using LanmeTix;
-using ClassRFLib;
-using TouchRetry;
 
 namespace TR3CFManager
 {
@@ -29,7 +27,7 @@ namespace TR3CFManager
                 node = list.Item(0);
                 // Request is saved as 0 and every other value as 1. All the two-way choices in
                 // this file have this shape, so a third enum member would be saved as 1.
-                node.InnerText = m_CtrlBuzzer.RequestResponse == TR3_RequestResponse.Request ? "0" : "1";
+                node.InnerText = m_CtrlBuzzer.RequestResponse == TR3_RequestResponse.Disable ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
 
@@ -38,27 +36,28 @@ namespace TR3CFManager
             {
                 node = list.Item(0);
                 node.InnerText = "0";
-                // This chain has no branch for OKByBuzzerTime, so that value, like any other
-                // unlisted one, keeps the 0 set above and is saved the same as NoSound. The
-                // LED/buzzer section below does map OKByBuzzerTime, to 255.
-                if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.NoSound)
+                // Sound00 to Sound08 are saved as 0 to 8 and SoundFF as 255, as in the LED/buzzer
+                // section below.
+                if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound00)
                     node.InnerText = "0";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepSingle)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound01)
                     node.InnerText = "1";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepDouble)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound02)
                     node.InnerText = "2";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepTriple)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound03)
                     node.InnerText = "3";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepQuadruple)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound04)
                     node.InnerText = "4";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopLongBeepSingle)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound05)
                     node.InnerText = "5";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.OK1600Hz)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound06)
                     node.InnerText = "6";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.OK2000Hz)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound07)
                     node.InnerText = "7";
-                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.OK2400Hz)
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.Sound08)
                     node.InnerText = "8";
+                else if (m_CtrlBuzzer.BuzzerSound == TR3_BuzzerSound.SoundFF)
+                    node.InnerText = "255";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -79,11 +78,11 @@ namespace TR3CFManager
                 // The codes are not contiguous: LED is 0, Buzzer is 1 and LEDBuzzer is 4, so 2 and
                 // 3 are never written. Any unlisted port keeps the 0 set above and is saved the
                 // same as LED.
-                if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.LED)
+                if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.PortNone)
                     node.InnerText = "0";
-                else if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.Buzzer)
+                else if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.Port01)
                     node.InnerText = "1";
-                else if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.LEDBuzzer)
+                else if (m_CtrlLEDBuzzer.CtrlPort == TR3_CtrlPort.Port03)
                     node.InnerText = "4";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
@@ -92,11 +91,11 @@ namespace TR3CFManager
             {
                 node = list.Item(0);
                 node.InnerText = "0";
-                if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.OFF)
+                if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.SpecifiedTime)
                     node.InnerText = "0";
-                else if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.BLINK)
+                else if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.Blinking)
                     node.InnerText = "1";
-                else if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.ON)
+                else if (m_CtrlLEDBuzzer.LEDMode == TR3_LEDMode.Always)
                     node.InnerText = "2";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
@@ -115,25 +114,25 @@ namespace TR3CFManager
                 // Fixed sounds take 0–8 in the same order as the buzzer-only section.
                 // OKByBuzzerTime then jumps to 255. Any unlisted value stays 0, the same as
                 // NoSound.
-                if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.NoSound)
+                if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound00)
                     node.InnerText = "0";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepSingle)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound01)
                     node.InnerText = "1";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepDouble)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound02)
                     node.InnerText = "2";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepTriple)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound03)
                     node.InnerText = "3";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopBeepQuadruple)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound04)
                     node.InnerText = "4";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.ScanStopLongBeepSingle)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound05)
                     node.InnerText = "5";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.OK1600Hz)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound06)
                     node.InnerText = "6";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.OK2000Hz)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound07)
                     node.InnerText = "7";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.OK2400Hz)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.Sound08)
                     node.InnerText = "8";
-                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.OKByBuzzerTime)
+                else if (m_CtrlLEDBuzzer.BuzzerSound == TR3_BuzzerSound.SoundFF)
                     node.InnerText = "255";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
@@ -164,19 +163,19 @@ namespace TR3CFManager
                 // sparse: 00–03, then 24, 50 and 58. An unlisted mode keeps "00", the same as
                 // Bridge.
                 node.InnerText = "00";
-                if (m_RWActionMode.ScanMode == TR3_ScanMode.Bridge)
+                if (m_RWActionMode.ScanMode == TR3_ScanMode.CommandScanMode)
                     node.InnerText = "00";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.External)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.AutoScanMode)
                     node.InnerText = "01";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.Auto)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.TriggerScanMode)
                     node.InnerText = "02";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.KeySW)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.PollingScanMode)
                     node.InnerText = "03";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.Uart)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.EASMode)
                     node.InnerText = "24";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.EtherPollAA)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.InventoryContinue)
                     node.InnerText = "50";
-                else if (m_RWActionMode.ScanMode == TR3_ScanMode.EtherPollAAAES)
+                else if (m_RWActionMode.ScanMode == TR3_ScanMode.RDLOOPMode)
                     node.InnerText = "58";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
@@ -184,28 +183,28 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RWActionMode.AntiColision == TR3_AntiColision.OFF ? "0" : "1";
+                node.InnerText = m_RWActionMode.AntiColision == TR3_AntiColision.Disable ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RWActionModeInfo/ReadAction");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RWActionMode.ReadAction == TR3_ReadAction.OFF ? "0" : "1";
+                node.InnerText = m_RWActionMode.ReadAction == TR3_ReadAction.Single ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RWActionModeInfo/UseBuzzer");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RWActionMode.UseBuzzer == TR3_UseBuzzer.OFF ? "0" : "1";
+                node.InnerText = m_RWActionMode.UseBuzzer == TR3_UseBuzzer.Disable ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RWActionModeInfo/SendData");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RWActionMode.SendData == TR3_SendData.SendOFF ? "0" : "1";
+                node.InnerText = m_RWActionMode.SendData == TR3_SendData.DataOnly ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RWActionModeInfo/SerialSpd");
@@ -254,21 +253,21 @@ namespace TR3CFManager
             {
                 node = list.Item(0);
                 // Only ISO15693_Iclass gives "2". Every other protocol value is saved as "6".
-                node.InnerText = m_RFTagMode.Protocol == RFID_Protocol.ISO15693_Iclass ? "2" : "6";
+                node.InnerText = m_RFTagMode.Protocol == RFID_Protocol.ISO15693_1_4 ? "2" : "6";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RFTagModeInfo/Modulation");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RFTagMode.Modulation == RFID_Modulation.TYPEA ? "0" : "1";
+                node.InnerText = m_RFTagMode.Modulation == RFID_Modulation.Percent10 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RFTagModeInfo/Subcarrier");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RFTagMode.Subcarrier == RFID_Subcarrier.TWO ? "0" : "1";
+                node.InnerText = m_RFTagMode.Subcarrier == RFID_Subcarrier.Dual ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RFTagModeInfo/WriteEEPROM");
@@ -341,7 +340,7 @@ namespace TR3CFManager
                 node = list.Item(0);
                 // TYPEA is saved as 0 and any other tag type as 1. The four write and lock
                 // sections use this same mapping.
-                node.InnerText = m_WriteInput.WriteTagType == RFID_WriteTagType.TYPEA ? "0" : "1";
+                node.InnerText = m_WriteInput.WriteTagType == RFID_WriteTagType.Other ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -372,7 +371,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_WriteInputBinary.WriteTagType == RFID_WriteTagType.TYPEA ? "0" : "1";
+                node.InnerText = m_WriteInputBinary.WriteTagType == RFID_WriteTagType.Other ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -402,7 +401,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_LockInput.WriteTagType == RFID_WriteTagType.TYPEA ? "0" : "1";
+                node.InnerText = m_LockInput.WriteTagType == RFID_WriteTagType.Other ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -440,7 +439,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_WriteMultiBlock.WriteTagType == RFID_WriteTagType.TYPEA ? "0" : "1";
+                node.InnerText = m_WriteMultiBlock.WriteTagType == RFID_WriteTagType.Other ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -478,7 +477,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_WriteMultiBlockBinary.WriteTagType == RFID_WriteTagType.TYPEA ? "0" : "1";
+                node.InnerText = m_WriteMultiBlockBinary.WriteTagType == RFID_WriteTagType.Other ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -527,7 +526,7 @@ namespace TR3CFManager
             {
                 node = list.Item(0);
                 // NO_MOVE is saved as 0 and any other move mode as 1.
-                node.InnerText = m_RDLoopCmd.MoveMode == TR3_MoveMode.NO_MOVE ? "0" : "1";
+                node.InnerText = m_RDLoopCmd.MoveMode == TR3_MoveMode.RDLOOP ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RDLoopCmdInfo/StartBlock");
@@ -557,7 +556,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_RDLoopCmd.AFIOption == RFID_AFIOption.NoAFI ? "0" : "1";
+                node.InnerText = m_RDLoopCmd.AFIOption == RFID_AFIOption.Disable ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }
@@ -574,36 +573,37 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                // These codes are positions 00–12, not repeat counts. For example Repeat050 is
-                // saved as "03" and Repeat10000 as "10". An unlisted value keeps "00", the same as
-                // NoRepeat.
+                // The codes are the TR3_RepeatCmd values as two digits: Inventory "00" to
+                // SimpleWrite "12", then the combined commands and DirectInput "13" to "27".
                 node.InnerText = "00";
-                if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.NoRepeat)
+                if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Inventory)
                     node.InnerText = "00";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat010)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.ReadSingleBlock)
                     node.InnerText = "01";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat020)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.WriteSingleBlock)
                     node.InnerText = "02";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat050)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.WriteAFI)
                     node.InnerText = "03";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat100)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.ReadMultiBlock)
                     node.InnerText = "04";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat200)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.WriteMultiBlock)
                     node.InnerText = "05";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat500)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.GetSystemInfo)
                     node.InnerText = "06";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat1000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.GetMBlockSecSt)
                     node.InnerText = "07";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat2000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Inventory2)
                     node.InnerText = "08";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat5000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.ReadBytes)
                     node.InnerText = "09";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat10000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.WriteBytes)
                     node.InnerText = "10";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat20000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.SimpleRead)
                     node.InnerText = "11";
-                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.Repeat40000)
+                else if (m_RepeatCmd.RepeatCmd == TR3_RepeatCmd.SimpleWrite)
                     node.InnerText = "12";
+                else
+                    node.InnerText = ((int)m_RepeatCmd.RepeatCmd).ToString("00");
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/RepeatCmdInfo/RepeatCount");
@@ -653,7 +653,7 @@ namespace TR3CFManager
             {
                 node = list.Item(0);
                 // BitChange is saved as 0 and any other pattern as 1.
-                node.InnerText = m_EEPROMOneByte.InputPattern == TR3_InputPattern.BitChange ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.InputPattern == TR3_InputPattern.Byte ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/AddressNo");
@@ -678,56 +678,56 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal00 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal00 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal01");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal01 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal01 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal02");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal02 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal02 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal03");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal03 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal03 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal04");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal04 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal04 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal05");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal05 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal05 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal06");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal06 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal06 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
             list = xmlDoc.SelectNodes("configuration/EEPROMOneByteInfo/BitVal07");
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                node.InnerText = m_EEPROMOneByte.BitVal07 == TR3_BitVal.Bit0 ? "0" : "1";
+                node.InnerText = m_EEPROMOneByte.BitVal07 == TR3_BitVal.val0 ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));
             }
         }

@@ -206,60 +206,60 @@ namespace TR3CFManager
             m_Application.ActiveLog = APL_ActiveLog.Disable;               // 動作ログ記録
             // Logging defaults to the user's documents folder and is disabled by default.
             m_Application.LogFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);   // 動作ログファイル保存先ＦＯＬＤＥＲ
-            m_Application.OptionFlag.UIDOption = RFID_UIDOption.enUIDoptionOff;
-            m_Application.OptionFlag.SelectTag = RFID_SelectTag.enSelOptionOff;
-            m_Application.OptionFlag.AFIOption = RFID_AFIOption.enAFIoptionOff;
-            m_Application.OptionFlag.ElseOption = RFID_ElseOption.enElseoptionOff;
-            m_Application.OptionFlag.NBSlot = RFID_NBSlot.enNBSlot_1;
+            m_Application.OptionFlag.UIDOption = RFID_UIDOption.UnSpecifiedUID;
+            m_Application.OptionFlag.SelectTag = RFID_SelectTag.Disable;
+            m_Application.OptionFlag.AFIOption = RFID_AFIOption.Disable;
+            m_Application.OptionFlag.ElseOption = RFID_ElseOption.d0;
+            m_Application.OptionFlag.NBSlot = RFID_NBSlot.Slot1;
 
             // RW INTERFACE構造体
             m_RWInterface.SerialPort = 1;                            // RS-232-Cのｼﾘｱﾙﾎﾟｰﾄ番号
             // Automatic speed detection is the default for serial links.
-            m_RWInterface.SerialSpd = TR3_SerialSpd.SPDAUTO;           // RS-232-C/RS-485の通信速度
-            m_RWInterface.RWAutoSearch = TR3_RWAutoSearch.SCNAUTO;      // RS-232-C/RS-485のﾘｰﾀﾞ自動検索機能
+            m_RWInterface.SerialSpd = TR3_SerialSpd.Spd19200;           // RS-232-C/RS-485の通信速度
+            m_RWInterface.RWAutoSearch = TR3_RWAutoSearch.Enable;      // RS-232-C/RS-485のﾘｰﾀﾞ自動検索機能
             // These LAN values are only defaults; a value in the XML file replaces them.
-            m_RWInterface.LANRWConnection = TR3_LANRWConnection.RWSERVERHOST;// LAN時リーダ/ライタ間接続方式
+            m_RWInterface.LANRWConnection = TR3_LANRWConnection.Server;// LAN時リーダ/ライタ間接続方式
             m_RWInterface.ServerIPAddr = "10.16.77.170";               // ﾘｰﾀﾞ/ﾗｲﾀｻｰﾊﾞｰIPｱﾄﾞﾚｽ
             m_RWInterface.ServerTCPPort = 10777;                       // ﾘｰﾀﾞ/ﾗｲﾀｻｰﾊﾞｰのTCPﾎﾟｰﾄ番号
             m_RWInterface.AutoClientTCPPort = 3335;                    // ｵｰﾄｸﾗｲｱﾝﾄ時の自PCのTCPﾎﾟｰﾄ番号
 
             // 1ﾊﾞｲﾄWrite情報構造体
             m_WriteOneByte.OneByte = 0;                   // 1バイトデータ
-            m_WriteOneByte.WriteTagType = RFID_WriteTagType.enOverwrite;// ﾀｸﾞﾀｲﾌﾟの指定
+            m_WriteOneByte.WriteTagType = RFID_WriteTagType.Other;// ﾀｸﾞﾀｲﾌﾟの指定
 
             // 交信中UID構造体
             m_CurUID.CurUID = "";                      // 交信中のUID
 
             // LED制御情報構造体
-            m_CtrlLED.LEDColor = TR3_LEDColor.LEDRED;              // LED点灯色
-            m_CtrlLED.LEDMode = TR3_LEDMode.OFF;                 // 点灯時間制御方式（ON/OFF/連続点灯）
+            m_CtrlLED.LEDColor = TR3_LEDColor.Red;              // LED点灯色
+            m_CtrlLED.LEDMode = TR3_LEDMode.SpecifiedTime;                 // 点灯時間制御方式（ON/OFF/連続点灯）
             m_CtrlLED.LEDTime = 0;                            // 点灯時間
 
             // ﾌﾞｻﾞｰ吹鳴制御情報構造体
-            m_CtrlBuzzer.RequestResponse = TR3_RequestResponse.TR3RQST;       // 吹鳴指示
-            m_CtrlBuzzer.BuzzerSound = TR3_BuzzerSound.RESPONSE;         // 吹鳴音を指定
+            m_CtrlBuzzer.RequestResponse = TR3_RequestResponse.Enable;       // 吹鳴指示
+            m_CtrlBuzzer.BuzzerSound = TR3_BuzzerSound.SoundFF;         // 吹鳴音を指定
 
             // LED/ﾌﾞｻﾞｰ制御情報構造体
-            m_CtrlLEDBuzzer.CtrlPort = TR3_CtrlPort.ALLOFF;           // ON/OFF制御ポートセレクト
-            m_CtrlLEDBuzzer.LEDMode = TR3_LEDMode.OFF;              // 動作モード
+            m_CtrlLEDBuzzer.CtrlPort = TR3_CtrlPort.PortNone;           // ON/OFF制御ポートセレクト
+            m_CtrlLEDBuzzer.LEDMode = TR3_LEDMode.SpecifiedTime;              // 動作モード
             m_CtrlLEDBuzzer.LEDTime = 0;                    // 動作時間
-            m_CtrlLEDBuzzer.BuzzerSound = TR3_BuzzerSound.RESPONSE;     // 吹鳴音を指定
+            m_CtrlLEDBuzzer.BuzzerSound = TR3_BuzzerSound.SoundFF;     // 吹鳴音を指定
             m_CtrlLEDBuzzer.BuzzerTime = 0;                   // 吹鳴時間
 
             // ﾘｰﾄﾞ/ﾗｲﾄ動作ﾓｰﾄﾞ情報構造体
-            m_RWActionMode.ScanMode = TR3_ScanMode.Disable;               // ﾀｸﾞｽｷｬﾝ時間間隔
-            m_RWActionMode.ReadAction = TR3_ReadAction.ReadCelContinue;       // Read処理動作(Cel継続読取み)
-            m_RWActionMode.AntiColision = TR3_AntiColision.AntiOn;            // ｱﾝﾁｺﾘｼﾞｮﾝ設定
-            m_RWActionMode.UseBuzzer = TR3_UseBuzzer.BuzzerUse;              // 読取り正常時のﾌﾞｻﾞｰ動作設定
-            m_RWActionMode.SendData = TR3_SendData.Send;                 // ﾗｲﾄ時の動作モード
-            m_RWActionMode.SerialSpd = TR3_SerialSpd.SPDAUTO;             // RS-232-C/RS-485の通信速度(自動検出)
+            m_RWActionMode.ScanMode = TR3_ScanMode.CommandScanMode;               // ﾀｸﾞｽｷｬﾝ時間間隔
+            m_RWActionMode.ReadAction = TR3_ReadAction.Continue;       // Read処理動作(Cel継続読取み)
+            m_RWActionMode.AntiColision = TR3_AntiColision.Enable;            // ｱﾝﾁｺﾘｼﾞｮﾝ設定
+            m_RWActionMode.UseBuzzer = TR3_UseBuzzer.Enable;              // 読取り正常時のﾌﾞｻﾞｰ動作設定
+            m_RWActionMode.SendData = TR3_SendData.DataWithUID;                 // ﾗｲﾄ時の動作モード
+            m_RWActionMode.SerialSpd = TR3_SerialSpd.Spd19200;             // RS-232-C/RS-485の通信速度(自動検出)
             m_RWActionMode.PolTime = 0;                        // 重複読取り防止時間
             m_RWActionMode.WriteEEPROM = false;                  // RW ﾓｰﾄﾞ選択設定の書き込み先(ｼｽﾃﾑEERPOM)
 
             // RFﾀｸﾞﾓｰﾄﾞ選択情報構造体
-            m_RFTagMode.Protocol = RFID_Protocol.enProtocolHollyIAT;        // ﾌﾟﾛﾄｺﾙ
-            m_RFTagMode.Modulation = RFID_Modulation.enModulation10;         // 変調度（ISO15693はOOKﾓｰﾄﾞで9～26%/ASKﾓｰﾄﾞで9～100%設定可能/I-CODE1は中治10%)
-            m_RFTagMode.Subcarrier = RFID_Subcarrier.enSubcarrierSingle;       //ｻﾌﾞｷｬﾘｱ(ISO15693/ｱﾌﾟﾘｺｰﾄﾞ)
+            m_RFTagMode.Protocol = RFID_Protocol.ISO15693_1_4;        // ﾌﾟﾛﾄｺﾙ
+            m_RFTagMode.Modulation = RFID_Modulation.Percent10;         // 変調度（ISO15693はOOKﾓｰﾄﾞで9～26%/ASKﾓｰﾄﾞで9～100%設定可能/I-CODE1は中治10%)
+            m_RFTagMode.Subcarrier = RFID_Subcarrier.Single;       //ｻﾌﾞｷｬﾘｱ(ISO15693/ｱﾌﾟﾘｺｰﾄﾞ)
             m_RFTagMode.WriteEEPROM = false;                         // ﾌﾟﾛﾄｺﾙ,ﾓｰﾄﾞ選択設定の書き込み先(ｼｽﾃﾑEERPOM)
 
             // Read入力情報構造体
@@ -273,12 +273,12 @@ namespace TR3CFManager
             // Write data starts empty for both text and binary forms. The binary form is held in
             // its own object so switching write mode keeps each input.
             m_WriteInput.Data = "";                   // Write ﾃﾞｰﾀ
-            m_WriteInput.WriteTagType = RFID_WriteTagType.enOverwrite;   // ﾀｸﾞﾀｲﾌﾟの指定
+            m_WriteInput.WriteTagType = RFID_WriteTagType.Other;   // ﾀｸﾞﾀｲﾌﾟの指定
 
             // Write入力情報(BINARY)構造体
             m_WriteInputBinary.StartBlock = 0;                // ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ
             m_WriteInputBinary.Data = "";                   // Write ﾃﾞｰﾀ
-            m_WriteInputBinary.WriteTagType = RFID_WriteTagType.enOverwrite;   // ﾀｸﾞﾀｲﾌﾟの指定
+            m_WriteInputBinary.WriteTagType = RFID_WriteTagType.Other;   // ﾀｸﾞﾀｲﾌﾟの指定
 
             // Lock入力情報構造体
             m_LockInput.StartBlock = 0;                // ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ
@@ -288,7 +288,7 @@ namespace TR3CFManager
             m_WriteMultiBlock.StartBlock = 0;                // ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ
             m_WriteMultiBlock.BlockLength = 1;                // 最大ﾌﾞﾛｯｸ数
             m_WriteMultiBlock.Data = "";             // Write ﾃﾞｰﾀ
-            m_WriteMultiBlock.WriteTagType = RFID_WriteTagType.enOverwrite;   // ﾀｸﾞﾀｲﾌﾟの指定
+            m_WriteMultiBlock.WriteTagType = RFID_WriteTagType.Other;   // ﾀｸﾞﾀｲﾌﾟの指定
 
             // ｻｲﾝﾌﾟﾙWrite入力情報構造体
             m_SimpleWrite.Data = "";             // Write ﾃﾞｰﾀ
@@ -297,15 +297,15 @@ namespace TR3CFManager
             m_SimpleWriteBinary.Data = "";             // Write ﾃﾞｰﾀ
 
             // RDﾙｰﾌﾟｺﾏﾝﾄﾞ情報構造体
-            m_RDLoopCmd.MoveMode = TR3_MoveMode.MOVEOFF;             // 移動体モード
+            m_RDLoopCmd.MoveMode = TR3_MoveMode.RDLOOP;             // 移動体モード
             m_RDLoopCmd.StartBlock = 0;                     // ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ
             // The read length defaults to four bytes together with start block zero.
             m_RDLoopCmd.ReadByteLength = 4;                   // 取込み開始から終了までの取込み長
             m_RDLoopCmd.AFI = 0x01;                     // AFIのｺｰﾄﾞ
-            m_RDLoopCmd.AFIOption = RFID_AFIOption.enAFIoptionOff;        //AFIｵﾌﾟｼｮﾝ
+            m_RDLoopCmd.AFIOption = RFID_AFIOption.Disable;        //AFIｵﾌﾟｼｮﾝ
 
             // リピート指令情報構造体
-            m_RepeatCmd.RepeatCmd = TR3_RepeatCmd.RPTCMDONE;           // リピート指令
+            m_RepeatCmd.RepeatCmd = TR3_RepeatCmd.Inventory;           // リピート指令
             // One repeat with Unlimited off means the command runs once by default.
             m_RepeatCmd.RepeatCount = 1;                    // リピート回数
             m_RepeatCmd.Unlimited = false;                    // リピート指令済モード(無制限)
@@ -319,21 +319,21 @@ namespace TR3CFManager
             m_LANConfPsw.DefaultIPAddr = true;                    // IPｱﾄﾞﾚｽ許可
 
             // ﾌﾞｻﾞｰ/ﾗﾝﾌﾟ/LED/ﾘﾚｰ制御情報構造体
-            m_BuzzerLampLEDReray.INSound = TR3_OFFON.RY_OFF;               // INｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
-            m_BuzzerLampLEDReray.OUTSound = TR3_OFFON.RY_OFF;               // OUTｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
-            m_BuzzerLampLEDReray.ERRSound = TR3_OFFON.RY_OFF;               // ERRｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
-            m_BuzzerLampLEDReray.MainAntLamp = TR3_OFFON.RY_OFF;           // 主ｱﾝﾃﾅ正常時LAMPON/OFF状態
-            m_BuzzerLampLEDReray.SubAnt1Lamp = TR3_OFFON.RY_OFF;           // 副1ｱﾝﾃﾅ正常時LAMPON/OFF状態
-            m_BuzzerLampLEDReray.SubAnt2Lamp = TR3_OFFON.RY_OFF;           // 副2ｱﾝﾃﾅ正常時LAMPON/OFF状態
-            m_BuzzerLampLEDReray.SubAnt3Lamp = TR3_OFFON.RY_OFF;           // 副3ｱﾝﾃﾅ正常時LAMPON/OFF状態
-            m_BuzzerLampLEDReray.INPanelLED = TR3_OFFON.RY_OFF;              // INｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
-            m_BuzzerLampLEDReray.OUTPanelLED = TR3_OFFON.RY_OFF;              // OUTｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
-            m_BuzzerLampLEDReray.ERRPanelLED = TR3_OFFON.RY_OFF;              // ERRｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
-            m_BuzzerLampLEDReray.ExternalRerayLED = TR3_OFFON.RY_OFF;              // ｽﾃｰﾀｽLED ON/OFF状態
-            m_BuzzerLampLEDReray.CarrierLED = TR3_OFFON.RY_OFF;              // ｷｬﾘｱLED ON/OFF状態
-            m_BuzzerLampLEDReray.ExternalRerayOUT1 = TR3_OFFON.RY_OFF;              // 外部ﾘﾚｰOUT1 ON/OFF状態
-            m_BuzzerLampLEDReray.ExternalRerayOUT2 = TR3_OFFON.RY_OFF;              // 外部ﾘﾚｰOUT2 ON/OFF状態
-            m_BuzzerLampLEDReray.ExternalRerayOUT3 = TR3_OFFON.RY_OFF;              // 外部ﾘﾚｰOUT3 ON/OFF状態
+            m_BuzzerLampLEDReray.INSound = TR3_OFFON.OFF;               // INｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
+            m_BuzzerLampLEDReray.OUTSound = TR3_OFFON.OFF;               // OUTｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
+            m_BuzzerLampLEDReray.ERRSound = TR3_OFFON.OFF;               // ERRｾﾝｻ正常時ﾌﾞｻﾞｰON/OFF状態
+            m_BuzzerLampLEDReray.MainAntLamp = TR3_OFFON.OFF;           // 主ｱﾝﾃﾅ正常時LAMPON/OFF状態
+            m_BuzzerLampLEDReray.SubAnt1Lamp = TR3_OFFON.OFF;           // 副1ｱﾝﾃﾅ正常時LAMPON/OFF状態
+            m_BuzzerLampLEDReray.SubAnt2Lamp = TR3_OFFON.OFF;           // 副2ｱﾝﾃﾅ正常時LAMPON/OFF状態
+            m_BuzzerLampLEDReray.SubAnt3Lamp = TR3_OFFON.OFF;           // 副3ｱﾝﾃﾅ正常時LAMPON/OFF状態
+            m_BuzzerLampLEDReray.INPanelLED = TR3_OFFON.OFF;              // INｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
+            m_BuzzerLampLEDReray.OUTPanelLED = TR3_OFFON.OFF;              // OUTｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
+            m_BuzzerLampLEDReray.ERRPanelLED = TR3_OFFON.OFF;              // ERRｾﾝｻ正常時ﾊﾟﾈﾙLED ON/OFF状態
+            m_BuzzerLampLEDReray.ExternalRerayLED = TR3_OFFON.OFF;              // ｽﾃｰﾀｽLED ON/OFF状態
+            m_BuzzerLampLEDReray.CarrierLED = TR3_OFFON.OFF;              // ｷｬﾘｱLED ON/OFF状態
+            m_BuzzerLampLEDReray.ExternalRerayOUT1 = TR3_OFFON.OFF;              // 外部ﾘﾚｰOUT1 ON/OFF状態
+            m_BuzzerLampLEDReray.ExternalRerayOUT2 = TR3_OFFON.OFF;              // 外部ﾘﾚｰOUT2 ON/OFF状態
+            m_BuzzerLampLEDReray.ExternalRerayOUT3 = TR3_OFFON.OFF;              // 外部ﾘﾚｰOUT3 ON/OFF状態
         }
 
         //
@@ -426,7 +426,7 @@ namespace TR3CFManager
                 sxReaderSettings.IgnoreComments = true;
                 // No ValidationEventHandler is attached. Schema errors are therefore thrown out of
                 // reader.Read as XmlSchemaValidationException and handled by the first catch.
-                sxReaderSettings.ValidationType = ValidationType.Auto;
+                sxReaderSettings.ValidationType = ValidationType.Schema;
                 sxReaderSettings.Schemas = sxSchemaSet;
 
                 // XMLファイルの有効性を確認する
@@ -568,7 +568,7 @@ namespace TR3CFManager
                             }
 
                             // EEPROM1Byte指定
-                            else if ((reader.Name == "EEPROMOneByte"))
+                            else if ((reader.Name == "EEPROMOneByteInfo"))
                             {
                                 pst_Node = myxmlNode.EEPROMOneByte;
                             }

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using LanmeTix;
-using RF_Common;
-using RF_Common.CommonDefinition;
 
 namespace TR3CFManager
 {
@@ -101,56 +99,56 @@ namespace TR3CFManager
             xmlWr.WriteComment(ss);
 
             // BitVal00
-            sval = m_EEPROMOneByte.BitVal00 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal00 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal00", sval);
 
             ss = "ﾋﾞｯﾄ1";
             xmlWr.WriteComment(ss);
 
             // BitVal01
-            sval = m_EEPROMOneByte.BitVal01 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal01 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal01", sval);
 
             ss = "ﾋﾞｯﾄ2";
             xmlWr.WriteComment(ss);
 
             // BitVal02
-            sval = m_EEPROMOneByte.BitVal02 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal02 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal02", sval);
 
             ss = "ﾋﾞｯﾄ3";
             xmlWr.WriteComment(ss);
 
             // BitVal03
-            sval = m_EEPROMOneByte.BitVal03 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal03 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal03", sval);
 
             ss = "ﾋﾞｯﾄ4";
             xmlWr.WriteComment(ss);
 
             // BitVal04
-            sval = m_EEPROMOneByte.BitVal04 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal04 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal04", sval);
 
             ss = "ﾋﾞｯﾄ5";
             xmlWr.WriteComment(ss);
 
             // BitVal05
-            sval = m_EEPROMOneByte.BitVal05 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal05 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal05", sval);
 
             ss = "ﾋﾞｯﾄ6";
             xmlWr.WriteComment(ss);
 
             // BitVal06
-            sval = m_EEPROMOneByte.BitVal06 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal06 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal06", sval);
 
             ss = "ﾋﾞｯﾄ7";
             xmlWr.WriteComment(ss);
 
             // BitVal07
-            sval = m_EEPROMOneByte.BitVal07 == TR3_BitVal.Off ? "0" : "1";
+            sval = m_EEPROMOneByte.BitVal07 == TR3_BitVal.val0 ? "0" : "1";
             xmlWr.WriteElementString("BitVal07", sval);
             
             // </EEPROMOneByteInfo>
@@ -431,13 +429,13 @@ namespace TR3CFManager
             sval = "0";
             switch (m_SoundLamp.SelectSoundType)
             {
-                case TR3_SelectSoundType.CtrlNothing:
+                case TR3_SelectSoundType.None:
                     sval = "0";
                     break;
-                case TR3_SelectSoundType.CtrlBuzzer:
+                case TR3_SelectSoundType.Buzzer:
                     sval = "1";
                     break;
-                case TR3_SelectSoundType.CtrlVoice:
+                case TR3_SelectSoundType.Voice:
                     sval = "2";
                     break;
             }
@@ -480,16 +478,16 @@ namespace TR3CFManager
             sval = "0";
             switch (m_SoundLamp.BuzzerType)
             {
-                case TR3_GateBuzzerType.BTpi:
+                case TR3_GateBuzzerType.type0:
                     sval = "0";
                     break;
-                case TR3_GateBuzzerType.BTpipipi:
+                case TR3_GateBuzzerType.type1:
                     sval = "1";
                     break;
-                case TR3_GateBuzzerType.BTpppppppp:
+                case TR3_GateBuzzerType.type2:
                     sval = "2";
                     break;
-                case TR3_GateBuzzerType.BTpiPiPiPi:
+                case TR3_GateBuzzerType.type3:
                     sval = "3";
                     break;
             }
@@ -534,52 +532,52 @@ namespace TR3CFManager
             sval = "0";
             switch (m_SoundLamp.VoiceType)
             {
-                case TR3_GateVoiceType.VTmorning:
+                case TR3_GateVoiceType.type0:
                     sval = "0";
                     break;
-                case TR3_GateVoiceType.VTtsmork:
+                case TR3_GateVoiceType.type1:
                     sval = "1";
                     break;
-                case TR3_GateVoiceType.VTitekas:
+                case TR3_GateVoiceType.type2:
                     sval = "2";
                     break;
-                case TR3_GateVoiceType.VTokaeris:
+                case TR3_GateVoiceType.type3:
                     sval = "3";
                     break;
-                case TR3_GateVoiceType.VTpiPom:
+                case TR3_GateVoiceType.type4:
                     sval = "4";
                     break;
-                case TR3_GateVoiceType.VTpomPi:
+                case TR3_GateVoiceType.type5:
                     sval = "5";
                     break;
-                case TR3_GateVoiceType.VTu:
+                case TR3_GateVoiceType.type6:
                     sval = "6";
                     break;
-                case TR3_GateVoiceType.VTpiPom2:
+                case TR3_GateVoiceType.type7:
                     sval = "7";
                     break;
-                case TR3_GateVoiceType.VTgoReg:
+                case TR3_GateVoiceType.type8:
                     sval = "8";
                     break;
-                case TR3_GateVoiceType.VTgoRegErr:
+                case TR3_GateVoiceType.type9:
                     sval = "9";
                     break;
-                case TR3_GateVoiceType.VTreaderErr:
+                case TR3_GateVoiceType.typeA:
                     sval = "10";
                     break;
-                case TR3_GateVoiceType.VTkyoka:
+                case TR3_GateVoiceType.typeB:
                     sval = "11";
                     break;
-                case TR3_GateVoiceType.BTpi:
+                case TR3_GateVoiceType.typeC:
                     sval = "12";
                     break;
-                case TR3_GateVoiceType.BTpipipi:
+                case TR3_GateVoiceType.typeD:
                     sval = "13";
                     break;
-                case TR3_GateVoiceType.BTpppppppp:
+                case TR3_GateVoiceType.typeE:
                     sval = "14";
                     break;
-                case TR3_GateVoiceType.BTpiPiPiPi:
+                case TR3_GateVoiceType.typeF:
                     sval = "15";
                     break;
             }
@@ -607,16 +605,16 @@ namespace TR3CFManager
             sval = "0";
             switch (m_SoundLamp.LampType)
             {
-                case TR3_GateLampType.LTout:
+                case TR3_GateLampType.type0:
                     sval = "0";
                     break;
-                case TR3_GateLampType.LThikari:
+                case TR3_GateLampType.type1:
                     sval = "1";
                     break;
-                case TR3_GateLampType.LTon:
+                case TR3_GateLampType.type2:
                     sval = "2";
                     break;
-                case TR3_GateLampType.LTflash:
+                case TR3_GateLampType.type3:
                     sval = "3";
                     break;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Text.RegularExpressions;
 
 namespace LanmeTix
 {
@@ -58,10 +59,8 @@ namespace LanmeTix
                 {
                     return (1);
                 }
-                // The leading three characters of the label are dropped and the rest is parsed as
-                // the number: "COM12" gives 12. A name without that three-letter prefix makes
-                // Parse throw.
-                return (int.Parse(lbl_SerialPort.Text.Substring(3, lbl_SerialPort.Text.Length - 3)));
+                // The number the label ends with is the port: "COM12" gives 12, "/dev/ttyS0" 0.
+                return (int.Parse(Regex.Match(lbl_SerialPort.Text, @"\d+$").Value));
             }
             set
             {
@@ -73,7 +72,7 @@ namespace LanmeTix
                 for (iLoop = 0; iLoop < listb_SerialPort.Items.Count; iLoop++)
                 {
                     strChar = Convert.ToString(listb_SerialPort.Items[iLoop]);
-                    if (value == int.Parse(strChar.Substring(3, strChar.Length - 3)))
+                    if (value == int.Parse(Regex.Match(strChar, @"\d+$").Value))
                     {
                         listb_SerialPort.SelectedIndex = iLoop;
                         bFound = true;
