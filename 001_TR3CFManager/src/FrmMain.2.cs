@@ -619,7 +619,8 @@ namespace TR3CFManager
                     // The 1 ms sleep keeps the polling loop from using all the CPU.
                     Thread.Sleep(1);
 
-                    Application.DoEvents();
+                    // No DoEvents here: this thread owns no window, and under Mono pumping
+                    // here takes the X events the UI thread waits for, which hangs the UI.
                     //  中止指示があった場合は中止
                     if (UpdateWinFormRunning == false)
                     {
