@@ -583,7 +583,8 @@ namespace TR3CFManager
                       || e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential72Low
                       || e.SendCommand == TR3_SendCommand.EEPROMGetByteConfidential72High)
                 {
-                    // After a sector write the first data byte is kept as the current EEPROM byte.
+                    // The byte read from the EEPROM (the library takes it at reply offset 7 for a
+                    // low byte, 8 for a high one) is kept as the current EEPROM byte.
                     m_localEEPROMByte = e.DataBainary[0];
 
                     if (m_chkWaiter.ExitTimer == false)
