@@ -125,8 +125,8 @@ namespace TR3CFManager
 			m_RWVersion = RWVersion;
 			m_RWSerise = RWSerise;
 
-			// Cancel closes the dialog through its DialogResult alone, with no check.
-			bt_OK.DialogResult = DialogResult.OK;
+			// Cancel closes the dialog through its DialogResult alone, with no check; OK closes
+			// it from bt_OK_Click once the input passes.
 			bt_Cancel.DialogResult = DialogResult.Cancel;
 
 			//	TR3コントローラの初期化

@@ -204,6 +204,7 @@ namespace TR3CFManager
 								Tmp.LogFolder = m_xmlTR3CFManager.Application.LogFolder;
 
 								Tmp.Inventory2RespSeq = m_xmlTR3CFManager.Application.Inventory2RespSeq;
+								Tmp.BlockSize = m_xmlTR3CFManager.Application.BlockSize;
 
 								try
 								{
