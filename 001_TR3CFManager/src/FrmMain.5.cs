@@ -163,8 +163,8 @@ namespace TR3CFManager
                 // mode, so only that stored value is edited.
                 RWActionModeInfo tempActionMode = new RWActionModeInfo();
                 tempActionMode = m_xmlTR3CFManager.RWActionMode;                
-                // Forward movement selects the Standard scan mode; any other movement mode selects
-                // SP.
+                // The RDLOOP move mode selects the RDLOOP scan mode; the return to command mode
+                // selects the command scan mode.
                 if (param.MoveMode == TR3_MoveMode.RDLOOP)
                 {
                     tempActionMode.ScanMode = TR3_ScanMode.RDLOOPMode;

@@ -70,6 +70,8 @@ namespace TR3CFManager
 						break;
 					// *** 読出し(ISO15693:1 ﾌﾞﾛｯｸ) ***
 					case TR3_RepeatCmd.ReadSingleBlock:
+					case TR3_RepeatCmd.InventoryReadSingleBlock:
+					case TR3_RepeatCmd.Inventory2ReadSingleBlock:
 						// Read-single-block commands fill ReadOption from the application option
 						// flags; the lock setting comes from the read dialog's LockInfo, not from
 						// the command variant chosen.
@@ -91,6 +93,8 @@ namespace TR3CFManager
 						break;
 					// *** 書込み(ISO15693:1 ﾌﾞﾛｯｸ) ***
 					case TR3_RepeatCmd.WriteSingleBlock:
+					case TR3_RepeatCmd.InventoryWriteSingleBlock:
+					case TR3_RepeatCmd.Inventory2WriteSingleBlock:
 				
 						// The write mode decides whether the text dialog or the binary dialog
 						// edits the data; each keeps its own stored input (WriteInput or
@@ -136,6 +140,8 @@ namespace TR3CFManager
 						break;
 					// *** 読出し(ISO15693:複数ﾌﾞﾛｯｸ) ***
 					case TR3_RepeatCmd.ReadMultiBlock:
+					case TR3_RepeatCmd.InventoryReadMultiBlock:
+					case TR3_RepeatCmd.Inventory2ReadMultiBlock:
 						// Same option setup as the single-block read, using the multi-block
 						// dialog.
 						using ( TR3DlgReadMultiBlock DlgForm = new TR3DlgReadMultiBlock() )
@@ -164,6 +170,8 @@ namespace TR3CFManager
 						break;
 					// *** 読出し(ISO14443A:ﾌﾞﾛｯｸ切替え有り) ***
 					case TR3_RepeatCmd.ReadBytes:
+					case TR3_RepeatCmd.InventoryReadBytes:
+					case TR3_RepeatCmd.Inventory2ReadBytes:
 						// The ISO14443A byte reads only save the dialog input; ReadOption is left
 						// at its defaults.
 						using ( TR3DlgReadBytes DlgForm = new TR3DlgReadBytes() )
@@ -178,6 +186,8 @@ namespace TR3CFManager
 						break;
 					// *** 書込み(ISO14443A:ﾌﾞﾛｯｸ切替え有り) ***
 					case TR3_RepeatCmd.WriteBytes:
+					case TR3_RepeatCmd.InventoryWriteBytes:
+					case TR3_RepeatCmd.Inventory2WriteBytes:
 				
 						// As with the ISO15693 writes, the write mode picks the dialog;
 						// WriteOption is left at its defaults.

@@ -441,7 +441,7 @@ static void tick(void)
     for (i = 0; i < ntags; i++) {
         g = &tags[i];
         if (g->quiet) continue;
-        if (inv) { send_uid(g); continue; }
+        if (inv) { frame(K_SIMPLEREADUID, g->uid, 8); continue; }   /* 64 08 UID[8] */
         {
             int start = loop_cmd ? loop_start : ee[1][6], len = loop_cmd ? loop_len : ee[1][7];
             if (loop_cmd && loop_afi_on && loop_afi && g->afi != loop_afi) continue;

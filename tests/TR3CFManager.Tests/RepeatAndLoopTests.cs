@@ -1,0 +1,161 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using LanmeTix;
+using Xunit;
+
+namespace TR3CFManager.Tests
+{
+    // Jobs 17-20: the RDLOOP command, a repeated command, a directly typed frame and the frames the
+    // reader sends by itself in its loop and continuous-inventory modes. The stand-in holds two
+    // tags; every test leaves the reader in command scan mode with no loop running.
+    public class RepeatAndLoopTests
+    {
+        private const string Tag1 = "E004010012345678", Tag2 = "E0040100ABCDEF01";
+
+        // Lets the reader send and the form's update thread show what it queued, for ms.
+        private static void Pump(int ms)
+        {
+            for (int start = Environment.TickCount; Environment.TickCount - start < ms; )
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        private static string[] Items(Device dev, string list)
+        {
+            return ((ListBox)dev.Field(list)).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        private static string Mode(Device dev)
+        {
+            return ((Control)dev.Field("txt_mode")).Text;
+        }
+
+        // Job 17: RDLOOPCmd starts the loop, the UID and memory the reader then sends land in the
+        // grid, one row per tag whose count rises with each repeat, and the command mode stops it.
+        [Fact]
+        public void RDLoopCmd_RowsCountUpUntilStopped()
+        {
+            using (var dev = new Device())
+            {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
+                var loop = new RDLoopCmdInfo { MoveMode = TR3_MoveMode.RDLOOP, StartBlock = 0, ReadByteLength = 4 };
+                Assert.True((bool)dev.Call("RDLoopCmd", loop));
+                Assert.Equal("RDLOOPﾓｰﾄﾞ", Mode(dev));
+                Pump(1000);
+
+                loop.MoveMode = TR3_MoveMode.CMD;
+                Assert.True((bool)dev.Call("RDLoopCmd", loop));
+                Assert.Equal("ｺﾏﾝﾄﾞﾓｰﾄﾞ", Mode(dev));
+                Pump(300);
+                string[] counts = Items(dev, "listb_DataCount");
+                Pump(700);
+
+                Assert.Equal(new[] { Tag1, Tag2 }, Items(dev, "listb_UID"));
+                Assert.All(Items(dev, "listb_DataCount"), c => Assert.True(int.Parse(c) >= 2));
+                Assert.Equal(counts, Items(dev, "listb_DataCount"));
+            }
+        }
+
+        // Job 20: the mode buttons; in continuous-inventory mode each UID the reader sends shows
+        // as "[uid]", in RDLOOP mode the UID with the memory the EEPROM names.
+        [Fact]
+        public void ModeButtons_FramesTheReaderSendsReachTheGrid()
+        {
+            using (var dev = new Device())
+            {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
+                dev.Call("bt_SetActionMode_InvContinue_Click", null, EventArgs.Empty);
+                Assert.Equal("連続ｲﾝﾍﾞﾝﾄﾘﾓｰﾄﾞ", Mode(dev));
+                Pump(800);
+                dev.Call("bt_SetActionMode_RD_Click", null, EventArgs.Empty);
+                Assert.Equal("RDLOOPﾓｰﾄﾞ", Mode(dev));
+                Pump(800);
+                dev.Call("bt_SetActionMode_Cmd_Click", null, EventArgs.Empty);
+                Assert.Equal("ｺﾏﾝﾄﾞﾓｰﾄﾞ", Mode(dev));
+                Pump(300);
+
+                string[] data = Items(dev, "listb_Data");
+                Assert.Equal(4, data.Length);
+                Assert.Equal(new[] { "[" + Tag1 + "]", "[" + Tag2 + "]" }, data.Take(2));
+                Assert.Equal(new[] { Tag1, Tag2, Tag1, Tag2 }, Items(dev, "listb_UID"));
+            }
+        }
+
+        // Runs a repeat as ｺﾏﾝﾄﾞ連続実行 does once its dialogs return OK: thRepeatCmd on a
+        // thread-pool thread. abortAfter > 0 presses the progress dialog's abort after that many ms.
+        private static string Repeat(Device dev, RepeatCmdInfo info, int abortAfter)
+        {
+            info.optionRead = new ISO15693ReadOption();
+            info.optionWrite = new ISO15693WriteOption();
+            ThreadPool.QueueUserWorkItem(o => dev.Call("thRepeatCmd", o), info);
+            for (int start = Environment.TickCount; !dev.Log.Contains("実行間隔平均値") && Environment.TickCount - start < 20000; )
+            {
+                if (abortAfter > 0 && Environment.TickCount - start > abortAfter)
+                {
+                    Form wait = Application.OpenForms.OfType<TR3DlgWait>().FirstOrDefault();
+                    if (wait != null)
+                    {
+                        typeof(TR3DlgWait).GetMethod("btnCancel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(wait, new object[] { null, EventArgs.Empty });
+                    }
+                }
+            }
+            Pump(300);
+            Assert.True(((MenuItem)dev.Field("menuRFTagCmd")).Enabled);
+            return dev.Log;
+        }
+
+        // Job 18: Inventory + ReadSingleBlock three times: three runs, each with its interval line,
+        // then the average, and one grid row for the tag counted three times.
+        [Fact]
+        public void Repeat_RunsTheCommandNTimes()
+        {
+            using (var dev = new Device())
+            {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
+                string log = Repeat(dev, new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.InventoryReadSingleBlock, RepeatCount = 3 }, 0);
+
+                Assert.Equal(3, log.Split('\n').Count(l => l.Contains("実行間隔：")));
+                Assert.Equal(3, log.Split('\n').Count(l => l.Contains("/* ReadSingleBlock */")));
+                Assert.Equal(new[] { Tag1 }, Items(dev, "listb_UID"));
+                Assert.Equal(new[] { "3" }, Items(dev, "listb_DataCount"));
+            }
+        }
+
+        // Job 18, abort: an unlimited repeat stops at the abort between two runs, logs its average
+        // and gives the menus back.
+        [Fact]
+        public void Repeat_Unlimited_StopsAtAbort()
+        {
+            using (var dev = new Device())
+            {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
+                string log = Repeat(dev, new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.Inventory, Unlimited = true }, 500);
+
+                Assert.Contains("実行間隔平均値", log);
+                int runs = int.Parse(Items(dev, "listb_DataCount").Single());
+                Assert.InRange(runs, 1, 1000);
+            }
+        }
+
+        // Job 19: a typed frame (ROM version) goes out as it is and the reader's reply is logged.
+        [Fact]
+        public void DirectInput_SendsTheFrameAsTyped_AndLogsTheReply()
+        {
+            using (var dev = new Device())
+            {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
+                Assert.True((bool)dev.Call("DirectInput", functionGroup.HexStringToByteArray("0200" + "4F0190" + "03E50D")));
+                Pump(300);
+                string log = dev.Log;
+
+                Assert.Contains("02 00 4F 01 90 03 E5 0D", log);
+                Assert.Contains("02 00 30 0A 90 31 33 35", log);
+            }
+        }
+    }
+}
