@@ -18,7 +18,7 @@ namespace TR3CFManager
 		
 		/// <summary>
 		/// Shows the repeat-command dialog, then the dialog for that command, and only if both
-		/// return OK queues thRepeatCmd on a thread-pool thread; a cancel at either step leaves
+		/// return OK queues thRepeatCmd to the window's thread; a cancel at either step leaves
 		/// nothing running.
 		/// </summary>
 		private void menuRFTagCmd_ExecContinue_Click(object sender, System.EventArgs e)
@@ -291,10 +291,12 @@ namespace TR3CFManager
 				Info.optionWrite = WriteOption;
 			
 				m_xmlTR3CFManager.RepeatCmd = Info;
-				// The repeat loop runs off the UI thread; thRepeatCmd receives the repeat info as
-				// its state argument.
+				// The repeat loop is queued to this window's thread, which runs it after this
+				// handler returns, pumping messages between runs; thRepeatCmd receives the repeat
+				// info as its state argument. (Under Mono a second thread pumping its own progress
+				// dialog takes the X events this thread waits for, and the window freezes.)
 				WaitCallback thFunc = new WaitCallback( thRepeatCmd );
-				System.Threading.ThreadPool.QueueUserWorkItem( thFunc , m_xmlTR3CFManager.RepeatCmd );
+				this.BeginInvoke( thFunc , m_xmlTR3CFManager.RepeatCmd );
 
 				#endregion
 			}

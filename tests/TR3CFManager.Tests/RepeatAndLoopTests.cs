@@ -85,25 +85,26 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Runs a repeat as ｺﾏﾝﾄﾞ連続実行 does once its dialogs return OK: thRepeatCmd on a
-        // thread-pool thread. abortAfter > 0 presses the progress dialog's abort after that many ms.
+        // Runs a repeat as ｺﾏﾝﾄﾞ連続実行 does once its dialogs return OK: thRepeatCmd queued to
+        // the window's thread. abortAfter > 0 presses the progress dialog's abort after that many ms.
         private static string Repeat(Device dev, RepeatCmdInfo info, int abortAfter)
         {
             info.optionRead = new ISO15693ReadOption();
             info.optionWrite = new ISO15693WriteOption();
-            ThreadPool.QueueUserWorkItem(o => dev.Call("thRepeatCmd", o), info);
+            var abort = new System.Windows.Forms.Timer { Interval = Math.Max(abortAfter, 1) };
+            abort.Tick += (s, e) =>
+            {
+                abort.Stop();
+                Form wait = Application.OpenForms.OfType<TR3DlgWait>().First();
+                typeof(TR3DlgWait).GetMethod("btnCancel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(wait, new object[] { null, EventArgs.Empty });
+            };
+            abort.Enabled = abortAfter > 0;
+            dev.Form.BeginInvoke(new WaitCallback(o => dev.Call("thRepeatCmd", o)), info);
             for (int start = Environment.TickCount; !dev.Log.Contains("実行間隔平均値") && Environment.TickCount - start < 20000; )
             {
-                if (abortAfter > 0 && Environment.TickCount - start > abortAfter)
-                {
-                    Form wait = Application.OpenForms.OfType<TR3DlgWait>().FirstOrDefault();
-                    if (wait != null)
-                    {
-                        typeof(TR3DlgWait).GetMethod("btnCancel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Invoke(wait, new object[] { null, EventArgs.Empty });
-                    }
-                }
             }
+            abort.Dispose();
             Pump(300);
             Assert.True(((MenuItem)dev.Field("menuRFTagCmd")).Enabled);
             return dev.Log;
