@@ -272,6 +272,9 @@ namespace TR3CFManager
                 // With no resolver, Load does not fetch external DTDs or entities that the file
                 // refers to.
                 xmlDoc.XmlResolver = null;
+                // The file keeps its own layout; without this the save re-indents it and an empty
+                // value comes back as the indent's white space.
+                xmlDoc.PreserveWhitespace = true;
                 // The whole document is loaded and then saved back in one step at the end. Nodes
                 // that no SaveXml_ method touches keep the values they had in the file.
                 xmlDoc.Load(m_filePath);
