@@ -57,8 +57,15 @@ namespace TR3CFManager.Tests
             }
         }
 
+        /// <summary>
+        /// As the form's closing does, its update thread is stopped before the window goes, so no
+        /// queued line is shown on a disposed window.
+        /// </summary>
         public void Dispose()
         {
+            typeof(FrmMain).GetField("UpdateWinFormRunning", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Form, false);
+            Thread update = (Thread)Field("UpdateWinFormThread");
+            while (update.IsAlive) { Application.DoEvents(); Thread.Sleep(1); }
             Ctrl.DisConnect();
             Form.Dispose();
         }
