@@ -81,14 +81,14 @@ namespace TR3CFManager
 
             //ReadBytes,WriteBytes
             ISO15693Option option = new ISO15693Option();
-            // These three option sets copy the configured flags with UIDOption forced OFF. They
-            // are used only in the cases that run an inventory first; the direct cases pass
-            // info.optionRead, info.optionWrite or OptionFlag unchanged.
+            // These three option sets copy the configured flags with UIDOption set to the UID the
+            // inventory has just found. They are used only in the cases that run an inventory
+            // first; the direct cases pass info.optionRead, info.optionWrite or OptionFlag unchanged.
             option.SelectTag = m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
             option.ElseOption = m_xmlTR3CFManager.Application.OptionFlag.ElseOption;
             option.AFIOption = m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
             option.NBSlot = m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
-            option.UIDOption = RFID_UIDOption.UnSpecifiedUID;
+            option.UIDOption = RFID_UIDOption.SpecifiedUID;
 
             //ReadSingleBlock,ReadMultiBlock
             ISO15693ReadOption roption = new ISO15693ReadOption();
@@ -97,18 +97,18 @@ namespace TR3CFManager
             roption.AFIOption = info.optionRead.AFIOption;
             roption.NBSlot = info.optionRead.NBSlot;
             roption.ReadOption = info.optionRead.ReadOption;
-            roption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
+            roption.UIDOption = RFID_UIDOption.SpecifiedUID;
 
             //WriteSingleBlock
             ISO15693WriteOption woption = new ISO15693WriteOption();
-            woption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
+            woption.UIDOption = RFID_UIDOption.SpecifiedUID;
             woption.SelectTag = info.optionWrite.SelectTag;
             woption.ElseOption = info.optionWrite.ElseOption;
             woption.AFIOption = info.optionWrite.AFIOption;
             woption.NBSlot = info.optionWrite.NBSlot;
             woption.TagType = info.optionWrite.TagType;
 
-            woption.UIDOption = RFID_UIDOption.UnSpecifiedUID;
+            woption.UIDOption = RFID_UIDOption.SpecifiedUID;
 
             int i = 0;
             int cnt = 0;

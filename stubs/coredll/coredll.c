@@ -13,8 +13,8 @@
  * computes its answer from its state (modes, two EEPROM banks, tags in the field) and queues the
  * reply frames for ReadFile / ClearCommError. It answers only while the port's baud rate equals
  * the speed in its action-mode option byte (bits 6-7: 0 = 19200, 1 = 9600, 2/3 = 38400).
- * In RDLOOP and continuous-inventory scan modes it queues its own frames every PERIOD_MS,
- * driven by the host's polling (no threads).
+ * In auto scan, RDLOOP and continuous-inventory scan modes it queues its own frames every
+ * PERIOD_MS, driven by the host's polling (no threads).
  *
  * Environment:
  *   TR3STUB_TAGS   comma-separated UIDs, most significant byte first as users see them, each
@@ -54,7 +54,7 @@ enum { ERR_FILE_NOT_FOUND = 2, ERR_ACCESS_DENIED = 5, ERR_INVALID_HANDLE = 6 };
 /* ---- device constants ---- */
 #define BS 4                       /* block size of every tag */
 #define MAXTAGS 16
-#define PERIOD_MS 300              /* unsolicited frames in RDLOOP / continuous inventory */
+#define PERIOD_MS 300              /* unsolicited frames in auto scan, RDLOOP, continuous inventory */
 enum { K_ACK = 0x30, K_NACK = 0x31, K_SIMPLEREAD = 0x44, K_SENDUID = 0x49, K_RDLOOP = 0x4C,
        K_SIMPLEREADUID = 0x64, K_GETP = 0x4F, K_SETP = 0x4E, K_ISO = 0x78, K_SWRITE = 0x4A,
        K_SREAD = 0x52, K_BUZZER = 0x42 };
@@ -431,12 +431,13 @@ static void parse(void)
 /* frames the reader sends by itself, paced by the host's polling */
 static void tick(void)
 {
-    int i, rd, inv; long long t = now_ms(); uint8_t out[256]; struct tag *g;
+    int i, rd, inv, au; long long t = now_ms(); uint8_t out[256]; struct tag *g;
     if (!link_ok() || t < next_auto) return;
     next_auto = t + PERIOD_MS;
     rd = loop_cmd || am.scan == 0x58 || am.scan == 0x59;
     inv = am.scan == 0x50;
-    if ((!rd && !inv) || !carrier) return;
+    au = !rd && am.scan == 0x01;
+    if ((!rd && !inv && !au) || !carrier) return;
     raddr = 0x00;
     for (i = 0; i < ntags; i++) {
         g = &tags[i];
@@ -447,8 +448,9 @@ static void tick(void)
             if (loop_cmd && loop_afi_on && loop_afi && g->afi != loop_afi) continue;
             if (len > 247) len = 247;
             if (start * BS + len > g->nblk * BS) continue;
+            if (au && !(am.opt & 0x20)) { frame(K_SIMPLEREAD, g->mem + start * BS, len); continue; }
             memcpy(out, g->uid, 8); memcpy(out + 8, g->mem + start * BS, len);
-            frame(K_RDLOOP, out, 8 + len);                 /* 4C LEN UID[8] data */
+            frame(au ? K_SIMPLEREADUID : K_RDLOOP, out, 8 + len);   /* 64 / 4C LEN UID[8] data */
         }
     }
 }

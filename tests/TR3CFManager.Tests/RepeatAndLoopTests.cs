@@ -61,7 +61,8 @@ namespace TR3CFManager.Tests
         }
 
         // Job 20: the mode buttons; in continuous-inventory mode each UID the reader sends shows
-        // as "[uid]", in RDLOOP mode the UID with the memory the EEPROM names.
+        // as "[uid]", in RDLOOP mode the UID with the memory the EEPROM names, in auto scan mode
+        // (data only) that memory without a UID, one row for both tags.
         [Fact]
         public void ModeButtons_FramesTheReaderSendsReachTheGrid()
         {
@@ -74,14 +75,18 @@ namespace TR3CFManager.Tests
                 dev.Call("bt_SetActionMode_RD_Click", null, EventArgs.Empty);
                 Assert.Equal("RDLOOPﾓｰﾄﾞ", Mode(dev));
                 Pump(800);
+                dev.Call("bt_SetActionMode_Auto_Click", null, EventArgs.Empty);
+                Assert.Equal("ｵｰﾄｽｷｬﾝﾓｰﾄﾞ", Mode(dev));
+                Pump(800);
                 dev.Call("bt_SetActionMode_Cmd_Click", null, EventArgs.Empty);
                 Assert.Equal("ｺﾏﾝﾄﾞﾓｰﾄﾞ", Mode(dev));
                 Pump(300);
 
                 string[] data = Items(dev, "listb_Data");
-                Assert.Equal(4, data.Length);
+                Assert.Equal(5, data.Length);
                 Assert.Equal(new[] { "[" + Tag1 + "]", "[" + Tag2 + "]" }, data.Take(2));
-                Assert.Equal(new[] { Tag1, Tag2, Tag1, Tag2 }, Items(dev, "listb_UID"));
+                Assert.Equal(new[] { Tag1, Tag2, Tag1, Tag2, "" }, Items(dev, "listb_UID"));
+                Assert.True(int.Parse(Items(dev, "listb_DataCount")[4]) >= 2);
             }
         }
 
@@ -110,21 +115,40 @@ namespace TR3CFManager.Tests
             return dev.Log;
         }
 
-        // Job 18: Inventory + ReadSingleBlock three times: three runs, each with its interval line,
-        // then the average, and one grid row for the tag counted three times.
+        // Job 18: Inventory2 + ReadSingleBlock three times: three runs, each with its interval line,
+        // then the average; each tag is read by its own UID, so its row carries its own data,
+        // counted three times. Inventory + ReadSingleBlock reads the tag Inventory found.
         [Fact]
         public void Repeat_RunsTheCommandNTimes()
         {
             using (var dev = new Device())
             {
                 Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
-                string log = Repeat(dev, new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.InventoryReadSingleBlock, RepeatCount = 3 }, 0);
+                dev.Settings.Application.DispRespData = APL_DispRespData.SJIS;
+                ReadInputInfo read = dev.Settings.ReadInput;
+                read.StartBlock = 1;
+                dev.Settings.ReadInput = read;
+                Write(dev, Tag1, "TAG1");
+                Write(dev, Tag2, "TAG2");
+                string log = Repeat(dev, new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.Inventory2ReadSingleBlock, RepeatCount = 3 }, 0);
 
                 Assert.Equal(3, log.Split('\n').Count(l => l.Contains("実行間隔：")));
-                Assert.Equal(3, log.Split('\n').Count(l => l.Contains("/* ReadSingleBlock */")));
-                Assert.Equal(new[] { Tag1 }, Items(dev, "listb_UID"));
-                Assert.Equal(new[] { "3" }, Items(dev, "listb_DataCount"));
+                Assert.Equal(new[] { Tag1, Tag2 }, Items(dev, "listb_UID"));
+                Assert.Equal(new[] { "TAG1", "TAG2" }, Items(dev, "listb_Data"));
+                Assert.Equal(new[] { "3", "3" }, Items(dev, "listb_DataCount"));
+
+                Repeat(dev, new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.InventoryReadSingleBlock, RepeatCount = 1 }, 0);
+                Assert.Equal(new[] { "4", "3" }, Items(dev, "listb_DataCount"));
+                Write(dev, Tag1, "\0\0\0\0");
+                Write(dev, Tag2, "\0\0\0\0");
             }
+        }
+
+        // Writes block 1 of the tag, addressed by its UID.
+        private static void Write(Device dev, string tag, string text)
+        {
+            var opt = new ISO15693WriteOption { UIDOption = RFID_UIDOption.SpecifiedUID };
+            Assert.True((bool)dev.Call("WriteSingleBlock", (byte)1, functionGroup.SJISStringToByteArray(text), opt, functionGroup.UIDStringToByteArray(tag, true)));
         }
 
         // Job 18, abort: an unlimited repeat stops at the abort between two runs, logs its average
