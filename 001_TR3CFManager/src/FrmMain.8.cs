@@ -70,7 +70,7 @@ namespace TR3CFManager
         }
 
         /// <summary>
-        /// Runs one repeat session on a thread other than the form's. It sends info.RepeatCmd until
+        /// Runs one repeat session on the form's thread. It sends info.RepeatCmd until
         /// RepeatCount runs, 65535 runs or an abort, logging each run's interval and then the
         /// average. obj must be a RepeatCmdInfo. Buttons are switched through RepeatCmdDel: true
         /// here, and false in finally on every exit from the try.

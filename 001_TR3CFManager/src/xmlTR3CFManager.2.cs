@@ -413,8 +413,8 @@ namespace TR3CFManager
         /// <param name="xr">XmlReader</param>
         private void ReadElement_CtrlBuzzerInfo(XmlReader xr)
         {
-            // BuzzerSound here accepts codes 0 to 8. Code 255 is recognized only by the LED/buzzer
-            // handler further down.
+            // BuzzerSound here accepts codes 0 to 8 and 255, as the LED/buzzer handler further
+            // down does.
             try
             {
                 // 一時退避バッファ
@@ -554,7 +554,7 @@ namespace TR3CFManager
                         case 6: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound06; break;
                         case 7: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound07; break;
                         case 8: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.Sound08; break;
-                        // 255 is accepted only in this section and maps to YES.
+                        // 255 maps to SoundFF, as in the buzzer section.
                         case 255: this.m_CtrlLEDBuzzer.BuzzerSound = LanmeTix.TR3_BuzzerSound.SoundFF; break;
                     }
                 }
@@ -738,7 +738,7 @@ namespace TR3CFManager
                 // <Subcarrier>
                 else if (xr.Name == "Subcarrier")
                 {
-                    // Only "0" selects DUAL. Any other text selects FSK.
+                    // Only "0" selects Dual. Any other text selects Single.
                     this.m_RFTagMode.Subcarrier = xr.ReadString() == "0" ? LanmeTix.RFID_Subcarrier.Dual : LanmeTix.RFID_Subcarrier.Single;
                 }
                 #endregion
@@ -1266,8 +1266,8 @@ namespace TR3CFManager
                     // such as -1.
                     this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.Inventory;
 
-                    // Codes 0 to 12 map one-to-one onto the commands below. Code 0 repeats the
-                    // default explicitly.
+                    // Codes 0 to 12 map one-to-one onto the commands below, the other defined
+                    // codes (13 to 27) by default. Code 0 repeats the default explicitly.
                     switch (tmp)
                     {
                         case 0: this.m_RepeatCmd.RepeatCmd = LanmeTix.TR3_RepeatCmd.Inventory; break;

@@ -260,9 +260,8 @@ namespace TR3CFManager
                 //XMLファイルが無い場合は、ファイルを作成する
                 if (!File.Exists(m_filePath))
                 {
-                    // Returns right after creating the file, so the current settings are not
-                    // written on this call. They are written on the next save, once the file
-                    // exists.
+                    // Returns right after creating the file, which CreateXmlFile writes from the
+                    // current settings.
                     CreateXmlFile(m_filePath);
                     return;
                 }
@@ -691,7 +690,7 @@ namespace TR3CFManager
 			if (xmlNodeList.Count > 0)
 			{
 				xmlNode = xmlNodeList.Item(0);
-				// RED is stored as 0 and every other color as 1.
+				// Green is stored as 0 and every other color as 1.
 				xmlNode.InnerText = (m_CtrlLED.LEDColor == LanmeTix.TR3_LEDColor.Green ? "0" : "1");
 				xmlNodeList.Item(0).ParentNode.ReplaceChild(xmlNode, xmlNodeList.Item(0));
 			}

@@ -25,7 +25,7 @@ namespace TR3CFManager
             if (list.Count > 0)
             {
                 node = list.Item(0);
-                // Request is saved as 0 and every other value as 1. All the two-way choices in
+                // Disable is saved as 0 and every other value as 1. All the two-way choices in
                 // this file have this shape, so a third enum member would be saved as 1.
                 node.InnerText = m_CtrlBuzzer.RequestResponse == TR3_RequestResponse.Disable ? "0" : "1";
                 list.Item(0).ParentNode.ReplaceChild(node, list.Item(0));

@@ -214,7 +214,7 @@ namespace TR3CFManager
 
             // RW INTERFACE構造体
             m_RWInterface.SerialPort = 1;                            // RS-232-Cのｼﾘｱﾙﾎﾟｰﾄ番号
-            // Automatic speed detection is the default for serial links.
+            // Serial links default to 19200 bps, with the reader search on.
             m_RWInterface.SerialSpd = TR3_SerialSpd.Spd19200;           // RS-232-C/RS-485の通信速度
             m_RWInterface.RWAutoSearch = TR3_RWAutoSearch.Enable;      // RS-232-C/RS-485のﾘｰﾀﾞ自動検索機能
             // These LAN values are only defaults; a value in the XML file replaces them.
@@ -252,7 +252,7 @@ namespace TR3CFManager
             m_RWActionMode.AntiColision = TR3_AntiColision.Enable;            // ｱﾝﾁｺﾘｼﾞｮﾝ設定
             m_RWActionMode.UseBuzzer = TR3_UseBuzzer.Enable;              // 読取り正常時のﾌﾞｻﾞｰ動作設定
             m_RWActionMode.SendData = TR3_SendData.DataWithUID;                 // ﾗｲﾄ時の動作モード
-            m_RWActionMode.SerialSpd = TR3_SerialSpd.Spd19200;             // RS-232-C/RS-485の通信速度(自動検出)
+            m_RWActionMode.SerialSpd = TR3_SerialSpd.Spd19200;             // RS-232-C/RS-485の通信速度
             m_RWActionMode.PolTime = 0;                        // 重複読取り防止時間
             m_RWActionMode.WriteEEPROM = false;                  // RW ﾓｰﾄﾞ選択設定の書き込み先(ｼｽﾃﾑEERPOM)
 
@@ -745,7 +745,7 @@ namespace TR3CFManager
                     // The flag is set before the retry so that the recursive ReadXmlFile below
                     // cannot recreate the file again. This keeps the recursion to one level.
                     m_ExecReflexive = true;
-                    // A failure to rebuild the file ends the read with false and shows no message.
+                    // A failure to rebuild the file ends the read with false; CreateXmlFile has shown why.
                     if (!CreateXmlFile(filepath))
                     {
                         // XMLファイルの作成に失敗

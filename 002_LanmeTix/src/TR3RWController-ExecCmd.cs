@@ -641,7 +641,10 @@ namespace LanmeTix
                 byte[] inventory2 = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
 
                 // Subscribers get the raw command frame before it is sent.
-                TR3SendCmd?.Invoke(this, inventory2);
+                if (TR3SendCmd != null)
+                {
+                    TR3SendCmd(this, inventory2);
+                }
 
                 m_Waiter.SendCmd = TR3_SendCommand.Inventory2;
                 m_Waiter.ExitTimer = false;
@@ -1091,7 +1094,10 @@ namespace LanmeTix
             {
                 // A simple read carries no data, so null is passed as the body.
                 byte[] simpleRead = constructCmd(rwid, TR3CmdKind.SimpleReadForSend, null);
-                TR3SendCmd?.Invoke(this, simpleRead);
+                if (TR3SendCmd != null)
+                {
+                    TR3SendCmd(this, simpleRead);
+                }
 
                 m_Waiter.SendCmd = TR3_SendCommand.SimpleReadForSend;
                 m_Waiter.ExitTimer = false;

@@ -67,7 +67,10 @@ namespace LanmeTix
                 list.Add((byte)0x9D);
                 cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                TR3SendCmd?.Invoke(this, cmdstr);
+                if (TR3SendCmd != null)
+                {
+                    TR3SendCmd(this, cmdstr);
+                }
                 if (!mobj_commTR3Serial.SendCommand(cmdstr))
                     return TR3_CommandResult.Fail;
 
@@ -1210,7 +1213,10 @@ namespace LanmeTix
                 // This overload has no timeout.
                 cmdstr = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
 
-                TR3SendCmd?.Invoke(this, cmdstr);
+                if (TR3SendCmd != null)
+                {
+                    TR3SendCmd(this, cmdstr);
+                }
                 if (!mobj_commTR3Serial.SendCommand(cmdstr))
                     return TR3_CommandResult.Fail;
 

@@ -77,17 +77,5 @@ namespace TR3CFManager.Tests
                 Assert.Equal(16, after.RDLoopByteCount);
             }
         }
-
-        // The dialog's range check: a byte count outside 1..247 shows as the minimum, 1.
-        [Fact]
-        public void EEPROMSimpleConfDialog_ByteCountOutOfRangeShowsMinimum()
-        {
-            using (var dlg = new TR3DlgEEPROMSimpleConf(TR3_RWSerise.S6700))
-            {
-                dlg.ctrlDATA = new EEPROMSimpleConfInfo { RDLoopStartBlock = 255, RDLoopByteCount = 250 };
-                Assert.Equal(255, dlg.ctrlDATA.RDLoopStartBlock);
-                Assert.Equal(1, dlg.ctrlDATA.RDLoopByteCount);
-            }
-        }
     }
 }

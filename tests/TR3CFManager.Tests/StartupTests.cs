@@ -1,3 +1,8 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using LanmeTix;
 using Xunit;
 
@@ -20,17 +25,44 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 2: at a speed the reader does not use, only the auto-search finds it.
+        // Job 2: 各種設定 → ｲﾝﾀｰﾌｪｰｽ設定 reconnects with the dialog's choices (answered by a timer).
+        // At a speed the reader does not use, without the search, the form shows 通信できません and
+        // is disabled; at the reader's speed it connects again and reads the ROM version again.
         [Fact]
-        public void Start_AtAnotherSpeed_FailsUnlessSearching()
+        public void InterfaceSetting_ReconnectsAtTheChosenSpeed()
         {
             using (var dev = new Device())
             {
+                Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
                 dev.Ctrl.CmdTimeout = 1000;
-                Assert.False(dev.Start(TR3_SerialSpd.Spd38400, TR3_RWAutoSearch.Disable));
-                Assert.False(dev.Ctrl.IsConnect);
-                Assert.True(dev.Start(TR3_SerialSpd.Spd38400, TR3_RWAutoSearch.Enable));
-                Assert.Equal(TR3_SerialSpd.Spd19200, dev.Settings.RWInterface.SerialSpd);
+                InterfaceSetting(dev, "rb_SerialSpd38400");
+                Assert.Equal("通信できません", ((Control)dev.Field("txt_mode")).Text);
+                Assert.False(((Control)dev.Field("bt_SetActionMode")).Enabled);
+                Assert.Equal(1, Regex.Matches(dev.Log, "SIM01").Count);
+
+                InterfaceSetting(dev, "rb_SerialSpd19200");
+                Assert.True(dev.Ctrl.IsConnect);
+                Assert.Equal("ｺﾏﾝﾄﾞﾓｰﾄﾞ", ((Control)dev.Field("txt_mode")).Text);
+                Assert.Equal(2, Regex.Matches(dev.Log, "SIM01").Count);
+            }
+        }
+
+        private static void InterfaceSetting(Device dev, string speed)
+        {
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dlg = Application.OpenForms.OfType<TR3DlgInterface>().FirstOrDefault(f => f.Visible);
+                    if (dlg == null) return;
+                    timer.Stop();
+                    Func<string, object> field = name => typeof(TR3DlgInterface).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                    ((RadioButton)field(speed)).Checked = true;
+                    ((CheckBox)field("ckb_SerialRWAutoSearch")).Checked = false;
+                    dlg.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                dev.Call("bt_InterfaceSetting_Click", null, EventArgs.Empty);
             }
         }
     }
