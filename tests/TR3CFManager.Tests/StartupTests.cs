@@ -27,7 +27,8 @@ namespace TR3CFManager.Tests
 
         // Job 2: 各種設定 → ｲﾝﾀｰﾌｪｰｽ設定 reconnects with the dialog's choices (answered by a timer).
         // At a speed the reader does not use, without the search, the form shows 通信できません and
-        // is disabled; at the reader's speed it connects again and reads the ROM version again.
+        // is disabled; at the reader's speed it connects again and reads the ROM version again;
+        // at the other speed with the search on, the search finds the reader's speed.
         [Fact]
         public void InterfaceSetting_ReconnectsAtTheChosenSpeed()
         {
@@ -35,19 +36,23 @@ namespace TR3CFManager.Tests
             {
                 Assert.True(dev.Start(TR3_SerialSpd.Spd19200, TR3_RWAutoSearch.Disable));
                 dev.Ctrl.CmdTimeout = 1000;
-                InterfaceSetting(dev, "rb_SerialSpd38400");
+                InterfaceSetting(dev, "rb_SerialSpd38400", false);
                 Assert.Equal("通信できません", ((Control)dev.Field("txt_mode")).Text);
                 Assert.False(((Control)dev.Field("bt_SetActionMode")).Enabled);
                 Assert.Equal(1, Regex.Matches(dev.Log, "SIM01").Count);
 
-                InterfaceSetting(dev, "rb_SerialSpd19200");
+                InterfaceSetting(dev, "rb_SerialSpd19200", false);
                 Assert.True(dev.Ctrl.IsConnect);
                 Assert.Equal("ｺﾏﾝﾄﾞﾓｰﾄﾞ", ((Control)dev.Field("txt_mode")).Text);
                 Assert.Equal(2, Regex.Matches(dev.Log, "SIM01").Count);
+
+                InterfaceSetting(dev, "rb_SerialSpd38400", true);
+                Assert.True(dev.Ctrl.IsConnect);
+                Assert.Equal(TR3_SerialSpd.Spd19200, dev.Settings.RWInterface.SerialSpd);
             }
         }
 
-        private static void InterfaceSetting(Device dev, string speed)
+        private static void InterfaceSetting(Device dev, string speed, bool search)
         {
             using (var timer = new Timer { Interval = 50 })
             {
@@ -58,7 +63,7 @@ namespace TR3CFManager.Tests
                     timer.Stop();
                     Func<string, object> field = name => typeof(TR3DlgInterface).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
                     ((RadioButton)field(speed)).Checked = true;
-                    ((CheckBox)field("ckb_SerialRWAutoSearch")).Checked = false;
+                    ((CheckBox)field("ckb_SerialRWAutoSearch")).Checked = search;
                     dlg.DialogResult = DialogResult.OK;
                 };
                 timer.Start();
