@@ -364,8 +364,8 @@ namespace TR3CFManager
                         ApplicationInfo application;
                         if (this.m_xmlTR3CFManager.Application.ActiveLog == APL_ActiveLog.Enable)
                         {
-                            application = new ApplicationInfo();
-                            option = new ISO15693Option();
+                            application = this.m_xmlTR3CFManager.Application;
+                            option = this.m_xmlTR3CFManager.Application.OptionFlag;
                             application.ActiveLog = this.m_xmlTR3CFManager.Application.ActiveLog;
                             application.ActivePage = this.m_xmlTR3CFManager.Application.ActivePage;
                             application.CmdTimeout = this.m_xmlTR3CFManager.Application.CmdTimeout;

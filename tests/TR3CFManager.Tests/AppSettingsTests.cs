@@ -149,5 +149,28 @@ namespace TR3CFManager.Tests
                 Assert.Equal(TR3_BlockSize.byte8, dev.Settings.Application.BlockSize);
             }
         }
+
+        // Job 1 with the log on and its folder gone: the start says so, turns the log off and
+        // keeps the other settings.
+        [Fact]
+        public void Start_WithTheLogFolderGone_TurnsTheLogOffAndKeepsTheRest()
+        {
+            var settings = new xmlTR3CFManager();
+            Assert.True(settings.ReadXmlFile());
+            settings.Application.ActiveLog = APL_ActiveLog.Enable;
+            settings.Application.LogFolder = logDir;
+            settings.Application.BlockSize = TR3_BlockSize.byte8;
+            settings.Application.DispRespData = APL_DispRespData.HEX;
+            settings.SaveXmlFile();
+            using (var dev = new Device())
+            {
+                Answering(f => { }, () => dev.Call("FrmMain_Load", null, EventArgs.Empty));
+
+                Assert.Contains("Information", boxes);
+                Assert.Equal(APL_ActiveLog.Disable, dev.Settings.Application.ActiveLog);
+                Assert.Equal(TR3_BlockSize.byte8, dev.Ctrl.BlockSize);
+                Assert.Equal(APL_DispRespData.HEX, dev.Settings.Application.DispRespData);
+            }
+        }
     }
 }
