@@ -172,6 +172,8 @@ namespace TR3CFManager
 								if (m_xmlTR3CFManager.Application.ActiveLog == APL_ActiveLog.Disable)
 								{
 									// FileStreamのｵﾌﾞｼﾞｪｸﾄ廃棄
+									Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+									sw.Close();
 									sw = null;
 									// Returning here leaves the finally block to reattach the
 									// handlers; no new log is started because logging is now off.
@@ -183,6 +185,8 @@ namespace TR3CFManager
 								{
 									//出力先フォルダが変更されている場合は切る
 									// FileStreamのｵﾌﾞｼﾞｪｸﾄ廃棄
+									Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+									sw.Close();
 									sw = null;
 								}
 								else
@@ -193,7 +197,7 @@ namespace TR3CFManager
 
 							if (m_xmlTR3CFManager.Application.ActiveLog == APL_ActiveLog.Enable)
 							{
-								ApplicationInfo Tmp = new ApplicationInfo();
+								ApplicationInfo Tmp = m_xmlTR3CFManager.Application;
 								ISO15693Option optIso = new ISO15693Option();
 
 								Tmp.ActivePage = m_xmlTR3CFManager.Application.ActivePage;
@@ -204,7 +208,6 @@ namespace TR3CFManager
 								Tmp.LogFolder = m_xmlTR3CFManager.Application.LogFolder;
 
 								Tmp.Inventory2RespSeq = m_xmlTR3CFManager.Application.Inventory2RespSeq;
-								Tmp.BlockSize = m_xmlTR3CFManager.Application.BlockSize;
 
 								try
 								{
@@ -214,10 +217,9 @@ namespace TR3CFManager
 									string logPath = m_xmlTR3CFManager.Application.LogFolder;
 									if (!Directory.Exists(logPath))
 									{
-										// When the folder is missing or file creation throws, a
-										// copy of the settings with logging turned off is stored,
-										// so the saved settings never claim a log that was not
-										// opened.
+										// When the folder is missing or file creation throws, the
+										// settings are stored with logging turned off, so the
+										// saved settings never claim a log that was not opened.
 										Tmp.ActiveLog = APL_ActiveLog.Disable;
 										m_xmlTR3CFManager.Application = Tmp;
 										strWk = "ﾛｸﾞﾌｧｲﾙを出力する設定となっていますが、ﾛｸﾞﾌｧｲﾙ出力先ﾌｫﾙﾀﾞが存在しません。";

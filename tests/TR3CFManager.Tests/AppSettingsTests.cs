@@ -125,12 +125,14 @@ namespace TR3CFManager.Tests
         }
 
         // With the log on, OK with no folder is refused and the dialog stays open; a folder that
-        // does not exist closes it, and the form turns the log off but keeps the other choices.
+        // does not exist closes it, and the form turns the log off but keeps the other settings.
         [Fact]
         public void LogFolder_EmptyIsRefused_AMissingOneTurnsTheLogOff()
         {
             using (var dev = new Device())
             {
+                dev.Settings.Application.DispRespData = APL_DispRespData.HEX;
+
                 DialogResult afterEmpty = DialogResult.Abort;
                 AppSetting(dev, f =>
                 {
@@ -147,6 +149,7 @@ namespace TR3CFManager.Tests
                 Assert.Equal(APL_ActiveLog.Disable, dev.Settings.Application.ActiveLog);
                 Assert.Equal(logDir, dev.Settings.Application.LogFolder);
                 Assert.Equal(TR3_BlockSize.byte8, dev.Settings.Application.BlockSize);
+                Assert.Equal(APL_DispRespData.HEX, dev.Settings.Application.DispRespData);
             }
         }
 
