@@ -274,6 +274,7 @@ namespace LanmeTix
 			cmb_RepeatCmd.Items.Add("Inventory2 + ReadMultiBlock");
 			cmb_RepeatCmd.Items.Add("Inventory2 + ReadBytes");
 			cmb_RepeatCmd.Items.Add("Inventory2 + WriteBytes");
+			cmb_RepeatCmd.Items.Add("DirectInput");
 
 			// This runs after the items are added, because selecting an index needs the item to
 			// exist.
