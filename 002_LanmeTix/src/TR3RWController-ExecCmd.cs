@@ -672,8 +672,13 @@ namespace LanmeTix
                     return TR3_CommandResult.Fail;
                 }
 
-                // A timeout is not reported as Timeout here. If the timer ran out and no NACK was
-                // recorded, the method falls through and returns ACK.
+                // If the timer ran out before any response set ExitTimer, the method reports
+                // Timeout, so RecvCmd is only read for a response to this command.
+                if (!m_Waiter.ExitTimer)
+                {
+                    return TR3_CommandResult.Timeout;
+                }
+
                 if (m_Waiter.RecvCmd == TR3CmdKind.NACK)
                 {
                     return TR3_CommandResult.NACK;
@@ -1104,7 +1109,7 @@ namespace LanmeTix
 
                 if (mobj_commTR3Serial.SendCommand(simpleRead))
                 {
-                    // Unlike Inventory2, this path uses m_Waiter.Wait and reports a missing reply
+                    // Unlike Inventory2, this path uses m_Waiter.Wait. A missing reply is reported
                     // as Timeout. The wait uses p_CmdTimeout, and no timeout parameter is taken.
                     if (!m_Waiter.Wait(this.p_CmdTimeout))
                     {
