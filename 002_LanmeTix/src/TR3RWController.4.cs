@@ -485,28 +485,28 @@ namespace LanmeTix
 
 				TR3_CommandResult r_cmd;
 				// This read must finish with ACK before the write is built, because the write
-				// sends m_localEEPROMByte as the kept neighbour byte. It uses the default rwid and
-				// CmdTimeout, not the caller's rwid and timeout.
+				// sends m_localEEPROMByte as the kept neighbour byte. It uses the caller's rwid, and
+				// CmdTimeout rather than the caller's timeout.
 				if (use_70) // 70's Series
 				{
 					if (isHigh)
 					{
-						r_cmd = EEPROMGetByteConfidential70Low(byteStart);
+						r_cmd = EEPROMGetByteConfidential70Low(byteStart, rwid);
 					}
 					else
 					{
-						r_cmd = EEPROMGetByteConfidential70High(byteStart);
+						r_cmd = EEPROMGetByteConfidential70High(byteStart, rwid);
 					}
 				}
 				else // 72's Series
 				{
 					if (isHigh)
 					{
-						r_cmd = EEPROMGetByteConfidential72Low(byteStart);
+						r_cmd = EEPROMGetByteConfidential72Low(byteStart, rwid);
 					}
 					else
 					{
-						r_cmd = EEPROMGetByteConfidential72High(byteStart);
+						r_cmd = EEPROMGetByteConfidential72High(byteStart, rwid);
 					}
 				}
 				#endregion
