@@ -111,10 +111,10 @@ namespace LanmeTix._internal
                 }
                 for (index = 0; index < bytArray.Length; index++)
                 {
-                    // Each byte becomes two uppercase hex digits. A space goes only between bytes,
-                    // so {0x02, 0x0A} gives "02 0A".
+                    // Each byte becomes two uppercase hex digits. With divSpace set, a space goes only
+                    // between bytes, so {0x02, 0x0A} gives "02 0A".
                     stringResult += System.BitConverter.ToString(bytArray, index, 1).PadLeft(2, System.Convert.ToChar("0"));
-                    if (index < (bytArray.Length - 1))
+                    if (divSpace && index < (bytArray.Length - 1))
                     {
                         stringResult += " ";
                     }
