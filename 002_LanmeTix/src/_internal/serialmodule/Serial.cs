@@ -980,7 +980,7 @@ namespace LanmeTix._internal.serialmodule
                 try
                 {
                     //受信監視スレッドが実行済みでないと
-                    if (ExecCloseHandle == false)
+                    if (ExecCloseHandle == false && chkReadBufferRunning == true && Thread.CurrentThread != chkReadBufferThread)
                     {
                         Debug.WriteLine("CloseHandle実行前：Readスレッドの停止待機");
                         //実行中
@@ -1240,6 +1240,7 @@ namespace LanmeTix._internal.serialmodule
                 else
                 {
                     //受信待機
+                    asyncstop = false;
                     System.Threading.Thread.Sleep(100);
                 }
             }
