@@ -151,9 +151,9 @@ namespace LanmeTix
                     // A single byte converts to exactly two characters, e.g. 0x0A gives "0A".
                     strReturn += BitConverter.ToString(bytArray, i, 1).PadLeft(2, Convert.ToChar("0"));
 
-                    // A space goes between bytes with none after the last. Example: {0x0A, 0xFF}
+                    // With divSpace, a space goes between bytes with none after the last. Example: {0x0A, 0xFF}
                     // gives "0A FF". Null gives an empty string.
-                    if (i < bytArray.Length - 1)
+                    if ((divSpace) && (i < bytArray.Length - 1))
                     {
                         strReturn += " ";
                     }
