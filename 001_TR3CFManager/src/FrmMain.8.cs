@@ -565,6 +565,9 @@ namespace TR3CFManager
                             //トランスミットキャリア(13)飛ばします
                             SetTransmitSignal(TR3_RFSignalType.OFF_ON);
                             break;
+                        case TR3_RepeatCmd.DirectInput:
+                            DirectInput(functionGroup.HexStringToByteArray(m_xmlTR3CFManager.DirectInput.Data.Trim()));
+                            break;
                         default:
                             break;
 

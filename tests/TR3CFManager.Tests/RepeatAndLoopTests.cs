@@ -167,7 +167,9 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 19: a typed frame (ROM version) goes out as it is and the reader's reply is logged.
+        // Job 19: a typed frame (ROM version, as the start sent it) goes out as it is and the
+        // reader's reply is logged. Chosen in ｺﾏﾝﾄﾞ連続実行 (its dialogs answered OK by a timer), it
+        // goes out once more as the dialogs close and once on each of two runs.
         [Fact]
         public void DirectInput_SendsTheFrameAsTyped_AndLogsTheReply()
         {
@@ -180,6 +182,23 @@ namespace TR3CFManager.Tests
 
                 Assert.Contains("02 00 4F 01 90 03 E5 0D", log);
                 Assert.Contains("02 00 30 0A 90 31 33 35", log);
+
+                dev.Settings.RepeatCmd = new RepeatCmdInfo { RepeatCmd = TR3_RepeatCmd.DirectInput, RepeatCount = 2 };
+                dev.Settings.DirectInput = new DirectInputInfo { Data = "02004F019003E50D" };
+                using (var ok = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    ok.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal))
+                            f.BeginInvoke(new Action(() => f.DialogResult = DialogResult.OK));
+                    };
+                    ok.Start();
+                    dev.Call("menuRFTagCmd_ExecContinue_Click", null, EventArgs.Empty);
+                    for (int start = Environment.TickCount; !dev.Log.Contains("実行間隔平均値") && Environment.TickCount - start < 5000; )
+                    {
+                    }
+                }
+                Assert.Equal(5, dev.Log.Split('\n').Count(l => l.Contains("02 00 4F 01 90 03 E5 0D")));
             }
         }
     }
