@@ -3,7 +3,7 @@
  *
  * It replaces two things this machine does not have:
  *   1. the Windows CE kernel library "coredll.dll", of which it offers only the serial-port calls
- *      that 002_LanmeTix/src/_internal/serialmodule/Serial.cs makes (Mono loads this file as
+ *      that LanmeTix/src/_internal/serialmodule/Serial.cs makes (Mono loads this file as
  *      libcoredll.so for DllImport("coredll.dll"));
  *   2. the RFID reader/writer at the other end of the port. Every "COMn:" or "\\.\COMn" name
  *      opens the same emulated device, which lives in this process.
