@@ -18,14 +18,14 @@ namespace TR3CFManager
 		private void UpdateConnSpd(TR3_SerialSpd param)
         {
             bool bContinue;
-			bool flag;
+			bool reconnected;
 			TR3DlgWait DlgProgress;
 
 			try
 			{
 				// 処理中プログレスダイアログ
 				this.Enabled = false;
-				flag = false;
+				reconnected = false;
 				DlgProgress = new TR3DlgWait(false);
 				DlgProgress.Owner = this;
 				DlgProgress.MainMsg = "進行状況を表示しています……";
@@ -95,17 +95,17 @@ namespace TR3CFManager
 									Application.DoEvents();
 
 									// The host side now uses the new speed, so reconnecting here
-									// checks that the reader restarted at the same rate; the flag
+									// checks that the reader restarted at the same rate; the result
 									// set below decides which controls UpdateFormEnable unlocks.
 									bContinue = Connect_GetROMVersion_GetActionMode(false, DlgProgress);
 									if (!bContinue)
 									{
-										flag = false;
+										reconnected = false;
 									}
 									else
 									{
 										// 正常に切り替わった
-										flag = true;
+										reconnected = true;
 									}
 								}
 							}
@@ -118,7 +118,7 @@ namespace TR3CFManager
 				finally
 				{
 					// Runs on every exit path, including the early failure messages, so the dialog
-					// always closes and the form is re-enabled; flag stays false unless the
+					// always closes and the form is re-enabled; reconnected stays false unless the
 					// reconnect succeeded.
 					if (DlgProgress.DialogResult == DialogResult.Abort)
 					{
@@ -134,7 +134,7 @@ namespace TR3CFManager
 					this.Activate();
 					DlgProgress.Close();
 					this.Enabled = true;
-					UpdateFormEnable(flag);
+					UpdateFormEnable(reconnected);
 				}
 			}
 			catch (Exception)
@@ -197,17 +197,7 @@ namespace TR3CFManager
 
 							if (m_xmlTR3CFManager.Application.ActiveLog == APL_ActiveLog.Enable)
 							{
-								ApplicationInfo Tmp = m_xmlTR3CFManager.Application;
-								ISO15693Option optIso = new ISO15693Option();
-
-								Tmp.ActivePage = m_xmlTR3CFManager.Application.ActivePage;
-								Tmp.RWType = m_xmlTR3CFManager.Application.RWType;
-								Tmp.CmdTimeout = m_xmlTR3CFManager.Application.CmdTimeout;
-
-								Tmp.ActiveLog = m_xmlTR3CFManager.Application.ActiveLog;
-								Tmp.LogFolder = m_xmlTR3CFManager.Application.LogFolder;
-
-								Tmp.Inventory2RespSeq = m_xmlTR3CFManager.Application.Inventory2RespSeq;
+								ApplicationInfo application = m_xmlTR3CFManager.Application;
 
 								try
 								{
@@ -220,8 +210,8 @@ namespace TR3CFManager
 										// When the folder is missing or file creation throws, the
 										// settings are stored with logging turned off, so the
 										// saved settings never claim a log that was not opened.
-										Tmp.ActiveLog = APL_ActiveLog.Disable;
-										m_xmlTR3CFManager.Application = Tmp;
+										application.ActiveLog = APL_ActiveLog.Disable;
+										m_xmlTR3CFManager.Application = application;
 										strWk = "ﾛｸﾞﾌｧｲﾙを出力する設定となっていますが、ﾛｸﾞﾌｧｲﾙ出力先ﾌｫﾙﾀﾞが存在しません。";
 										strWk += "\r\n"; strWk += logPath; strWk += "\r\n";
 										strWk += "\r\n"; strWk += "ﾛｸﾞﾌｧｲﾙ出力先ﾌｫﾙﾀﾞに、存在するﾊﾟｽを設定してください。";
@@ -262,8 +252,8 @@ namespace TR3CFManager
 								}
 								catch (UnauthorizedAccessException myEx)
 								{
-									Tmp.ActiveLog = APL_ActiveLog.Disable;
-									m_xmlTR3CFManager.Application = Tmp;
+									application.ActiveLog = APL_ActiveLog.Disable;
+									m_xmlTR3CFManager.Application = application;
 									strWk = "ﾛｸﾞﾌｧｲﾙの生成処理中にｴﾗｰが発生しました。";
 									strWk += "\r\n";
 									strWk += "ﾛｸﾞの出力処理をｷｬﾝｾﾙします。";
@@ -279,8 +269,8 @@ namespace TR3CFManager
 								}
 								catch (Exception myEx)
 								{
-									Tmp.ActiveLog = APL_ActiveLog.Disable;
-									m_xmlTR3CFManager.Application = Tmp;
+									application.ActiveLog = APL_ActiveLog.Disable;
+									m_xmlTR3CFManager.Application = application;
 									strWk = "ｴﾗｰが発生しました。";
 									strWk += "\r\n";
 									strWk += "\r\n";

@@ -13,67 +13,67 @@ namespace TR3CFManager
 
     public partial class FrmMain : Form
     {
-        private void EnqueueLog(LogType type, string str)
+        private void EnqueueLog(LogType type, string message)
         {
             try
             {
-                UpdateLogData data2;
-                string str2;
-                string str3;
-                string str4;
-                string str5;
-                string str6;
+                UpdateLogData logData;
+                string screenLine;
+                string logDate;
+                string logTime;
+                string logMillisecond;
+                string fileLine;
                 // Nothing is queued while logging is paused (m_fLogStop) or after the UI update
                 // thread has been asked to stop. This keeps the queue from growing once nothing
                 // drains it.
                 if (!this.m_fLogStop && this.UpdateWinFormRunning)
                 {
-                    data2 = new UpdateLogData();
-                    data2.Target = UpdateTarget.Log;
-                    str3 = DateTime.Now.ToString("MM/dd");
-                    str4 = DateTime.Now.ToString("HH:mm:ss");
-                    str5 = DateTime.Now.Millisecond.ToString();
-                    str2 = "";
-                    str6 = str3;
-                    str6 += ",";
+                    logData = new UpdateLogData();
+                    logData.Target = UpdateTarget.Log;
+                    logDate = DateTime.Now.ToString("MM/dd");
+                    logTime = DateTime.Now.ToString("HH:mm:ss");
+                    logMillisecond = DateTime.Now.Millisecond.ToString();
+                    screenLine = "";
+                    fileLine = logDate;
+                    fileLine += ",";
                     // The file line is "MM/dd,HH:mm:ss.mmm,kind,text". Milliseconds are
                     // zero-padded to three digits, so 7 ms becomes ".007".
-                    str6 = str6 + str4 + "." + str5.PadLeft(3, Convert.ToChar("0"));
-                    str6 += ",";
+                    fileLine = fileLine + logTime + "." + logMillisecond.PadLeft(3, Convert.ToChar("0"));
+                    fileLine += ",";
                     switch (type)
                     {
                         case LogType.send:
-                            str2 += "[send]";
-                            str6 += "send";
+                            screenLine += "[send]";
+                            fileLine += "send";
                             break;
 
                         case LogType.recv:
-                            str2 += "[recv]";
-                            str6 += "recv";
+                            screenLine += "[recv]";
+                            fileLine += "recv";
                             break;
 
                         case LogType.cmmt:
-                            str2 += "[cmt] ";
-                            str6 += "cmt";
+                            screenLine += "[cmt] ";
+                            fileLine += "cmt";
                             break;
 
                         default:
                             // Any other log kind is shown with an empty tag, and its file line has
                             // an empty kind field.
-                            str2 += " []     ";
+                            screenLine += " []     ";
                             break;
                     }
-                    str2 += " ";
-                    str2 += str;
-                    str6 += ",";
-                    str6 += str;
-                    data2.Log = str2;
+                    screenLine += " ";
+                    screenLine += message;
+                    fileLine += ",";
+                    fileLine += message;
+                    logData.Log = screenLine;
                     try
                     {
                         // The queue is shared with the UI update thread, so every enqueue takes
                         // the queue's monitor.
                         Monitor.Enter(this.m_Queue);
-                        this.m_Queue.Enqueue(data2);
+                        this.m_Queue.Enqueue(logData);
                     }
                     finally
                     {
@@ -83,7 +83,7 @@ namespace TR3CFManager
                     // this line goes to that file rather than a console.
                     if (this.sw != null)
                     {
-                        Console.WriteLine(str6);
+                        Console.WriteLine(fileLine);
                     }
                 }
             }
@@ -99,15 +99,15 @@ namespace TR3CFManager
         {
             try
             {
-                UpdateLogData data2 = new UpdateLogData();
-                data2.Target = UpdateTarget.Grid;
-                data2.UID = uid;
-                data2.UserData = userdata;
-                data2.Addr = antno;
+                UpdateLogData gridData = new UpdateLogData();
+                gridData.Target = UpdateTarget.Grid;
+                gridData.UID = uid;
+                gridData.UserData = userdata;
+                gridData.Addr = antno;
                 try
                 {
                     Monitor.Enter(this.m_Queue);
-                    this.m_Queue.Enqueue(data2);
+                    this.m_Queue.Enqueue(gridData);
                 }
                 finally
                 {
@@ -129,35 +129,35 @@ namespace TR3CFManager
         {
             try
             {
-                UpdateLogData data2 = new UpdateLogData();
-                data2.Target = UpdateTarget.Grid;
-                data2.UID = uid;
+                UpdateLogData gridData = new UpdateLogData();
+                gridData.Target = UpdateTarget.Grid;
+                gridData.UID = uid;
                 if (userdata != null)
                 {
                     if (this.m_xmlTR3CFManager.Application.DispRespData == APL_DispRespData.SJIS)
                     {
-                        data2.UserData = functionGroup.ByteArrayToSJISString(userdata, 0, userdata.Length);
+                        gridData.UserData = functionGroup.ByteArrayToSJISString(userdata, 0, userdata.Length);
                     }
                     else
                     {
-                        data2.UserData = functionGroup.ByteArrayToHexString(userdata, true);
+                        gridData.UserData = functionGroup.ByteArrayToHexString(userdata, true);
                     }
                 }
                 else
                 {
-                    data2.UserData = "";
+                    gridData.UserData = "";
                 }
                 // In continuous-inventory mode the UID is also appended to the user-data column,
                 // as "data[uid]".
                 if (this.m_xmlTR3CFManager.RWActionMode.ScanMode == TR3_ScanMode.InventoryContinue)
                 {
-                    data2.UserData = data2.UserData + "[" + uid + "]";
+                    gridData.UserData = gridData.UserData + "[" + uid + "]";
                 }
-                data2.Addr = antno;
+                gridData.Addr = antno;
                 try
                 {
                     Monitor.Enter(this.m_Queue);
-                    this.m_Queue.Enqueue(data2);
+                    this.m_Queue.Enqueue(gridData);
                 }
                 finally
                 {
@@ -328,74 +328,59 @@ namespace TR3CFManager
                 else
                 {
                     this.InitializeForm();
-                    bool flag = false;
-                    TR3DlgInterface interface2 = new TR3DlgInterface();
+                    bool cancelled = false;
+                    TR3DlgInterface dlgInterface = new TR3DlgInterface();
                     try
                     {
-                        interface2.ctrlDATA = this.m_xmlTR3CFManager.RWInterface;
+                        dlgInterface.ctrlDATA = this.m_xmlTR3CFManager.RWInterface;
                         // Cancelling the interface dialog closes the form before any connection is
                         // made. OK stores the chosen interface settings.
-                        if (interface2.ShowDialog() == DialogResult.OK)
+                        if (dlgInterface.ShowDialog() == DialogResult.OK)
                         {
-                            this.m_xmlTR3CFManager.RWInterface = interface2.ctrlDATA;
+                            this.m_xmlTR3CFManager.RWInterface = dlgInterface.ctrlDATA;
                         }
                         else
                         {
-                            flag = true;
+                            cancelled = true;
                         }
                     }
                     finally
                     {
-                        if (interface2 != null)
+                        if (dlgInterface != null)
                         {
-                            interface2.Dispose();
+                            dlgInterface.Dispose();
                         }
                     }
-                    if (flag)
+                    if (cancelled)
                     {
                         this.Close();
                     }
                     else
                     {
                         DateTime now;
-                        string str2;
-                        string str3;
-                        ISO15693Option option;
+                        string logDate;
+                        string logTime;
                         ApplicationInfo application;
                         if (this.m_xmlTR3CFManager.Application.ActiveLog == APL_ActiveLog.Enable)
                         {
                             application = this.m_xmlTR3CFManager.Application;
-                            option = this.m_xmlTR3CFManager.Application.OptionFlag;
-                            application.ActiveLog = this.m_xmlTR3CFManager.Application.ActiveLog;
-                            application.ActivePage = this.m_xmlTR3CFManager.Application.ActivePage;
-                            application.CmdTimeout = this.m_xmlTR3CFManager.Application.CmdTimeout;
-                            application.LogFolder = this.m_xmlTR3CFManager.Application.LogFolder;
-                            application.RWType = this.m_xmlTR3CFManager.Application.RWType;
-                            application.UID = this.m_xmlTR3CFManager.Application.UID;
-                            application.WriteMode = this.m_xmlTR3CFManager.Application.WriteMode;
-                            option.AFIOption = this.m_xmlTR3CFManager.Application.OptionFlag.AFIOption;
-                            option.ElseOption = this.m_xmlTR3CFManager.Application.OptionFlag.ElseOption;
-                            option.NBSlot = this.m_xmlTR3CFManager.Application.OptionFlag.NBSlot;
-                            option.SelectTag = this.m_xmlTR3CFManager.Application.OptionFlag.SelectTag;
-                            option.UIDOption = this.m_xmlTR3CFManager.Application.OptionFlag.UIDOption;
-                            application.OptionFlag = option;
                             try
                             {
                                 now = DateTime.Now;
-                                str2 = now.ToString("yyyyMMdd");
+                                logDate = now.ToString("yyyyMMdd");
                                 now = DateTime.Now;
-                                str3 = now.ToString("HHmmss");
-                                string str4 = this.m_xmlTR3CFManager.Application.LogFolder;
+                                logTime = now.ToString("HHmmss");
+                                string logPath = this.m_xmlTR3CFManager.Application.LogFolder;
                                 // When the log folder is missing, file logging is switched off in
                                 // the settings and the user is told, but start-up carries on
                                 // without a file.
-                                if (!Directory.Exists(str4))
+                                if (!Directory.Exists(logPath))
                                 {
                                     application.ActiveLog = APL_ActiveLog.Disable;
                                     this.m_xmlTR3CFManager.Application = application;
                                     text = "ﾛｸﾞﾌｧｲﾙを出力する設定となっていますが、ﾛｸﾞﾌｧｲﾙ出力先ﾌｫﾙﾀﾞが存在しません。";
                                     text = text + "\r\n";
-                                    text = text + str4;
+                                    text = text + logPath;
                                     text = text + "\r\n";
                                     text = text + "\r\n";
                                     text = text + "ﾛｸﾞﾌｧｲﾙ出力先ﾌｫﾙﾀﾞに、存在するﾊﾟｽを設定してください。";
@@ -407,11 +392,11 @@ namespace TR3CFManager
                                     // The file is named <folder>\yyyyMMddHHmmss.log, for example
                                     // 20240105093012.log. The date and time come from two separate
                                     // Now reads.
-                                    str4 = str4 + "\\";
-                                    str4 = str4 + str2;
-                                    str4 = str4 + str3;
-                                    str4 = str4 + ".log";
-                                    this.sw = new StreamWriter(str4, false, Encoding.GetEncoding(0x3a4));
+                                    logPath = logPath + "\\";
+                                    logPath = logPath + logDate;
+                                    logPath = logPath + logTime;
+                                    logPath = logPath + ".log";
+                                    this.sw = new StreamWriter(logPath, false, Encoding.GetEncoding(0x3a4));
                                     this.sw.AutoFlush = true;
                                     // Console output is sent to a synchronized, auto-flushed
                                     // writer over the file, so log lines from any thread reach the
@@ -421,7 +406,7 @@ namespace TR3CFManager
                                     Console.Write("日付,時刻,区分,データ \r\n");
                                 }
                             }
-                            catch (UnauthorizedAccessException exception3)
+                            catch (UnauthorizedAccessException exception)
                             {
                                 application.ActiveLog = APL_ActiveLog.Disable;
                                 this.m_xmlTR3CFManager.Application = application;
@@ -432,10 +417,10 @@ namespace TR3CFManager
                                 text = text + "\r\n";
                                 text = text + "[ｴﾗｰ詳細]";
                                 text = text + "\r\n";
-                                text = text + exception3.ToString();
+                                text = text + exception.ToString();
                                 MessageBox.Show(text, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                             }
-                            catch (Exception exception2)
+                            catch (Exception exception)
                             {
                                 application.ActiveLog = APL_ActiveLog.Disable;
                                 this.m_xmlTR3CFManager.Application = application;
@@ -444,7 +429,7 @@ namespace TR3CFManager
                                 text = text + "\r\n";
                                 text = text + "[ｴﾗｰ詳細]";
                                 text = text + "\r\n";
-                                text = text + exception2.ToString();
+                                text = text + exception.ToString();
                                 MessageBox.Show(text, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                             }
                         }
@@ -545,11 +530,10 @@ namespace TR3CFManager
                         this.m_UpdateWinFormThreadEndWaiter.ExitTimer = false;
                         this.m_UpdateWinFormThreadEndWaiter.Wait(0x1388);
                     }
-                    ApplicationInfo application = new ApplicationInfo();
-                    application = this.m_xmlTR3CFManager.Application;
+                    ApplicationInfo application = this.m_xmlTR3CFManager.Application;
                     this.TabPageIndex = 0;
                     // The active page is saved as 0 when tab 0 is selected and as 1 otherwise.
-                    application.ActivePage = (APL_ActivePage)((this.tabcnt_Display.SelectedIndex == this.TabPageIndex) ? ((byte)0) : ((byte)1));
+                    application.ActivePage = (this.tabcnt_Display.SelectedIndex == this.TabPageIndex) ? APL_ActivePage.Grid : APL_ActivePage.Log;
                     this.m_xmlTR3CFManager.Application = application;
                 }
                 catch (Exception exception)
@@ -604,7 +588,7 @@ namespace TR3CFManager
 
         private void InitializeForm()
         {
-            // The saved page picks the starting tab: 1 for At_Grid, 0 for anything else.
+            // The saved page picks the starting tab: 1 for Log, 0 for anything else.
             // TabPageIndex is set to the same value.
             this.tabcnt_Display.SelectedIndex = (this.m_xmlTR3CFManager.Application.ActivePage == APL_ActivePage.Log) ? (this.TabPageIndex = 1) : (this.TabPageIndex = 0);
             this.InitializeGrid();
@@ -685,12 +669,12 @@ namespace TR3CFManager
 
         private bool Connect_GetROMVersion_GetActionMode(bool AutoSearch, TR3DlgWait waitDlg)
         {
-            bool flag;
-            int num;
-            int num2;
+            bool connected;
+            int portIndex;
+            int speedIndex;
             try
             {
-                flag = false;
+                connected = false;
                 // A RWAutoSearch of OFF in the settings overrides the caller's request, so only
                 // the stored port and speed are tried.
                 if (this.m_xmlTR3CFManager.RWInterface.RWAutoSearch == TR3_RWAutoSearch.Disable)
@@ -701,25 +685,25 @@ namespace TR3CFManager
                 {
                     if (!this.Connect())
                     {
-                        flag = false;
+                        connected = false;
                     }
                     else if (!this.GetROMVersion())
                     {
-                        flag = false;
+                        connected = false;
                     }
                     else if (!this.GetActionMode())
                     {
-                        flag = false;
+                        connected = false;
                     }
                     else
                     {
-                        flag = true;
+                        connected = true;
                     }
                 }
                 else
                 {
-                    num = 0;
-                    num2 = 0;
+                    portIndex = 0;
+                    speedIndex = 0;
                     string[] portNames = SerialPort.GetPortNames();
                     // With no serial ports found, the method falls through to the failure path
                     // below and returns false after disconnecting.
@@ -730,43 +714,42 @@ namespace TR3CFManager
                     }
                     else
                     {
-                        RWInterfaceInfo interfaceDATA = new RWInterfaceInfo();
-                        interfaceDATA = this.m_xmlTR3CFManager.RWInterface;
+                        RWInterfaceInfo interfaceDATA = this.m_xmlTR3CFManager.RWInterface;
                         // Ports are tried in ordinal string order, so "COM10" comes before "COM2".
                         Array.Sort<string>(portNames);
-                        for (num = 0; num < portNames.Length; num++)
+                        for (portIndex = 0; portIndex < portNames.Length; portIndex++)
                         {
                             // The port is the number the name ends with: "COM12" gives port 12,
                             // "/dev/ttyS0" port 0.
-                            interfaceDATA.SerialPort = int.Parse(Regex.Match(portNames[num], @"\d+$").Value);
-                            for (num2 = 0; num2 < 3; num2++)
+                            interfaceDATA.SerialPort = int.Parse(Regex.Match(portNames[portIndex], @"\d+$").Value);
+                            for (speedIndex = 0; speedIndex < 3; speedIndex++)
                             {
-                                if (num == 0)
+                                if (portIndex == 0)
                                 {
-                                    if (num2 != 0)
+                                    if (speedIndex != 0)
                                     {
                                         // Progress is (port index * 3 + speed index) * 100 /
                                         // (ports * 3), in integer arithmetic. With 2 ports, the
                                         // third speed of the second port shows (1*3+2)*100/6 =
                                         // 83%. The very first try of the first port leaves the
                                         // value at its 0% start.
-                                        waitDlg.ProgressMsg = ((num2 * 100) / (portNames.Length * 3)).ToString() + "%";
-                                        waitDlg.ProgressValue = (num2 * 100) / (portNames.Length * 3);
+                                        waitDlg.ProgressMsg = ((speedIndex * 100) / (portNames.Length * 3)).ToString() + "%";
+                                        waitDlg.ProgressValue = (speedIndex * 100) / (portNames.Length * 3);
                                     }
                                 }
                                 else
                                 {
                                     // Same formula as the first-port branch; the split only skips
                                     // the update when both indexes are zero.
-                                    waitDlg.ProgressMsg = (((num * 3) + num2) * 100 / (portNames.Length * 3)).ToString() + "%";
-                                    waitDlg.ProgressValue = ((num * 3) + num2) * 100 / (portNames.Length * 3);
+                                    waitDlg.ProgressMsg = (((portIndex * 3) + speedIndex) * 100 / (portNames.Length * 3)).ToString() + "%";
+                                    waitDlg.ProgressValue = ((portIndex * 3) + speedIndex) * 100 / (portNames.Length * 3);
                                 }
                                 // Every port and speed try waits half a second before connecting,
                                 // so a full search over n ports takes at least 1.5 * n seconds on
                                 // top of the connect and command timeouts.
                                 Thread.Sleep(500);
                                 global::System.Windows.Forms.Application.DoEvents();
-                                switch (num2)
+                                switch (speedIndex)
                                 {
                                     case 0:
                                         interfaceDATA.SerialSpd = TR3_SerialSpd.Spd9600;
@@ -798,14 +781,14 @@ namespace TR3CFManager
                                 // going at the next speed.
                                 if (this.GetActionMode())
                                 {
-                                    flag = true;
+                                    connected = true;
                                 }
-                                if (flag)
+                                if (connected)
                                 {
                                     break;
                                 }
                             }
-                            if (flag)
+                            if (connected)
                             {
                                 break;
                             }
@@ -814,7 +797,7 @@ namespace TR3CFManager
                 }
                 // Any failure, from the search or from the single try, leaves the port closed
                 // before returning.
-                if (!flag)
+                if (!connected)
                 {
                     this.DisConnect();
                     return false;
