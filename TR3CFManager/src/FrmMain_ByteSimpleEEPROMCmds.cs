@@ -159,10 +159,8 @@ namespace TR3CFManager
                 Application.DoEvents();
                 Thread.Sleep(1);
                                            
-                // The instance created here is replaced on the next line by the stored action
-                // mode, so only that stored value is edited.
-                RWActionModeInfo tempActionMode = new RWActionModeInfo();
-                tempActionMode = m_xmlTR3CFManager.RWActionMode;                
+                // A copy of the stored action mode is edited.
+                RWActionModeInfo tempActionMode = m_xmlTR3CFManager.RWActionMode;
                 // The RDLOOP move mode selects the RDLOOP scan mode; the return to command mode
                 // selects the command scan mode.
                 if (param.MoveMode == TR3_MoveMode.RDLOOP)
@@ -272,7 +270,7 @@ namespace TR3CFManager
             try
             {
                 // 簡易構成読出し開始ブロック
-                if (!EEPROMGetByte(46))
+                if (!EEPROMGetByte(TR3_EEPROMADDR.RDLoopStartBlock2E))
                 {
                     return false;
                 }
@@ -284,7 +282,7 @@ namespace TR3CFManager
                 param.RDLoopStartBlock = byteData;
 
                 // 簡易構成読出し読出しバイト数
-                if (!EEPROMGetByte(47))
+                if (!EEPROMGetByte(TR3_EEPROMADDR.RDLoopByteCount2F))
                 {
                     return false;
                 }
@@ -314,14 +312,14 @@ namespace TR3CFManager
                 }
 
                 // 簡易構成読出し開始ブロック
-                if (!EEPROMSetByte(46, param.RDLoopStartBlock))
+                if (!EEPROMSetByte(TR3_EEPROMADDR.RDLoopStartBlock2E, param.RDLoopStartBlock))
                 {
                     return false;
                 }
                 Application.DoEvents();
 
                 // 簡易構成読出し読出しバイト数
-                if (!EEPROMSetByte(47, param.RDLoopByteCount))
+                if (!EEPROMSetByte(TR3_EEPROMADDR.RDLoopByteCount2F, param.RDLoopByteCount))
                 {
                     return false;
                 }

@@ -445,14 +445,14 @@ namespace TR3CFManager
 			
 			SimpleConfState state = SimpleConfState.Cancel;
 			// Starts true; only changed by SetEEPROMSimpleConfData after the dialog returns OK.
-			bool fChanged = true;
-			bool f = false;
-			EEPROMSimpleConfInfo ctrlDATA = new EEPROMSimpleConfInfo();
+			bool noUpdate = true;
+			bool dataRead = false;
+			EEPROMSimpleConfInfo ctrlDATA;
 
 			#region ' 各E2ｺﾝﾌ簡易設定 IN '
 			
 			try {
-				f = GetEEPROMSimpleConfData( out ctrlDATA );
+				dataRead = GetEEPROMSimpleConfData( out ctrlDATA );
 			}
 			finally
 			{
@@ -463,7 +463,7 @@ namespace TR3CFManager
 			}
 			// If the current settings could not be read the dialog is not shown and nothing is
 			// logged.
-			if ( !f ) {
+			if ( !dataRead ) {
 				// ***** ﾛｸﾞ再開 *****
 				m_fLogStop = false;
 				return;
@@ -476,7 +476,6 @@ namespace TR3CFManager
 			// Short pause after pumping messages so the form finishes redrawing before the modal
 			// dialog opens.
 			Thread.Sleep( 100 );
-			bool fCom = m_xmlTR3CFManager.Application.RWType == APL_RWType.CFRW;
 
 			#region ' E2ｺﾝﾌ設定ﾀﾞｲｱﾛｸﾞ表示 '
 			
@@ -487,11 +486,11 @@ namespace TR3CFManager
 					#region ' 各E2ｺﾝﾌ簡易設定 OUT '
 					
 					try {
-						// A true fChanged is logged as "no update" and false as a successful
+						// A true noUpdate is logged as "no update" and false as a successful
 						// update; the reader is restarted only in the OKUpdate case.
-						if ( !SetEEPROMSimpleConfData( DlgForm.ctrlDATA , out fChanged ) ) {
+						if ( !SetEEPROMSimpleConfData( DlgForm.ctrlDATA , out noUpdate ) ) {
 							state = SimpleConfState.OKUpdateFail;
-						} else if ( fChanged ) {
+						} else if ( noUpdate ) {
 							state = SimpleConfState.OKNoUpdate;
 						} else {
 							state = SimpleConfState.OKUpdate;
@@ -735,11 +734,8 @@ namespace TR3CFManager
 		
 		private void bt_SetActionMode_Cmd_Click(object sender, System.EventArgs e)
 		{
-			// The new instance is replaced at once by the stored action mode; only ScanMode and
-			// WriteEEPROM are changed before sending.
-			RWActionModeInfo info = new RWActionModeInfo();
-
-			info = m_xmlTR3CFManager.RWActionMode;
+			// Only ScanMode and WriteEEPROM of the stored action mode are changed before sending.
+			RWActionModeInfo info = m_xmlTR3CFManager.RWActionMode;
 			info.ScanMode = TR3_ScanMode.CommandScanMode;
 			// WriteEEPROM false keeps these quick buttons from changing the reader's stored
 			// configuration.
@@ -752,9 +748,7 @@ namespace TR3CFManager
 
 		private void bt_SetActionMode_InvContinue_Click(object sender, System.EventArgs e)
 		{
-			RWActionModeInfo info = new RWActionModeInfo();
-
-			info = m_xmlTR3CFManager.RWActionMode;
+			RWActionModeInfo info = m_xmlTR3CFManager.RWActionMode;
 			info.ScanMode = TR3_ScanMode.InventoryContinue;
 			info.WriteEEPROM = false;
 			SetActionMode( info );
@@ -765,9 +759,7 @@ namespace TR3CFManager
 		
 		private void bt_SetActionMode_RD_Click(object sender, System.EventArgs e)
 		{
-			RWActionModeInfo info = new RWActionModeInfo();
-
-			info = m_xmlTR3CFManager.RWActionMode;
+			RWActionModeInfo info = m_xmlTR3CFManager.RWActionMode;
 			info.ScanMode = TR3_ScanMode.RDLOOPMode;
 			info.WriteEEPROM = false;
 			SetActionMode( info );
@@ -778,9 +770,7 @@ namespace TR3CFManager
 		
 		private void bt_SetActionMode_Auto_Click(object sender, System.EventArgs e)
 		{
-			RWActionModeInfo info = new RWActionModeInfo();
-
-			info = m_xmlTR3CFManager.RWActionMode;
+			RWActionModeInfo info = m_xmlTR3CFManager.RWActionMode;
 			info.ScanMode = TR3_ScanMode.AutoScanMode;
 			info.WriteEEPROM = false;
 			SetActionMode( info );

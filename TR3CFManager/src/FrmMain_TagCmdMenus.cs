@@ -254,12 +254,6 @@ namespace TR3CFManager
             if (!GetActionMode()) { return; }
             using (TR3DlgRDLoopCmd dlgLoopCmd = new TR3DlgRDLoopCmd())
             {
-                // Reading the stored loop settings and assigning them back leaves them unchanged;
-                // only the value accepted from the dialog changes them.
-                RDLoopCmdInfo tempRDLoopCmd = new RDLoopCmdInfo();
-                tempRDLoopCmd = m_xmlTR3CFManager.RDLoopCmd;
-                m_xmlTR3CFManager.RDLoopCmd = tempRDLoopCmd;
-
                 dlgLoopCmd.ctrlDATA = m_xmlTR3CFManager.RDLoopCmd;
                 if (dlgLoopCmd.ShowDialog() == DialogResult.OK)
                 {
