@@ -124,7 +124,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ｱﾌﾟﾘｹｰｼｮﾝに関する設定");
 
             // ApplicationInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.ApplicationInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.ApplicationInfo.ToString());
 
             xmlWr.WriteComment("起動時に表示するﾍﾟｰｼﾞ");
             xmlWr.WriteComment("0:ｸﾞﾘｯﾄﾞ");
@@ -313,7 +313,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("RWInterface 0:ｼﾘｱﾙ(COM) 1:LAN(TCP)");
 
             // RWInterfaceInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.RWInterfaceInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.RWInterfaceInfo.ToString());
             sval = m_RWInterface.RWInterface == TR3_RWInterface.Serial ? "0" : "1";
             xmlWr.WriteAttributeString("RWInterface", sval);
 
@@ -402,7 +402,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("1ﾊﾞｲﾄ書込みに関する設定");
 
             // WriteOneByteInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.WriteOneByteInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.WriteOneByteInfo.ToString());
 
             xmlWr.WriteComment("1ﾊﾞｲﾄﾃﾞｰﾀ");
 
@@ -425,7 +425,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("交信中UIDに関する設定");
 
             // CurUIDInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.CurUIDInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.CurUIDInfo.ToString());
 
             xmlWr.WriteComment("交信中のUID");
 
@@ -447,7 +447,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("LED制御に関する設定");
 
             // CtrlLEDInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.CtrlLEDInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.CtrlLEDInfo.ToString());
 
             xmlWr.WriteComment("LED点灯色");
             xmlWr.WriteComment("0:緑");
@@ -480,7 +480,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ﾌﾞｻﾞｰ吹鳴制御に関する設定");
 
             // CtrlBuzzerInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.CtrlBuzzerInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.CtrlBuzzerInfo.ToString());
 
             xmlWr.WriteComment("吹鳴指示の応答");
             xmlWr.WriteComment("0:無効");
@@ -507,7 +507,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("LED／ﾌﾞｻﾞｰ制御に関する設定");
 
             // CtrlLEDBuzzerInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.CtrlLEDBuzzerInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.CtrlLEDBuzzerInfo.ToString());
 
             xmlWr.WriteComment("ON/OFF制御ﾎﾟｰﾄ");
             xmlWr.WriteComment("0:なし");
@@ -562,7 +562,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ﾘｰﾀﾞﾗｲﾀ動作ﾓｰﾄﾞに関する設定");
 
             // RWActionModeInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.RWActionModeInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.RWActionModeInfo.ToString());
 
             xmlWr.WriteComment("ｽｷｬﾝﾓｰﾄﾞ");
             xmlWr.WriteComment("00:ｺﾏﾝﾄﾞﾓｰﾄﾞ");
@@ -680,7 +680,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("RFﾀｸﾞﾓｰﾄﾞに関する設定");
 
             // RFTagModeInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.RFTagModeInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.RFTagModeInfo.ToString());
 
             xmlWr.WriteComment("符号化方式");
             xmlWr.WriteComment("2:1/4");
@@ -729,7 +729,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("Read入力に関する設定");
 
             // ReadInputInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.ReadInputInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.ReadInputInfo.ToString());
 
             xmlWr.WriteComment("ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ");
 
@@ -764,7 +764,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("Write入力に関する設定");
 
             // WriteInputInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.WriteInputInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.WriteInputInfo.ToString());
             CreateXml_WriteInput(xmlWr, m_WriteInput);
             // </WriteInputInfo>
             xmlWr.WriteEndElement();
@@ -779,7 +779,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("Write入力（ﾊﾞｲﾅﾘ）に関する設定");
 
             // WriteInputInfoBinary
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.WriteInputInfoBinary).ToString());
+            xmlWr.WriteStartElement(myxmlNode.WriteInputInfoBinary.ToString());
             CreateXml_WriteInput(xmlWr, m_WriteInputBinary);
             // </WriteInputInfoBinary>
             xmlWr.WriteEndElement();
@@ -796,7 +796,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("Lock入力に関する設定");
 
             // LockInputInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.LockInputInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.LockInputInfo.ToString());
 
             xmlWr.WriteComment("ｽﾀｰﾄﾌﾞﾛｯｸｱﾄﾞﾚｽ");
 
@@ -825,7 +825,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ﾏﾙﾁﾌﾞﾛｯｸWrite入力に関する設定");
 
             // WriteMultiBlockInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.WriteMultiBlockInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.WriteMultiBlockInfo.ToString());
             CreateXml_WriteMultiBlock(xmlWr, m_WriteMultiBlock);
             // </WriteMultiBlockInfo>
             xmlWr.WriteEndElement();
@@ -840,7 +840,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ﾏﾙﾁﾌﾞﾛｯｸWrite入力（ﾊﾞｲﾅﾘ）に関する設定");
 
             // WriteMultiBlockInfoBinary
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.WriteMultiBlockInfoBinary).ToString());
+            xmlWr.WriteStartElement(myxmlNode.WriteMultiBlockInfoBinary.ToString());
             CreateXml_WriteMultiBlock(xmlWr, m_WriteMultiBlockBinary);
             // </WriteMultiBlockInfoBinary>
             xmlWr.WriteEndElement();
@@ -855,7 +855,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ｼﾝﾌﾟﾙWrite入力に関する設定");
 
             // SimpleWriteInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.SimpleWriteInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.SimpleWriteInfo.ToString());
 
             xmlWr.WriteComment("Writeﾃﾞｰﾀ");
 
@@ -875,7 +875,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ｼﾝﾌﾟﾙWrite入力（ﾊﾞｲﾅﾘ）に関する設定");
 
             // SimpleWriteInfoBinary
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.SimpleWriteInfoBinary).ToString());
+            xmlWr.WriteStartElement(myxmlNode.SimpleWriteInfoBinary.ToString());
 
             xmlWr.WriteComment("Writeﾃﾞｰﾀ");
 
@@ -898,7 +898,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("RDLOOPｺﾏﾝﾄﾞに関する設定");
 
             // RDLoopCmdInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.RDLoopCmdInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.RDLoopCmdInfo.ToString());
 
             xmlWr.WriteComment("移動体ﾓｰﾄﾞ");
             xmlWr.WriteComment("0:RDLOOP");
@@ -949,7 +949,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ｺﾏﾝﾄﾞ連続実行に関する設定");
 
             // RepeatCmdInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.RepeatCmdInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.RepeatCmdInfo.ToString());
 
             xmlWr.WriteComment("ﾘﾋﾟｰﾄ指令");
             xmlWr.WriteComment("00:Inventory");
@@ -998,7 +998,7 @@ namespace TR3CFManager
             xmlWr.WriteComment("ｺﾏﾝﾄﾞ直接入力に関する設定");
 
             // DirectInputInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.DirectInputInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.DirectInputInfo.ToString());
 
             xmlWr.WriteComment("直接入力ﾃﾞｰﾀ（STX～CRの16進数）");
 

@@ -169,7 +169,7 @@ namespace TR3CFManager
             xmlWr.WriteComment(ss);
 
             // LANConfPswInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.LANConfPswInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.LANConfPswInfo.ToString());
 
             ss = "IPｱﾄﾞﾚｽ";
             xmlWr.WriteComment(ss);
@@ -228,7 +228,7 @@ namespace TR3CFManager
             xmlWr.WriteComment(ss);
 
             // BuzzerLampLEDRerayInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.BuzzerLampLEDRerayInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.BuzzerLampLEDRerayInfo.ToString());
 
             ss = "入側のﾌﾞｻﾞｰ（音声）出力";
             xmlWr.WriteComment(ss);
@@ -414,7 +414,7 @@ namespace TR3CFManager
             xmlWr.WriteComment(ss);
 
             // SoundLampInfo
-            xmlWr.WriteStartElement(((myxmlNode)myxmlNode.SoundLampInfo).ToString());
+            xmlWr.WriteStartElement(myxmlNode.SoundLampInfo.ToString());
 
             ss = "音の選択に関する設定";
             xmlWr.WriteComment(ss);

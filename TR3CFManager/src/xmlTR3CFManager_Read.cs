@@ -24,7 +24,7 @@ namespace TR3CFManager
                 {
                     // The cast turns the integer 0 or 1 straight into the enum, so the result
                     // follows the enum's underlying values, not member order.
-                    this.m_Application.ActivePage = (APL_ActivePage)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.ActivePage = xr.ReadString() == "0" ? APL_ActivePage.Grid : APL_ActivePage.Log;
                 }
                 else if (xr.Name == "RWType")
                 {
@@ -52,11 +52,11 @@ namespace TR3CFManager
                 else if (xr.Name == "WriteMode")
                 {
                     // As with ActivePage, only "0" maps to 0 and every other text maps to 1.
-                    this.m_Application.WriteMode = (APL_WriteMode)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.WriteMode = xr.ReadString() == "0" ? APL_WriteMode.Text : APL_WriteMode.Binary;
                 }
                 else if (xr.Name == "ActiveLog")
                 {
-                    this.m_Application.ActiveLog = (APL_ActiveLog)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.ActiveLog = xr.ReadString() == "0" ? APL_ActiveLog.Disable : APL_ActiveLog.Enable;
                 }
                 else if (xr.Name == "LogFolder")
                 {
@@ -66,7 +66,7 @@ namespace TR3CFManager
                 }
                 else if (xr.Name == "SendRWID")
                 {
-                    this.m_Application.SendRWID = (APL_SendRWID)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.SendRWID = xr.ReadString() == "0" ? APL_SendRWID.Disable : APL_SendRWID.Enable;
                 }
                 else if (xr.Name == "RWID")
                 {
@@ -76,7 +76,7 @@ namespace TR3CFManager
                 }
                 else if (xr.Name == "DispRespData")
                 {
-                    this.m_Application.DispRespData = (APL_DispRespData)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.DispRespData = xr.ReadString() == "0" ? APL_DispRespData.SJIS : APL_DispRespData.HEX;
                 }
                 else if (xr.Name == "BlockSize")
                 {
@@ -86,7 +86,7 @@ namespace TR3CFManager
                 }
                 else if (xr.Name == "Inventory2RespSeq")
                 {
-                    this.m_Application.Inventory2RespSeq = (APL_Inventory2RespSeq)(xr.ReadString() == "0" ? 0 : 1);
+                    this.m_Application.Inventory2RespSeq = xr.ReadString() == "0" ? APL_Inventory2RespSeq.Count_UID : APL_Inventory2RespSeq.UID_Count;
                 }
                 else if (xr.Name == "uid_flag")
                 {
