@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TR3CFManager.Tests
 {
-    // Jobs 4, 25 and 26: 各種設定 → ｱﾌﾟﾘｹｰｼｮﾝ設定 run through the form's own handler (its modal
+    // 各種設定 → ｱﾌﾟﾘｹｰｼｮﾝ設定 run through the form's own handler (its modal
     // dialog answered by a timer, as a user would), the log file, ｸﾘｱ and ﾌｧｲﾙ → 終了. The settings
     // file lives beside the assembly, as in SettingsTests.
     public class AppSettingsTests : IDisposable
@@ -72,7 +72,7 @@ namespace TR3CFManager.Tests
             Answering(dialog, () => dev.Call("bt_ApplicationSetting_Click", null, EventArgs.Empty));
         }
 
-        // Jobs 4, 25, 26 from the program's start: Cancel leaves the settings; OK stores the choices
+        // From the program's start: Cancel leaves the settings; OK stores the choices
         // and opens <folder>/yyyyMMddHHmmss.log, where a command's lines land once each; ｸﾘｱ empties
         // the screen's log; 終了 saves, disconnects, and the next start reads the choices back.
         [Fact]
@@ -153,7 +153,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 1 with the log on and its folder gone: the start says so, turns the log off and
+        // Start with the log on and its folder gone: the form says so, turns the log off and
         // keeps the other settings.
         [Fact]
         public void Start_WithTheLogFolderGone_TurnsTheLogOffAndKeepsTheRest()

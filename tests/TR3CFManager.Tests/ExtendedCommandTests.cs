@@ -6,7 +6,7 @@ namespace TR3CFManager.Tests
 {
     public class ExtendedCommandTests
     {
-        // Job 21: a restart brings back the action mode kept in the EEPROM, and the form reads it again.
+        // A restart brings back the action mode kept in the EEPROM, and the form reads it again.
         [Fact]
         public void Restart_RereadsTheStoredActionMode()
         {
@@ -25,7 +25,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 22: the version and series show in the log.
+        // ROM version: the version and series show in the log.
         [Fact]
         public void ReadROMVersion_LogsVersionAndSeries()
         {
@@ -40,7 +40,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 23: OFF, ON and OFF→ON are each answered within the wait, with no time-out in the log.
+        // OFF, ON and OFF→ON are each answered within the wait, with no time-out in the log.
         [Fact]
         public void CarrierControl_IsAnsweredForEachType()
         {
@@ -56,7 +56,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 24: the two EEPROM values are written, and read back after the restart the menu does.
+        // The two EEPROM values are written, and read back after the restart the menu does.
         [Fact]
         public void EEPROMSimpleConf_WrittenValuesReadBackAfterRestart()
         {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TR3CFManager.Tests
 {
-    // Jobs 3 and 5-10: the 通信設定 menu, the mode buttons and the speed change, through the form's
+    // The 通信設定 menu, the mode buttons and the speed change, through the form's
     // own wrappers and handlers against the stand-in. Each test puts the device back as it found it.
     public class ReaderSettingsTests
     {
@@ -19,7 +19,7 @@ namespace TR3CFManager.Tests
         private static string Mode(Device dev) { return ((Control)dev.Field("txt_mode")).Text; }
         private static bool MenuOn(Device dev) { return ((MenuItem)dev.Field("menuConnConf")).Enabled; }
 
-        // Job 5: every field of the action mode, written to RAM, read back into the log and the mode box.
+        // Every field of the action mode, written to RAM, read back into the log and the mode box.
         [Fact]
         public void ActionMode_WrittenThenReadBack()
         {
@@ -49,7 +49,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 6: each mode button sets the reader's scan mode; the menus are on only in command mode.
+        // Each mode button sets the reader's scan mode; the menus are on only in command mode.
         [Fact]
         public void ModeButtons_SetTheScanMode_MenusOnlyInCommandMode()
         {
@@ -70,7 +70,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 7: coding, modulation and subcarrier written, then read back.
+        // RF tag mode: coding, modulation and subcarrier written, then read back.
         [Fact]
         public void RFTagMode_WrittenThenReadBack()
         {
@@ -92,7 +92,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Jobs 8-10: anti-collision mode, RF carrier setting and RF tag communication, each written
+        // Anti-collision mode, RF carrier setting and RF tag communication, each written
         // then read back into the log and the value the write dialog is seeded with.
         [Fact]
         public void OneByteSettings_WrittenThenReadBack()
@@ -134,7 +134,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 3: the speed combo writes the speed to EEPROM, restarts the reader and reconnects at it.
+        // The speed combo writes the speed to EEPROM, restarts the reader and reconnects at it.
         [Fact]
         public void SpeedCombo_ReconnectsAtTheNewSpeed()
         {

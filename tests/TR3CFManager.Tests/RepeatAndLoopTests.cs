@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TR3CFManager.Tests
 {
-    // Jobs 17-20: the RDLOOP command, a repeated command, a directly typed frame and the frames the
+    // The RDLOOP command, a repeated command, a directly typed frame and the frames the
     // reader sends by itself in its loop and continuous-inventory modes. The stand-in holds two
     // tags; every test leaves the reader in command scan mode with no loop running.
     public class RepeatAndLoopTests
@@ -34,7 +34,7 @@ namespace TR3CFManager.Tests
             return ((Control)dev.Field("txt_mode")).Text;
         }
 
-        // Job 17: RDLOOPCmd starts the loop, the UID and memory the reader then sends land in the
+        // RDLOOPCmd starts the loop, the UID and memory the reader then sends land in the
         // grid, one row per tag whose count rises with each repeat, and the command mode stops it.
         [Fact]
         public void RDLoopCmd_RowsCountUpUntilStopped()
@@ -60,7 +60,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 20: the mode buttons; in continuous-inventory mode each UID the reader sends shows
+        // The mode buttons: in continuous-inventory mode each UID the reader sends shows
         // as "[uid]", in RDLOOP mode the UID with the memory the EEPROM names, in auto scan mode
         // (data only) that memory without a UID, one row for both tags.
         [Fact]
@@ -115,7 +115,7 @@ namespace TR3CFManager.Tests
             return dev.Log;
         }
 
-        // Job 18: Inventory2 + ReadSingleBlock three times: three runs, each with its interval line,
+        // Inventory2 + ReadSingleBlock three times: three runs, each with its interval line,
         // then the average; each tag is read by its own UID, so its row carries its own data,
         // counted three times. Inventory + ReadSingleBlock reads the tag Inventory found.
         [Fact]
@@ -151,7 +151,7 @@ namespace TR3CFManager.Tests
             Assert.True((bool)dev.Call("WriteSingleBlock", (byte)1, functionGroup.SJISStringToByteArray(text), opt, functionGroup.UIDStringToByteArray(tag, true)));
         }
 
-        // Job 18, abort: an unlimited repeat stops at the abort between two runs, logs its average
+        // Abort: an unlimited repeat stops at the abort between two runs, logs its average
         // and gives the menus back.
         [Fact]
         public void Repeat_Unlimited_StopsAtAbort()
@@ -167,7 +167,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 19: a typed frame (ROM version, as the start sent it) goes out as it is and the
+        // A typed frame (ROM version, as the start sent it) goes out as it is and the
         // reader's reply is logged. Chosen in ｺﾏﾝﾄﾞ連続実行 (its dialogs answered OK by a timer), it
         // goes out once more as the dialogs close and once on each of two runs.
         [Fact]

@@ -10,7 +10,7 @@ namespace TR3CFManager.Tests
 {
     public class StartupTests
     {
-        // Job 1: connect, ROM version, action mode and model name, as the form runs them at start.
+        // Start: connect, ROM version, action mode and model name, as the form runs them at start.
         [Fact]
         public void Start_IdentifiesTheReader()
         {
@@ -25,7 +25,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 2: 各種設定 → ｲﾝﾀｰﾌｪｰｽ設定 reconnects with the dialog's choices (answered by a timer).
+        // 各種設定 → ｲﾝﾀｰﾌｪｰｽ設定 reconnects with the dialog's choices (answered by a timer).
         // At a speed the reader does not use, without the search, the form shows 通信できません and
         // is disabled; at the reader's speed it connects again and reads the ROM version again;
         // at the other speed with the search on, the search finds the reader's speed.

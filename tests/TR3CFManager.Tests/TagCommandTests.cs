@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TR3CFManager.Tests
 {
-    // Jobs 11-16: the 通信Cmd tag commands through the form's wrappers, against the stand-in's two
+    // The 通信Cmd tag commands through the form's wrappers, against the stand-in's two
     // tags E0 04 01 00 12 34 56 78 and E0 04 01 00 AB CD EF 01 (64 blocks of 4 bytes each).
     public class TagCommandTests
     {
@@ -36,7 +36,7 @@ namespace TR3CFManager.Tests
             return Uid(dev.Settings.Application.UID);
         }
 
-        // Job 11
+        // Inventory
         [Fact]
         public void Inventory_LogsDSFIDAndTheFirstTagsUID()
         {
@@ -48,7 +48,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 12: count only, then count with each UID, in the settings' default reply order
+        // Inventory2: count only, then count with each UID, in the settings' default reply order
         // (count first, as the stand-in replies).
         [Fact]
         public void Inventory2_CountsBothTagsAndListsTheirUIDs()
@@ -68,7 +68,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 13: StayQuiet to the settings' UID; Inventory skips that tag until ResetToReady.
+        // StayQuiet to the settings' UID; Inventory skips that tag until ResetToReady.
         [Fact]
         public void StayQuiet_SkipsTheTagUntilResetToReady()
         {
@@ -86,7 +86,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Job 14, addressed to the second tag.
+        // GetSystemInfo, addressed to the second tag.
         [Fact]
         public void GetSystemInfo_LogsTheAddressedTagsFields()
         {
@@ -104,7 +104,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Jobs 15 and 16 in the text write mode (Shift-JIS): each write reads back the same.
+        // Reads and writes in the text write mode (Shift-JIS): each write reads back the same.
         [Fact]
         public void TextWrites_ReadBackTheSameShiftJISBytes()
         {
@@ -129,7 +129,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // Jobs 15 and 16 in the binary write mode (hex), with the UID option: the commands go to
+        // Reads and writes in the binary write mode (hex), with the UID option: the commands go to
         // the UID in the settings and leave the other tag alone.
         [Fact]
         public void BinaryWrites_ToTheSettingsUID_ReadBackTheSame()
@@ -151,7 +151,7 @@ namespace TR3CFManager.Tests
             }
         }
 
-        // The NACK the jobs rest on: an addressed UID not in the field, a block out of range.
+        // The NACK the commands rest on: an addressed UID not in the field, a block out of range.
         [Fact]
         public void UnknownUIDOrBlockOutOfRange_FailsWithTheReadersErrorCode()
         {
