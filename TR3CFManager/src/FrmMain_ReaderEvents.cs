@@ -70,8 +70,8 @@ namespace TR3CFManager
             string sTemp = "";
             RWActionModeInfo AMInfo = new RWActionModeInfo();
             RFTagModeInfo TMInfo = new RFTagModeInfo();
-            int iTemp = 0;
-            string ModelName = "";
+            int romVersion = 0;
+            string seriesText = "";
             CmdGetSystemInfo getSystemInfo = new CmdGetSystemInfo();
 
             try
@@ -110,15 +110,15 @@ namespace TR3CFManager
                     // digits 1, 2, 3 give 100 + 20 + 3 = 123. Convert.ToInt32 throws on a
                     // non-digit, which the outer catch swallows, leaving m_RWVersion and
                     // m_RWSerise unchanged and the waiter not released.
-                    iTemp = Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 5, 1)) * 100;
-                    iTemp += Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 6, 1)) * 10;
-                    iTemp += Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 7, 1));
-                    m_RWVersion = iTemp;
+                    romVersion = Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 5, 1)) * 100;
+                    romVersion += Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 6, 1)) * 10;
+                    romVersion += Convert.ToInt32(functionGroup.ByteArrayToSJISString(e.InputData, 7, 1));
+                    m_RWVersion = romVersion;
                     // The three characters at bytes 9 to 11 pick the series; any text other than
                     // "TRF" is treated as TR3.
-                    ModelName = functionGroup.ByteArrayToSJISString(e.InputData, 9, 3);
+                    seriesText = functionGroup.ByteArrayToSJISString(e.InputData, 9, 3);
 
-                    if (ModelName == "TRF")
+                    if (seriesText == "TRF")
                     {
                         m_RWSerise = TR3_RWSerise.TRF;
                     }
