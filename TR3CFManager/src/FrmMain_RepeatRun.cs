@@ -108,8 +108,6 @@ namespace TR3CFManager
             woption.NBSlot = info.optionWrite.NBSlot;
             woption.TagType = info.optionWrite.TagType;
 
-            woption.UIDOption = RFID_UIDOption.SpecifiedUID;
-
             int i = 0;
             int cnt = 0;
 

@@ -858,7 +858,7 @@ namespace TR3CFManager
                     // 応答をすべて受信するまで待ち合わせ
 
                     // 全体待ち
-                    m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Start, (ushort)1000);
+                    m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Start, 1000);
 
                     // Inv2Countと一致 or 個別にNG
                     while (true)
@@ -871,7 +871,7 @@ namespace TR3CFManager
                         // The abort check runs before the count check on every pass, so an abort
                         // is still noticed even when responses keep arriving. A true result means
                         // the allowed time has run out.
-                        if (m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Wait, (ushort)1000))
+                        if (m_chkWaitTimer.ChkWait(chkWaitTimer.TimerType.Wait, 1000))
                         {
                             wWaitError = true;
                             break;
