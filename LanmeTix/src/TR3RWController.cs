@@ -461,7 +461,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x80);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetError);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
 
@@ -494,7 +494,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x52);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetRFPower);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
 
@@ -527,7 +527,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x9C);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetSelectAnttena);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
 
@@ -560,7 +560,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x50);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetCurrentUID);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
 
@@ -593,7 +593,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x53);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetUIDCount);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
 
@@ -629,7 +629,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x54);
+                lstbuf.Add((byte)TR3DetailCmdKind.GetUID);
                 lstbuf.Add(index);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.GetParameter, lstbuf.ToArray());
@@ -667,7 +667,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x9E);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetTransmitSignal);
                 lstbuf.Add((byte)type);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.SetParameter, lstbuf.ToArray());
@@ -698,7 +698,7 @@ namespace LanmeTix
                 List<byte> lstbuf = new List<byte>();
                 // Same selector byte as GetRFPower; only the SetParameter command kind tells the
                 // two frames apart.
-                lstbuf.Add(0x52);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetPowerDownMode);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.SetParameter, lstbuf.ToArray());
 
@@ -749,7 +749,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x9C);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetSelectAnttena);
                 lstbuf.Add(antno);
 
                 byte[] cmd = constructCmd(rwid, TR3CmdKind.SetParameter, lstbuf.ToArray());
@@ -792,7 +792,7 @@ namespace LanmeTix
                 List<byte> lstbuf = new List<byte>();
                 int idx = 0;
 
-                lstbuf.Add(0x50);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetCurrentUID);
 
                 // Copies exactly the first 8 bytes of uid. A shorter or null array throws and the
                 // method returns Exception; bytes past the eighth are ignored.
@@ -850,7 +850,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x55);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetLED);
                 lstbuf.Add((byte)LEDColor);
                 lstbuf.Add((byte)LEDMode);
                 lstbuf.Add(LEDTime);
@@ -984,7 +984,7 @@ namespace LanmeTix
             try
             {
                 List<byte> lstbuf = new List<byte>();
-                lstbuf.Add(0x57);
+                lstbuf.Add((byte)TR3DetailCmdKind.SetLEDBuzzer);
                 lstbuf.Add((byte)CtrlPort);
                 lstbuf.Add((byte)LEDMode);
                 lstbuf.Add(LEDTime);
