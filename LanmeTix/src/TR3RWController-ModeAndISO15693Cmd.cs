@@ -28,7 +28,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x90);
+                list.Add((byte)TR3DetailCmdKind.GetROMVersion);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
                 
                 return SendCommand(TR3_SendCommand.GetROMVersion, cmdstr, timeout);
@@ -64,7 +64,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x9D);
+                list.Add((byte)TR3DetailCmdKind.Restart);
                 cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
                 if (TR3SendCmd != null)
@@ -112,7 +112,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x93);
+                list.Add((byte)TR3DetailCmdKind.GetRWModelName);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetRWModelName, cmdstr, timeout);
@@ -176,7 +176,7 @@ namespace LanmeTix
                 list = new List<byte>();
                 // Parameter code 0x00 matches the code SetActionMode sends when it does not write
                 // to EEPROM.
-                list.Add((byte)0x00);
+                list.Add((byte)TR3DetailCmdKind.GetActionMode);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetActionMode, cmdstr, timeout);
@@ -235,7 +235,7 @@ namespace LanmeTix
                 list = new List<byte>();
                 // Parameter code 0x09 matches the code SetRFTagMode sends when it does not write
                 // to EEPROM.
-                list.Add((byte)0x09);
+                list.Add((byte)TR3DetailCmdKind.GetRFTagMode);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetRFTagMode, cmdstr, timeout);
@@ -292,7 +292,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x9F);
+                list.Add((byte)TR3DetailCmdKind.GetGeneralIOPortState);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetGeneralIOPortState, cmdstr, timeout);
@@ -362,9 +362,9 @@ namespace LanmeTix
                 // Bit 4 of the parameter code asks for the setting to be written to EEPROM, as in
                 // SetRFTagMode.
                 if (WriteEEPROM == true)
-                    list.Add((byte)0x10);
+                    list.Add((byte)TR3DetailCmdKind.SetActionModeWithEEPROM);
                 else
-                    list.Add((byte)0x00);
+                    list.Add((byte)TR3DetailCmdKind.SetActionMode);
                 //Scan
                 list.Add((byte)ScanMode);
                 //Option
@@ -477,9 +477,9 @@ namespace LanmeTix
                 // otherwise. It differs only in bit 4, the same pattern as 0x10 and 0x00 in
                 // SetActionMode.
                 if (WriteEEPROM == true)
-                    list.Add((byte)0x19);
+                    list.Add((byte)TR3DetailCmdKind.SetRFTagModeWithEEPROM);
                 else
-                    list.Add((byte)0x09);
+                    list.Add((byte)TR3DetailCmdKind.SetRFTagMode);
                 
                 val = 0x00;
                 // Example: Protocol 1, Modulation 0 and Subcarrier 0 give 0x02 + 0x40 = 0x42,
@@ -574,7 +574,7 @@ namespace LanmeTix
                 
                 // The same 0x9F code as GetGeneralIOPortState. The direction byte and the on/off
                 // byte follow in that order, and the port stores them exactly as passed.
-                list.Add((byte)0x9F);
+                list.Add((byte)TR3DetailCmdKind.SetGeneralIOPortState);
                 
                 list.Add(portInOut);
                 list.Add(portOnOff);
@@ -635,7 +635,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x76);
+                list.Add((byte)TR3DetailCmdKind.GetAntiColMode);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetAntiColMode, cmdstr, timeout);
@@ -692,7 +692,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x77);
+                list.Add((byte)TR3DetailCmdKind.GetRFCarrierSetting);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetRFCarrierSetting, cmdstr, timeout);
@@ -749,7 +749,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x78);
+                list.Add((byte)TR3DetailCmdKind.GetRFCommunication);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetRFCommunication, cmdstr, timeout);
@@ -806,7 +806,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x79);
+                list.Add((byte)TR3DetailCmdKind.GetS6700CompMode);
                 cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
                 return SendCommand(TR3_SendCommand.GetS6700CompMode, cmdstr, timeout);
@@ -869,7 +869,7 @@ namespace LanmeTix
                 list = new List<byte>();
                 // The 0x76 code is shared with GetAntiColMode. A set frame differs from the get
                 // frame only by the trailing mode byte and the SetParameter kind.
-                list.Add((byte)0x76);
+                list.Add((byte)TR3DetailCmdKind.SetAntiColMode);
 
                 list.Add((byte)mode);
 
@@ -935,7 +935,7 @@ namespace LanmeTix
                 list = new List<byte>();
                 // The 0x77 code is shared with GetRFCarrierSetting, followed here by the setting
                 // value.
-                list.Add((byte)0x77);
+                list.Add((byte)TR3DetailCmdKind.SetRFCarrierSetting);
                 
                 list.Add((byte)type);
 
@@ -1001,7 +1001,7 @@ namespace LanmeTix
                 list = new List<byte>();
                 // The 0x78 code is shared with GetRFCommunication, followed here by the option
                 // value.
-                list.Add((byte)0x78);
+                list.Add((byte)TR3DetailCmdKind.SetRFCommunication);
 
                 list.Add((byte)type);
 
@@ -1066,7 +1066,7 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 // The 0x79 code is shared with GetS6700CompMode, followed here by the mode value.
-                list.Add((byte)0x79);
+                list.Add((byte)TR3DetailCmdKind.SetS6700CompMode);
 
                 list.Add((byte)mode);
                 
@@ -1135,7 +1135,7 @@ namespace LanmeTix
             try
             {
                 list = new List<byte>();
-                list.Add((byte)0x01);
+                list.Add((byte)TR3DetailCmdKind.Inventory);
                 //Option
                 list.Add(option.ToByte());
 
@@ -1183,7 +1183,7 @@ namespace LanmeTix
                 index = 0;
 
 
-                list.Add((byte)0x02);
+                list.Add((byte)TR3DetailCmdKind.StayQuiet);
                 //Option
                 list.Add(option.ToByte());
 
