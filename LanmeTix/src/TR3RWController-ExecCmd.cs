@@ -31,7 +31,7 @@ namespace LanmeTix
 
                 // The first byte is the command code, followed by the block number, the option
                 // byte, and then the optional UID. The reader depends on this order.
-                data.Add(0x20);
+                data.Add((byte)TR3DetailCmdKind.ReadSingleBlock);
                 data.Add(BlockNo);
                 data.Add(option.ToByte());
                 // The 8-byte UID field is added only when a UID is specified. It is always exactly
@@ -228,7 +228,7 @@ namespace LanmeTix
                 List<byte> data = new List<byte>();
                 int i = 0;
 
-                data.Add(0x21);
+                data.Add((byte)TR3DetailCmdKind.WriteSingleBlock);
                 data.Add(BlockNo);
                 // The data field is always exactly BlockSize bytes. Shorter input is padded with
                 // 0x00, and longer input is cut off. For example, with a BlockSize of 4, the input
@@ -371,7 +371,7 @@ namespace LanmeTix
 
                 // The frame is the command code, the start block, the number of blocks, the option
                 // byte, and then the UID field if a UID is specified.
-                data.Add(0x23);
+                data.Add((byte)TR3DetailCmdKind.ReadMultiBlock);
                 data.Add(BlockNo);
                 data.Add(BlockLength);
                 data.Add(option.ToByte());
@@ -456,7 +456,7 @@ namespace LanmeTix
 
                 // This frame has no block fields: the command code is followed directly by the
                 // option byte and then the optional UID.
-                data.Add(0x26);
+                data.Add((byte)TR3DetailCmdKind.ResetToReady);
                 data.Add(option.ToByte());
                 if (option.UIDOption == RFID_UIDOption.SpecifiedUID)
                 {
@@ -565,7 +565,7 @@ namespace LanmeTix
 
                 // The layout matches ResetToReady: the command code, the option byte, and then the
                 // optional 8-byte UID.
-                data.Add(0x2B);
+                data.Add((byte)TR3DetailCmdKind.GetSystemInfo);
                 data.Add(option.ToByte());
                 if (option.UIDOption == RFID_UIDOption.SpecifiedUID)
                 {
@@ -634,7 +634,7 @@ namespace LanmeTix
 
                 // Inventory2 never adds a UID field. The frame is the command code, the option
                 // byte, and the inventory type.
-                data.Add(0xF0);
+                data.Add((byte)TR3DetailCmdKind.Inventory2);
                 data.Add(option.ToByte());
                 data.Add((byte)type);
 
@@ -801,7 +801,7 @@ namespace LanmeTix
 
                 // ReadLength is a count of bytes, sent as one byte, so one request can ask for at
                 // most 255 bytes.
-                data.Add(0xA0);
+                data.Add((byte)TR3DetailCmdKind.ReadBytes);
                 data.Add(StartBlock);
                 data.Add(ReadLength);
                 data.Add(option.ToByte());
@@ -991,7 +991,7 @@ namespace LanmeTix
                 List<byte> data = new List<byte>();
                 int i = 0;
 
-                data.Add(0xA1);
+                data.Add((byte)TR3DetailCmdKind.WriteBytes);
                 data.Add(BlockNo);
                 if (option.UIDOption == RFID_UIDOption.SpecifiedUID)
                 {
