@@ -191,7 +191,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xF2);
+                cmd.Add((byte)TR3DetailCmdKind.RDLOOPCmd);
 
                 // 探索モード、アンチコリジョン対象タグ、変調方式、データレート
                 option = 0x00;
@@ -406,7 +406,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xA2);
+                cmd.Add((byte)TR3DetailCmdKind.Write2Blocks);
 
                 // BlockNo
                 cmd.Add(BlockNo);
@@ -571,7 +571,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xA3);
+                cmd.Add((byte)TR3DetailCmdKind.Lock2Blocks);
 
                 // BlockNo
                 cmd.Add(BlockNo);
@@ -712,7 +712,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xA8);
+                cmd.Add((byte)TR3DetailCmdKind.Kill);
 
                 // Only CurrentUID leaves the UID out. Any other UIDOption value is rewritten to
                 // SpecifiedUID before the option byte is built, so an 8-byte UID always follows in
@@ -972,7 +972,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xA9);
+                cmd.Add((byte)TR3DetailCmdKind.WriteSingleBlockPwd);
 
                 // The UID rule here is the same as in Kill. CurrentUID sends no UID, and every
                 // other value is forced to SpecifiedUID with an 8-byte UID.
@@ -1159,7 +1159,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xB0);
+                cmd.Add((byte)TR3DetailCmdKind.Myd_Read);
 
                 // BlockNo
                 cmd.Add(BlockNo);
@@ -1385,7 +1385,7 @@ namespace LanmeTix
                 Byte[] cmdByte;
 
                 // コマンドコード
-                cmd.Add(0xB1);
+                cmd.Add((byte)TR3DetailCmdKind.Myd_Write);
 
                 // BlockNo
                 cmd.Add(BlockNo);
