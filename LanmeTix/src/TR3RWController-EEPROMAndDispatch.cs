@@ -31,7 +31,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0xB4);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMDataB4);
 				cmd.Add(addr);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
 				return SendCommand(TR3_SendCommand.EEPROMGetByte, respcmd, timeout);
@@ -114,7 +114,7 @@ namespace LanmeTix
 				}
 				List<byte> cmd_temp = new List<byte>();
 				// Payload: bank selector, slot number, then a count of one slot.
-				cmd_temp.Add(use_70 ? (byte)0x70 : (byte)0x72);
+				cmd_temp.Add(use_70 ? (byte)TR3DetailCmdKind.GetEEPROMData70 : (byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd_temp.Add(byteStart);
 				cmd_temp.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd_temp.ToArray());
@@ -163,7 +163,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x70);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData70);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
@@ -212,7 +212,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x70);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData70);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
@@ -260,7 +260,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x72);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
@@ -308,7 +308,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x72);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
@@ -358,7 +358,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x01);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMGATEData);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
@@ -408,7 +408,7 @@ namespace LanmeTix
 			try
 			{
 				List<byte> cmd = new List<byte>();
-				cmd.Add(0x01);
+				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMGATEData);
 				cmd.Add(addr);
 				cmd.Add(0x01);
 				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
