@@ -599,7 +599,7 @@ namespace LanmeTix
 					byte subCode = respcmd[4];
 					switch (subCode)
 					{
-						case 0:
+						case (byte)TR3DetailCmdKind.GetActionMode:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetActionMode)
 							{
@@ -614,7 +614,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 1:
+						case (byte)TR3DetailCmdKind.Inventory:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.Inventory)
 							{
@@ -636,12 +636,12 @@ namespace LanmeTix
 						}
 						// Some sub-codes are always raised as a single event without checking the
 						// sent command.
-						case 9:
+						case (byte)TR3DetailCmdKind.GetRFTagMode:
 						{
 							this.raise_event_GetRFTagMode(respcmd);
 							return;
 						}
-						case 32:
+						case (byte)TR3DetailCmdKind.ReadSingleBlock:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.ReadSingleBlock)
 							{
@@ -651,7 +651,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 33:
+						case (byte)TR3DetailCmdKind.WriteSingleBlock:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.WriteSingleBlock)
 							{
@@ -666,7 +666,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 34:
+						case (byte)TR3DetailCmdKind.LockBlock:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.LockBlock)
 							{
@@ -676,12 +676,12 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 35:
+						case (byte)TR3DetailCmdKind.ReadMultiBlock:
 						{
 							this.raise_event_ReadMultiBlock(respcmd);
 							return;
 						}
-						case 38:
+						case (byte)TR3DetailCmdKind.ResetToReady:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.ResetToReady)
 							{
@@ -691,19 +691,19 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 43:
+						case (byte)TR3DetailCmdKind.GetSystemInfo:
 						{
 							this.raise_event_GetSystemInfo(respcmd);
 							return;
 						}
 						// Sub-codes 48 and 177 both raise raise_event_Myd_Write.
-						case 48:
-						case 177:
+						case (byte)TR3DetailCmdKind.Myd_WriteACK:
+						case (byte)TR3DetailCmdKind.Myd_Write:
 						{
 							this.raise_event_Myd_Write(respcmd);
 							return;
 						}
-						case 80:
+						case (byte)TR3DetailCmdKind.GetCurrentUID:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetCurrentUID)
 							{
@@ -718,7 +718,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 81:
+						case (byte)TR3DetailCmdKind.GetAFI:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetAFI)
 							{
@@ -733,27 +733,27 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 82:
+						case (byte)TR3DetailCmdKind.GetRFPower:
 						{
 							this.raise_event_GetRFPower(respcmd);
 							return;
 						}
-						case 83:
+						case (byte)TR3DetailCmdKind.GetUIDCount:
 						{
 							this.raise_event_GetUIDCount(respcmd);
 							return;
 						}
-						case 84:
+						case (byte)TR3DetailCmdKind.GetUID:
 						{
 							this.raise_event_GetUID(respcmd);
 							return;
 						}
-						case 85:
+						case (byte)TR3DetailCmdKind.SetLED:
 						{
 							this.raise_event_SetLED(respcmd);
 							return;
 						}
-						case 87:
+						case (byte)TR3DetailCmdKind.SetLEDBuzzer:
 						{
 							this.raise_event_SetLEDBuzzer(respcmd);
 							return;
@@ -761,7 +761,7 @@ namespace LanmeTix
 						// 112 is the 0x70 bank reply. The byte reads and the neighbour read in
 						// EEPROMSetByteConfidential share it. When no tag matches, nothing is
 						// raised, not even raise_event_Other.
-						case 112:
+						case (byte)TR3DetailCmdKind.GetEEPROMData70:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.EEPROMGetWordConfidential)
 							{
@@ -792,7 +792,7 @@ namespace LanmeTix
 						}
 						// 114 is the 0x72 bank counterpart of 112, with the same rule that nothing
 						// is raised when no tag matches.
-						case 114:
+						case (byte)TR3DetailCmdKind.GetEEPROMData72:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.EEPROMGetWordConfidential)
 							{
@@ -821,7 +821,7 @@ namespace LanmeTix
 							}
 							return;
 						}
-						case 118:
+						case (byte)TR3DetailCmdKind.GetAntiColMode:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetAntiColMode)
 							{
@@ -836,7 +836,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 119:
+						case (byte)TR3DetailCmdKind.GetRFCarrierSetting:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetRFCarrierSetting)
 							{
@@ -851,7 +851,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 120:
+						case (byte)TR3DetailCmdKind.GetRFCommunication:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetRFCommunication)
 							{
@@ -866,7 +866,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 121:
+						case (byte)TR3DetailCmdKind.GetS6700CompMode:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetS6700CompMode)
 							{
@@ -881,12 +881,12 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 128:
+						case (byte)TR3DetailCmdKind.GetError:
 						{
 							this.raise_event_GetError(respcmd);
 							return;
 						}
-						case 144:
+						case (byte)TR3DetailCmdKind.GetROMVersion:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetROMVersion)
 							{
@@ -896,7 +896,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 147:
+						case (byte)TR3DetailCmdKind.GetRWModelName:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetRWModelName)
 							{
@@ -911,7 +911,7 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 156:
+						case (byte)TR3DetailCmdKind.GetSelectAnttena:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetSelectAnttena)
 							{
@@ -926,12 +926,12 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 158:
+						case (byte)TR3DetailCmdKind.SetTransmitSignal:
 						{
 							this.raise_event_SetTransmitSignal(respcmd);
 							return;
 						}
-						case 159:
+						case (byte)TR3DetailCmdKind.GetGeneralIOPortState:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.GetGeneralIOPortState)
 							{
@@ -946,43 +946,43 @@ namespace LanmeTix
 							this.raise_event_Other(respcmd);
 							return;
 						}
-						case 160:
+						case (byte)TR3DetailCmdKind.ReadBytes:
 						{
 							this.raise_event_ReadBytes(respcmd);
 							return;
 						}
-						case 161:
+						case (byte)TR3DetailCmdKind.WriteBytes:
 						{
 							this.raise_event_WriteBytes(respcmd);
 							return;
 						}
-						case 162:
+						case (byte)TR3DetailCmdKind.Write2Blocks:
 						{
 							this.raise_event_Write2Blocks(respcmd);
 							return;
 						}
-						case 163:
+						case (byte)TR3DetailCmdKind.Lock2Blocks:
 						{
 							this.raise_event_Lock2Blocks(respcmd);
 							return;
 						}
-						case 168:
+						case (byte)TR3DetailCmdKind.Kill:
 						{
 							this.raise_event_Kill(respcmd);
 							return;
 						}
-						case 169:
+						case (byte)TR3DetailCmdKind.WriteSingleBlockPwd:
 						{
 							this.raise_event_WriteSingleBlockPwd(respcmd);
 							return;
 						}
-						case 176:
+						case (byte)TR3DetailCmdKind.Myd_Read:
 						{
 							this.raise_event_Myd_Read(respcmd);
 							return;
 						}
 						// Tags other than EEPROMGetByte and EEPROMSetByte raise no event here.
-						case 180:
+						case (byte)TR3DetailCmdKind.GetEEPROMDataB4:
 						{
 							if (this.m_Waiter.SendCmd == TR3_SendCommand.EEPROMGetByte)
 							{
@@ -995,12 +995,12 @@ namespace LanmeTix
 							}
 							return;
 						}
-						case 240:
+						case (byte)TR3DetailCmdKind.Inventory2:
 						{
 							this.raise_event_Inventory2(respcmd);
 							return;
 						}
-						case 242:
+						case (byte)TR3DetailCmdKind.RDLOOPCmd:
 						{
 							this.raise_event_RDLoopCmd(respcmd);
 							return;
