@@ -561,7 +561,7 @@ namespace LanmeTix
 			byte code = respcmd[2];
 			switch (code)
 			{
-				case 48:
+				case (byte)TR3CmdKind.ACK:
 				{
 					// A plain acknowledgement carries no sub-code, so only the tag of the last
 					// sent command tells which setter it answers. Unmatched tags go to
@@ -1013,27 +1013,27 @@ namespace LanmeTix
 					}
 				}
 				// 49 is a NACK, raised whatever command was sent.
-				case 49:
+				case (byte)TR3CmdKind.NACK:
 				{
 					this.raise_event_NACK(respcmd);
 					return;
 				}
-				case 68:
+				case (byte)TR3CmdKind.SimpleRead:
 				{
 					this.raise_event_SimpleRead(respcmd);
 					return;
 				}
-				case 73:
+				case (byte)TR3CmdKind.SendUID:
 				{
 					this.raise_event_SendUID(respcmd);
 					return;
 				}
-				case 76:
+				case (byte)TR3CmdKind.RDLOOP:
 				{
 					this.raise_event_RDLOOP(respcmd);
 					return;
 				}
-				case 100:
+				case (byte)TR3CmdKind.SimpleReadWithUID:
 				{
 					this.raise_event_SimpleReadWithUID(respcmd);
 					return;
