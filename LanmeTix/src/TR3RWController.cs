@@ -312,7 +312,7 @@ namespace LanmeTix
             List<byte> lstbuf = new List<byte>();
             int idx = 0;
 
-            lstbuf.Add(0x02);
+            lstbuf.Add(staticValue.STX);
             lstbuf.Add(rwid);
             lstbuf.Add((byte)cmdkind);
 
@@ -332,11 +332,11 @@ namespace LanmeTix
                 // bytes.
                 lstbuf.Add(0x00);
             }
-            lstbuf.Add(0x03);
+            lstbuf.Add(staticValue.ETX);
             // The checksum is taken before 0x0D is added, and Count - 1 is the index of 0x03, so
             // the sum covers every byte from 0x02 through 0x03 inclusive.
             lstbuf.Add(CalcCheckSum(lstbuf.ToArray(), 0, lstbuf.Count - 1));
-            lstbuf.Add(0x0D);
+            lstbuf.Add(staticValue.CR);
 
             return lstbuf.ToArray();
         }
