@@ -208,7 +208,7 @@ namespace LanmeTix._internal
                         // cannot match at count 2 or 3.
                         m_DataLength = d;
                     }
-                    else if (m_readdata.Count == (m_DataLength + 7))
+                    else if (m_readdata.Count == (m_DataLength + staticValue.TR3CmdMinLength))
                     {
                         // With data length 5 the reply is 12 bytes. CR is at index 11, the
                         // checksum at index 10 and ETX at index 9. The checksum covers indexes 0
@@ -252,7 +252,7 @@ namespace LanmeTix._internal
                             LocalParseReceivedData();
                         }
                     }
-                    else if (m_readdata.Count > (m_DataLength + 7))
+                    else if (m_readdata.Count > (m_DataLength + staticValue.TR3CmdMinLength))
                     {
                         //データ長よりも多く受信してしまったら異常と判定し読み飛ばし開始
                         m_isSTXReading = false;
@@ -308,7 +308,7 @@ namespace LanmeTix._internal
                     {
                         m_DataLength = d;
                     }
-                    else if (m_readdata.Count == (m_DataLength + 7))
+                    else if (m_readdata.Count == (m_DataLength + staticValue.TR3CmdMinLength))
                     {
                         if (m_readdata[m_readdata.Count - 1] == (byte)SoftCommandImitation.DataCONT.CR)
                         {
@@ -345,7 +345,7 @@ namespace LanmeTix._internal
                             LocalParseReceivedData();
                         }
                     }
-                    else if (m_readdata.Count > (m_DataLength + 7))
+                    else if (m_readdata.Count > (m_DataLength + staticValue.TR3CmdMinLength))
                     {
                         //データ長よりも多く受信してしまったら異常と判定し読み飛ばし開始
                         m_isSTXReading = false;
