@@ -41,7 +41,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -55,7 +55,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -254,7 +254,7 @@ namespace LanmeTix
                     {
                         // The same 8-byte UID padding and truncation rule applies here as in
                         // ReadSingleBlock.
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -268,7 +268,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -379,7 +379,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -393,7 +393,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -462,7 +462,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -476,7 +476,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -571,7 +571,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -585,7 +585,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -809,7 +809,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -823,7 +823,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }
@@ -1048,7 +1048,7 @@ namespace LanmeTix
                 {
                     if (uid != null)
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i <= uid.Length - 1)
                             {
@@ -1062,7 +1062,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             data.Add(0x00);
                         }

@@ -442,7 +442,7 @@ namespace LanmeTix
                     if (uid != null)
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i > uid.Length - 1)
                             {
@@ -457,7 +457,7 @@ namespace LanmeTix
                     else
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             cmd.Add(0x00);
                         }
@@ -585,7 +585,7 @@ namespace LanmeTix
                     if (uid != null)
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i > uid.Length - 1)
                             {
@@ -600,7 +600,7 @@ namespace LanmeTix
                     else
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             cmd.Add(0x00);
                         }
@@ -737,7 +737,7 @@ namespace LanmeTix
                         if (uid != null)
                         {
                             int i;
-                            for (i = 0; i < 8; i++)
+                            for (i = 0; i < staticValue.UidLength; i++)
                             {
                                 if (i > uid.Length - 1)
                                 {
@@ -752,7 +752,7 @@ namespace LanmeTix
                         else
                         {
                             int i;
-                            for (i = 0; i < 8; i++)
+                            for (i = 0; i < staticValue.UidLength; i++)
                             {
                                 cmd.Add(0x00);
                             }
@@ -994,7 +994,7 @@ namespace LanmeTix
                         if (uid != null)
                         {
                             int i;
-                            for (i = 0; i < 8; i++)
+                            for (i = 0; i < staticValue.UidLength; i++)
                             {
                                 if (i > uid.Length - 1)
                                 {
@@ -1009,7 +1009,7 @@ namespace LanmeTix
                         else
                         {
                             int i;
-                            for (i = 0; i < 8; i++)
+                            for (i = 0; i < staticValue.UidLength; i++)
                             {
                                 cmd.Add(0x00);
                             }
@@ -1176,7 +1176,7 @@ namespace LanmeTix
                     if (uid != null)
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i > uid.Length - 1)
                             {
@@ -1191,7 +1191,7 @@ namespace LanmeTix
                     else
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             cmd.Add(0x00);
                         }
@@ -1420,7 +1420,7 @@ namespace LanmeTix
                     if (uid != null)
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             if (i > uid.Length - 1)
                             {
@@ -1435,7 +1435,7 @@ namespace LanmeTix
                     else
                     {
                         int i;
-                        for (i = 0; i < 8; i++)
+                        for (i = 0; i < staticValue.UidLength; i++)
                         {
                             cmd.Add(0x00);
                         }

@@ -1193,7 +1193,7 @@ namespace LanmeTix
                     {
                         // A UID shorter than 8 bytes is padded with zeros, and bytes past the
                         // eighth are ignored. A null UID becomes eight zero bytes.
-                        for (index = 0; index < 8; index++)
+                        for (index = 0; index < staticValue.UidLength; index++)
                         {
                             if (index <= uid.Length - 1)
                                 list.Add(uid[index]);
@@ -1203,7 +1203,7 @@ namespace LanmeTix
                     }
                     else
                     {
-                        for (index = 0; index < 8; index++)
+                        for (index = 0; index < staticValue.UidLength; index++)
                             list.Add((byte)0x00);
                     }
                 }

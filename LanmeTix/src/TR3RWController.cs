@@ -796,7 +796,7 @@ namespace LanmeTix
 
                 // Copies exactly the first 8 bytes of uid. A shorter or null array throws and the
                 // method returns Exception; bytes past the eighth are ignored.
-                for (idx = 0; idx < 8; idx++)
+                for (idx = 0; idx < staticValue.UidLength; idx++)
                 {
                     lstbuf.Add(uid[idx]);
                 }
