@@ -152,14 +152,14 @@ namespace LanmeTix
                 // eight zero bytes, so UIDBainary is always eight bytes long.
                 if (respcmd.Length == 16)
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         data_uid.Add(respcmd[5 + i]);
                     }
                 }
                 else
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         data_uid.Add(0x00);
                     }
@@ -247,14 +247,14 @@ namespace LanmeTix
                 // length gives eight zero bytes.
                 if (respcmd.Length == 18)
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         data_uid.Add(respcmd[7 + i]);
                     }
                 }
                 else
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         data_uid.Add(0x00);
                     }
@@ -1030,7 +1030,7 @@ namespace LanmeTix
 
             // This buffer is always eight bytes long. On the Other path it is never assigned to
             // the event.
-            byte[] uid = new byte[8];   //UID格納用
+            byte[] uid = new byte[_internal.staticValue.UidLength];   //UID格納用
 
             List<byte> data_com = new List<byte>();
 
@@ -1052,14 +1052,14 @@ namespace LanmeTix
                 // one byte after the payload start. Any other length gives eight zero bytes.
                 if (respcmd.Length == 17)
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         uid[i] = respcmd[6 + i];
                     }
                 }
                 else
                 {
-                    for (int i = 0; i < 8; i++)
+                    for (int i = 0; i < _internal.staticValue.UidLength; i++)
                     {
                         uid[i] = 0x00;
                     }

@@ -84,7 +84,7 @@ namespace LanmeTix
         private void raise_event_GetSystemInfo(byte[] respcmd)
         {
             TR3EventArgs ev = new TR3EventArgs(respcmd);
-            byte[] br = new byte[8];
+            byte[] br = new byte[staticValue.UidLength];
             List<byte> data = new List<byte>();
             int i = 0;
             int k = 0;
@@ -128,14 +128,14 @@ namespace LanmeTix
                 // reading a misaligned frame.
                 if (respcmd.Length == (15 + k + 2))
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         br[i] = respcmd[6 + i];
                     }
                 }
                 else
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         br[i] = 0;
                     }
@@ -201,7 +201,7 @@ namespace LanmeTix
         private void raise_event_SendUID(byte[] respcmd)
         {
             TR3EventArgs ev = new TR3EventArgs(respcmd);
-            byte[] uid = new byte[8];
+            byte[] uid = new byte[staticValue.UidLength];
             List<byte> data = new List<byte>();
             int i = 0;
 
@@ -222,14 +222,14 @@ namespace LanmeTix
             // reports an all-zero UID.
             if (respcmd.Length == 16)
             {
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < staticValue.UidLength; i++)
                 {
                     uid[i] = respcmd[5 + i];
                 }
             }
             else
             {
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < staticValue.UidLength; i++)
                 {
                     uid[i] = 0;
                 }
@@ -353,7 +353,7 @@ namespace LanmeTix
         private void raise_event_SimpleReadWithUID(byte[] respcmd)
         {
             TR3EventArgs ev = new TR3EventArgs(respcmd);
-            byte[] uid = new byte[8];
+            byte[] uid = new byte[staticValue.UidLength];
             List<byte> data = new List<byte>();
             int i = 0;
 
@@ -381,7 +381,7 @@ namespace LanmeTix
             // UID, and DataBainary is not set.
             if (respcmd.Length == 15)
             {
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < staticValue.UidLength; i++)
                 {
                     uid[i] = respcmd[4 + i];
                 }
@@ -390,7 +390,7 @@ namespace LanmeTix
             {
                 if (respcmd.Length > 15)
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         uid[i] = respcmd[4 + i];
                     }
@@ -405,7 +405,7 @@ namespace LanmeTix
                 }
                 else
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         uid[i] = 0;
                     }
@@ -473,7 +473,7 @@ namespace LanmeTix
         private void raise_event_RDLOOP(byte[] respcmd)
         {
             TR3EventArgs ev = new TR3EventArgs(respcmd);
-            byte[] uid = new byte[8];
+            byte[] uid = new byte[staticValue.UidLength];
             List<byte> data = new List<byte>();
             int i = 0;
 
@@ -483,7 +483,7 @@ namespace LanmeTix
 
             if (respcmd.Length == 15)
             {
-                for (i = 0; i < 8; i++)
+                for (i = 0; i < staticValue.UidLength; i++)
                 {
                     uid[i] = respcmd[4 + i];
                 }
@@ -492,7 +492,7 @@ namespace LanmeTix
             {
                 if (respcmd.Length > 15)
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         uid[i] = respcmd[4 + i];
                     }
@@ -506,7 +506,7 @@ namespace LanmeTix
                 }
                 else
                 {
-                    for (i = 0; i < 8; i++)
+                    for (i = 0; i < staticValue.UidLength; i++)
                     {
                         uid[i] = 0;
                     }
