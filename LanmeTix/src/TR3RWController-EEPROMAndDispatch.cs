@@ -33,8 +33,8 @@ namespace LanmeTix
 				List<byte> cmd = new List<byte>();
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMDataB4);
 				cmd.Add(addr);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGetByte, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGetByte, reqcmd, timeout);
 			}
 			catch
 			{
@@ -117,8 +117,8 @@ namespace LanmeTix
 				cmd_temp.Add(use_70 ? (byte)TR3DetailCmdKind.GetEEPROMData70 : (byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd_temp.Add(byteStart);
 				cmd_temp.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd_temp.ToArray());
-				return SendCommand(cmd, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd_temp.ToArray());
+				return SendCommand(cmd, reqcmd, timeout);
 			}
 			catch
 			{
@@ -166,8 +166,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData70);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential70Low, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential70Low, reqcmd, timeout);
 			}
 			catch
 			{
@@ -215,8 +215,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData70);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential70High, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential70High, reqcmd, timeout);
 			}
 			catch
 			{
@@ -263,8 +263,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential72Low, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential72Low, reqcmd, timeout);
 			}
 			catch
 			{
@@ -311,8 +311,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMData72);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential72High, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GetParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGetByteConfidential72High, reqcmd, timeout);
 			}
 			catch
 			{
@@ -361,8 +361,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMGATEData);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGATEGetByteLow, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGATEGetByteLow, reqcmd, timeout);
 			}
 			catch
 			{
@@ -411,8 +411,8 @@ namespace LanmeTix
 				cmd.Add((byte)TR3DetailCmdKind.GetEEPROMGATEData);
 				cmd.Add(addr);
 				cmd.Add(0x01);
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMGATEGetByteHigh, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.GateParameter, cmd.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMGATEGetByteHigh, reqcmd, timeout);
 			}
 			catch
 			{
@@ -533,8 +533,8 @@ namespace LanmeTix
 					cmd_temp.Add(m_localEEPROMByte);
 				}
 
-				byte[] respcmd = constructCmd(rwid, TR3CmdKind.SetParameter, cmd_temp.ToArray());
-				return SendCommand(TR3_SendCommand.EEPROMSetByteConfidential, respcmd, timeout);
+				byte[] reqcmd = constructCmd(rwid, TR3CmdKind.SetParameter, cmd_temp.ToArray());
+				return SendCommand(TR3_SendCommand.EEPROMSetByteConfidential, reqcmd, timeout);
 			}
 			catch
 			{
