@@ -400,8 +400,8 @@ namespace LanmeTix
                     }
                 }
 
-                byte[] ReadMultiBlock = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
-                return SendCommand(TR3_SendCommand.ReadMultiBlock, ReadMultiBlock, timeout);
+                byte[] readMultiBlock = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
+                return SendCommand(TR3_SendCommand.ReadMultiBlock, readMultiBlock, timeout);
             }
             catch (Exception)
             {
@@ -483,8 +483,8 @@ namespace LanmeTix
                     }
                 }
 
-                byte[] ResetToReady = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
-                return SendCommand(TR3_SendCommand.ResetToReady, ResetToReady, timeout);
+                byte[] resetToReady = constructCmd(rwid, TR3CmdKind.ISO15693, data.ToArray());
+                return SendCommand(TR3_SendCommand.ResetToReady, resetToReady, timeout);
             }
             catch (Exception)
             {
