@@ -18,7 +18,7 @@ namespace LanmeTix
         public TR3_CommandResult GetROMVersion(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             // Every command returns Fail without building a frame when there is no connection. Any
             // exception while building or sending ends as TR3_CommandResult.Exception.
@@ -29,9 +29,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetROMVersion);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
                 
-                return SendCommand(TR3_SendCommand.GetROMVersion, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetROMVersion, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -56,7 +56,7 @@ namespace LanmeTix
         public TR3_CommandResult Restart(byte rwid)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -65,13 +65,13 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.Restart);
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
                 if (TR3SendCmd != null)
                 {
-                    TR3SendCmd(this, cmdstr);
+                    TR3SendCmd(this, cmd);
                 }
-                if (!mobj_commTR3Serial.SendCommand(cmdstr))
+                if (!mobj_commTR3Serial.SendCommand(cmd))
                     return TR3_CommandResult.Fail;
 
                 // Gives the device one second to come back up before the caller sends anything
@@ -104,7 +104,7 @@ namespace LanmeTix
         public TR3_CommandResult GetRWModelName(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -113,9 +113,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetRWModelName);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetRWModelName, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetRWModelName, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -166,7 +166,7 @@ namespace LanmeTix
         public TR3_CommandResult GetActionMode(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -177,9 +177,9 @@ namespace LanmeTix
                 // Parameter code 0x00 matches the code SetActionMode sends when it does not write
                 // to EEPROM.
                 list.Add((byte)TR3DetailCmdKind.GetActionMode);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetActionMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetActionMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -225,7 +225,7 @@ namespace LanmeTix
         public TR3_CommandResult GetRFTagMode(byte rwid, ushort timeout)
         { 
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -236,9 +236,9 @@ namespace LanmeTix
                 // Parameter code 0x09 matches the code SetRFTagMode sends when it does not write
                 // to EEPROM.
                 list.Add((byte)TR3DetailCmdKind.GetRFTagMode);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetRFTagMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetRFTagMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -284,7 +284,7 @@ namespace LanmeTix
         public TR3_CommandResult GetGeneralIOPortState(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -293,9 +293,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetGeneralIOPortState);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetGeneralIOPortState, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetGeneralIOPortState, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -349,7 +349,7 @@ namespace LanmeTix
         {
             byte val = 0x00;
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -393,9 +393,9 @@ namespace LanmeTix
                     list.Add((byte)(PolTime & 0xFF));
                 }
 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetActionMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetActionMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -463,7 +463,7 @@ namespace LanmeTix
             List<byte> list = null;
             int tmpv = 0;
             int j = 0;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
             
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -507,9 +507,9 @@ namespace LanmeTix
                 val += (byte) ((tmpv % 2 == 0) ? 0x00 : 0x80);
                 list.Add((byte)val);
                 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
                 
-                return SendCommand(TR3_SendCommand.SetRFTagMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetRFTagMode, cmd, timeout);
             }
             catch (Exception ex)
             {}
@@ -563,7 +563,7 @@ namespace LanmeTix
         public TR3_CommandResult SetGeneralIOPortState(byte portInOut, byte portOnOff, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -579,9 +579,9 @@ namespace LanmeTix
                 list.Add(portInOut);
                 list.Add(portOnOff);
                 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetGeneralIOPortState, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetGeneralIOPortState, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -627,7 +627,7 @@ namespace LanmeTix
         public TR3_CommandResult GetAntiColMode(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -636,9 +636,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetAntiColMode);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetAntiColMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetAntiColMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -684,7 +684,7 @@ namespace LanmeTix
         public TR3_CommandResult GetRFCarrierSetting(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -693,9 +693,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetRFCarrierSetting);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetRFCarrierSetting, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetRFCarrierSetting, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -741,7 +741,7 @@ namespace LanmeTix
         public TR3_CommandResult GetRFCommunication(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -750,9 +750,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetRFCommunication);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetRFCommunication, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetRFCommunication, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -798,7 +798,7 @@ namespace LanmeTix
         public TR3_CommandResult GetS6700CompMode(byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -807,9 +807,9 @@ namespace LanmeTix
             {
                 list = new List<byte>();
                 list.Add((byte)TR3DetailCmdKind.GetS6700CompMode);
-                cmdstr = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.GetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.GetS6700CompMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.GetS6700CompMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -859,7 +859,7 @@ namespace LanmeTix
         public TR3_CommandResult SetAntiColMode(TR3_AntiColMode mode, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -873,9 +873,9 @@ namespace LanmeTix
 
                 list.Add((byte)mode);
 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetAntiColMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetAntiColMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -925,7 +925,7 @@ namespace LanmeTix
         public TR3_CommandResult SetRFCarrierSetting(TR3_RFCarrierSettingType type, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -939,9 +939,9 @@ namespace LanmeTix
                 
                 list.Add((byte)type);
 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetRFCarrierSetting, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetRFCarrierSetting, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -991,7 +991,7 @@ namespace LanmeTix
         public TR3_CommandResult SetRFCommunication(TR3_RFCommunication type, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -1005,9 +1005,9 @@ namespace LanmeTix
 
                 list.Add((byte)type);
 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetRFCommunication, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetRFCommunication, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -1057,7 +1057,7 @@ namespace LanmeTix
         public TR3_CommandResult SetS6700CompMode(TR3_S6700CompMode mode, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -1070,9 +1070,9 @@ namespace LanmeTix
 
                 list.Add((byte)mode);
                 
-                cmdstr = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.SetS6700CompMode, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.SetS6700CompMode, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -1127,7 +1127,7 @@ namespace LanmeTix
         public TR3_CommandResult Inventory(ISO15693Option option, byte rwid, ushort timeout)
         {
             List<byte> list = null;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -1139,9 +1139,9 @@ namespace LanmeTix
                 //Option
                 list.Add(option.ToByte());
 
-                cmdstr = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
 
-                return SendCommand(TR3_SendCommand.Inventory, cmdstr, timeout);
+                return SendCommand(TR3_SendCommand.Inventory, cmd, timeout);
             }
             catch (Exception ex)
             { }
@@ -1172,7 +1172,7 @@ namespace LanmeTix
         {            
             List<byte> list = null;
             int index = 0;
-            byte[] cmdstr = null;
+            byte[] cmd = null;
 
             if (IsConnect == false)
                 return TR3_CommandResult.Fail;
@@ -1211,13 +1211,13 @@ namespace LanmeTix
 
                 // No reply is awaited, so ACK reports only that the frame was written to the port.
                 // This overload has no timeout.
-                cmdstr = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
+                cmd = constructCmd(rwid, TR3CmdKind.ISO15693, list.ToArray());
 
                 if (TR3SendCmd != null)
                 {
-                    TR3SendCmd(this, cmdstr);
+                    TR3SendCmd(this, cmd);
                 }
-                if (!mobj_commTR3Serial.SendCommand(cmdstr))
+                if (!mobj_commTR3Serial.SendCommand(cmd))
                     return TR3_CommandResult.Fail;
 
                 return TR3_CommandResult.ACK;
