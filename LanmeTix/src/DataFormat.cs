@@ -169,7 +169,7 @@ namespace LanmeTix
 			// its width or it carries into the next field. The defaults give 0x00.
 			// CurrentUID with every flag set, Slot1 included, gives 2+4+16+32+64 = 0x76.
 			byte bOption = 0;
-			bOption += (byte)(int)UIDOption;
+			bOption += (byte)UIDOption;
 			bOption += (byte)((int)SelectTag << 2);
 			bOption += (byte)((int)ElseOption << 4);
 			bOption += (byte)((int)AFIOption << 5);

@@ -380,7 +380,7 @@ namespace LanmeTix
                 val += (byte)(((byte)UseBuzzer) << 4);
                 val += (byte)(((byte)SendData) << 5);
                 val += (byte)(((byte)SerialSpd) << 6);                
-                list.Add((byte)val);
+                list.Add(val);
                 
                 //PolingTime
                 if (ScanMode == TR3_ScanMode.PollingScanMode)
@@ -505,7 +505,7 @@ namespace LanmeTix
                 // Modulation 1 give 0x02 + 0x10 + 0x40 = 0x52, which has three set bits, so 0xD2
                 // is sent.
                 val += (byte) ((tmpv % 2 == 0) ? 0x00 : 0x80);
-                list.Add((byte)val);
+                list.Add(val);
                 
                 cmd = constructCmd(rwid, TR3CmdKind.SetParameter, list.ToArray());
                 
