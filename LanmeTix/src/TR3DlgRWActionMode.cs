@@ -545,7 +545,7 @@ namespace LanmeTix
 				{
 					// Minimum and Maximum are set in InitializeControl, and that must happen
 					// before this setter is first used.
-					this.nud_PolTime.Value = (decimal)this.nud_PolTime.Minimum;
+					this.nud_PolTime.Value = this.nud_PolTime.Minimum;
 				}
 				else
 				{

@@ -230,7 +230,7 @@ namespace LanmeTix
 				}
 				else
 				{
-					nud_StartBlock.Value = (decimal)nud_StartBlock.Minimum;
+					nud_StartBlock.Value = nud_StartBlock.Minimum;
 				}
 			}
 		}
